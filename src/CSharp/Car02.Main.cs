@@ -1,0 +1,10 @@
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+public partial class Car02
+{
+	public void Main()
+	{
+		sound = (SoundController02)transform.GetComponent(typeof(SoundController02));
+	}
+}
