@@ -1,0 +1,284 @@
+// The host: Unity's part. Loads a scene from the scene table, runs frames and feeds typed input.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Object = UnityEngine.Object;
+
+public class Juego
+{
+    public readonly List<string> salida = new List<string>();
+    public TextWriter consola = Console.Out;
+    public bool teclado; // level 1 played from the keyboard (entradaTeclado01)
+    public string escena { get; private set; }
+    readonly HashSet<MonoBehaviour> arrancados = new HashSet<MonoBehaviour>();
+    readonly HashSet<string> errores = new HashSet<string>();
+    readonly Dictionary<Component, (string texto, bool visible, bool cambiado)> textos = new Dictionary<Component, (string, bool, bool)>();
+    float acumuladoFijo;
+
+    // settings: the folder that stands in for the score server, the PlayerPrefs file, the language, the screen
+    public Juego(string servidor = null, string prefs = null, SystemLanguage idioma = SystemLanguage.English, int ancho = 1280, int alto = 720)
+    {
+        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        WWW.carpetaServidor = servidor;
+        PlayerPrefs.Abre(prefs);
+        PlayerPrefs.escritas.Clear();
+        Application.systemLanguage = idioma;
+        Application.targetFrameRate = -1;
+        Application.nivelPendiente = null;
+        Screen.width = ancho;
+        Screen.height = alto;
+        Time.time = 0;
+        Time.timeScale = 1;
+        Time.fixedDeltaTime = 0.02f;
+        Input.toques.Clear();
+        Input.teclas.Clear();
+        Input.ejes.Clear();
+        Input.acceleration = Vector3.zero;
+        Debug.salida = m => Escribe("log: " + m);
+        Application.avisos += Escribe;
+    }
+
+    public static Juego DesdeEntorno() => new Juego(
+        Environment.GetEnvironmentVariable("CARCRASH_SERVIDOR"),
+        Environment.GetEnvironmentVariable("CARCRASH_PREFS"),
+        Enum.TryParse(Environment.GetEnvironmentVariable("CARCRASH_IDIOMA"), true, out SystemLanguage i) ? i : SystemLanguage.English,
+        Medida(0, 1280), Medida(1, 720));
+
+    static int Medida(int i, int defecto)
+    {
+        var p = (Environment.GetEnvironmentVariable("CARCRASH_PANTALLA") ?? "").Split('x');
+        return p.Length == 2 && int.TryParse(p[i], out var n) ? n : defecto;
+    }
+
+    public void Escribe(string linea)
+    {
+        salida.Add(linea);
+        consola?.WriteLine(linea);
+    }
+
+    // --- scenes ---
+    public void Carga(string nombre)
+    {
+        AvisaTextos(true);
+        foreach (var g in GameObject.escena.ToArray()) Object.Destroy(g);
+        Object.DestruyePendientes();
+        Coroutine.activas.Clear();
+        arrancados.Clear();
+        textos.Clear();
+        Input.toques.Clear();
+        escena = nombre;
+        var m = typeof(Escenas).GetMethod(nombre, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+        Escribe("== scene " + nombre + (m == null ? " (not in the scene table: empty)" : ""));
+        m?.Invoke(null, new object[] { this });
+        var scripts = Scripts().ToList();
+        foreach (var s in scripts) Llama(s, "Main");
+        foreach (var s in scripts) Llama(s, "Awake");
+    }
+
+    // an object of the scene with the scripts (and engine components) that sit on it
+    public GameObject Objeto(string nombre, params Type[] componentes) => Objeto(nombre, Vector3.zero, componentes);
+    public GameObject Objeto(string nombre, Vector3 posicion, params Type[] componentes)
+    {
+        var g = new GameObject(nombre);
+        g.transform.position = posicion;
+        foreach (var t in componentes) g.AddComponent(t);
+        return g;
+    }
+    public GameObject Hijo(GameObject padre, string nombre, Vector3 posicionLocal, params Type[] componentes)
+    {
+        var g = Objeto(nombre, componentes);
+        g.transform.parent = padre.transform;
+        g.transform.localPosition = posicionLocal;
+        return g;
+    }
+    // a GUI element of the scene's layout, placed in viewport coordinates (0..1)
+    public GameObject Boton(string nombre, float x, float y)
+    {
+        var g = Objeto(nombre, new Vector3(x, y, 0), typeof(GUITexture));
+        return g;
+    }
+
+    IEnumerable<MonoBehaviour> Scripts() =>
+        GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g)).Cast<MonoBehaviour>().ToList();
+
+    static MethodInfo Metodo(Type t, string nombre, int parametros)
+    {
+        for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+        {
+            var m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+                .FirstOrDefault(x => x.Name == nombre && x.GetParameters().Length == parametros);
+            if (m != null) return m;
+        }
+        return null;
+    }
+
+    // as Unity: an exception is printed and the frame goes on
+    public object Llama(MonoBehaviour s, string nombre, params object[] args)
+    {
+        var m = Metodo(s.GetType(), nombre, args.Length);
+        if (m == null || s == null) return null;
+        try
+        {
+            var r = m.Invoke(s, args);
+            if (r is IEnumerator e) s.StartCoroutine(e);
+            return r;
+        }
+        catch (TargetInvocationException e)
+        {
+            var x = e.InnerException;
+            var lugar = x.StackTrace?.Split('\n').FirstOrDefault(l => l.Contains(" in ")) ?? "";
+            if (errores.Add(s.GetType().Name + "." + nombre + x.GetType().Name + lugar))
+                Escribe($"error: {s.GetType().Name}.{nombre}: {x.GetType().Name}: {x.Message} {lugar.Trim()}");
+            return null;
+        }
+    }
+
+    // --- the frame ---
+    public void Fotograma()
+    {
+        float real = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+        float dt = real * Time.timeScale;
+        var scripts = Scripts().Where(s => s.enabled).ToList();
+        foreach (var s in scripts.Where(s => arrancados.Add(s))) Llama(s, "Start");
+        acumuladoFijo += dt;
+        while (Time.fixedDeltaTime > 0 && acumuladoFijo >= Time.fixedDeltaTime)
+        {
+            acumuladoFijo -= Time.fixedDeltaTime;
+            Time.deltaTime = Time.fixedDeltaTime;
+            foreach (var s in scripts.Where(s => s)) Llama(s, "FixedUpdate");
+            Rigidbody.PasoFisico(Time.fixedDeltaTime);
+        }
+        Time.deltaTime = dt;
+        Time.time += dt;
+        foreach (var s in scripts.Where(s => s && s.enabled)) Llama(s, "Update");
+        Coroutine.AvanzaTodas();
+        foreach (var s in scripts.Where(s => s && s.enabled)) Llama(s, "OnGUI");
+        Object.DestruyePendientes();
+        AvisaTextos(false);
+        for (int i = Input.toques.Count - 1; i >= 0; i--)
+        {
+            if (Input.toques[i].phase == TouchPhase.Ended) Input.toques.RemoveAt(i);
+            else Input.toques[i] = new Touch { phase = TouchPhase.Stationary, position = Input.toques[i].position };
+        }
+        Input.teclasPulsadas.Clear();
+        Input.teclas.Clear();
+        if (Application.nivelPendiente != null)
+        {
+            var n = Application.nivelPendiente;
+            Application.nivelPendiente = null;
+            Carga(n);
+        }
+    }
+
+    // a GUI text is printed when it changes and then holds for a frame (a running clock is not)
+    void AvisaTextos(bool todos)
+    {
+        foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
+        {
+            var ahora = (t.text ?? "", t.enabled);
+            textos.TryGetValue(t, out var antes);
+            bool cambia = ahora.Item1 != antes.texto || ahora.enabled != antes.visible;
+            if (!cambia && antes.cambiado || cambia && todos)
+            {
+                if (ahora.enabled && ahora.Item1.Trim() != "") Escribe($"{t.name}: {ahora.Item1.Replace("\n", "\\n")}");
+                else if (antes.visible) Escribe($"{t.name}: (hidden)");
+            }
+            textos[t] = (ahora.Item1, ahora.enabled, cambia && !todos);
+        }
+    }
+
+    public void Espera(float segundos)
+    {
+        float real = 0;
+        while (real < segundos - 1e-4f)
+        {
+            real += 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
+            Fotograma();
+        }
+    }
+
+    Vector2 Centro(string nombre)
+    {
+        var r = GameObject.Find(nombre)?.guiTexture.Pantalla() ?? new Rect();
+        return new Vector2(r.x + r.width / 2, r.y + r.height / 2);
+    }
+
+    GameObject Coche() => GameObject.Find("Car");
+
+    // --- typed commands ---
+    public bool Orden(string linea)
+    {
+        var p = linea.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        if (p.Length == 0 || p[0].StartsWith("#")) return true;
+        float Num(int i, float defecto) => p.Length > i ? float.Parse(p[i], CultureInfo.InvariantCulture) : defecto;
+        switch (p[0])
+        {
+            case "wait": Espera(Num(1, 1)); break;
+            case "tap":
+                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(p[1]) });
+                Fotograma();
+                Input.toques.Clear();
+                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(p[1]) });
+                Fotograma();
+                break;
+            case "hold":
+                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(p[1]) });
+                Espera(Num(2, 1));
+                Input.toques.Clear();
+                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(p[1]) });
+                Fotograma();
+                break;
+            case "tilt": Input.acceleration = new Vector3(Num(1, 0), 0, 0); break;
+            case "key":
+                Input.teclas.Add(p[1].ToLowerInvariant());
+                Input.teclasPulsadas.Add(p[1].ToLowerInvariant());
+                Fotograma();
+                break;
+            case "axis": Input.ejes[p[1]] = Num(2, 0); break;
+            case "enter":
+                var quien = GameObject.Find(p.Length > 2 ? p[2] : "Car");
+                var disparador = GameObject.Find(p[1]);
+                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? p.Length > 2 ? p[2] : "Car" : p[1])); break; }
+                foreach (var s in quien.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == quien).Cast<MonoBehaviour>())
+                    Llama(s, "OnTriggerEnter", disparador.collider);
+                Fotograma();
+                break;
+            case "hit":
+                var otro = GameObject.Find(p[1]);
+                var choque = new Collision { gameObject = otro, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
+                foreach (var s in Coche().GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == Coche()).Cast<MonoBehaviour>())
+                    Llama(s, "OnCollisionEnter", choque);
+                Fotograma();
+                break;
+            case "show": Muestra(); break;
+            case "quit": return false;
+            default: Escribe("unknown command: " + p[0]); break;
+        }
+        return true;
+    }
+
+    void Muestra()
+    {
+        Escribe("scene: " + escena);
+        foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
+            if (t.enabled && (t.text ?? "").Trim() != "") Escribe($"  {t.name}: {t.text.Replace("\n", "\\n")}");
+        var coche = GameObject.escena.FirstOrDefault(g => g.name == "Car");
+        var script = coche?.GetComponentsInChildren(typeof(MonoBehaviour)).FirstOrDefault(s => Metodo(s.GetType(), "CambioDeMarchas", 0) != null);
+        if (script != null)
+        {
+            var marcha = script.GetType().GetField("marchaActual", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)}");
+        }
+        foreach (var k in PlayerPrefs.escritas.Distinct())
+        {
+            var v = PlayerPrefs.GetString(k);
+            Escribe($"  prefs {k} = {(v != "" ? v.Length > 40 ? v.Substring(0, 40) + "..." : v : PlayerPrefs.GetInt(k) != 0 ? PlayerPrefs.GetInt(k).ToString() : PlayerPrefs.GetFloat(k).ToString(CultureInfo.InvariantCulture))}");
+        }
+        PlayerPrefs.escritas.Clear();
+    }
+}
