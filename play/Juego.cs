@@ -76,8 +76,24 @@ public class Juego
         Escribe("== scene " + nombre + (m == null ? " (not in the scene table: empty)" : ""));
         m?.Invoke(null, new object[] { this });
         var scripts = Scripts().ToList();
+        // Inspector wiring: a script's GameObject or Transform field that names an object of the scene gets it
+        foreach (var s in scripts)
+            foreach (var f in s.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.GetValue(s) == null))
+            {
+                var g = GameObject.escena.FirstOrDefault(x => x.name == f.Name);
+                if (g != null && f.FieldType == typeof(GameObject)) f.SetValue(s, g);
+                if (g != null && f.FieldType == typeof(Transform)) f.SetValue(s, g.transform);
+            }
         foreach (var s in scripts) Llama(s, "Main");
         foreach (var s in scripts) Llama(s, "Awake");
+    }
+
+    // the game always boots through the loader (global); then it goes on to the scene asked for, if another
+    public void Arranca(string nombre = "loader")
+    {
+        Carga("loader");
+        for (int i = 0; i < 1200 && escena == "loader" && nombre != "loader"; i++) Fotograma();
+        if (nombre != "loader" && nombre != escena) Carga(nombre);
     }
 
     // an object of the scene with the scripts (and engine components) that sit on it

@@ -11,7 +11,7 @@ static class Program
         juego.teclado = args.Contains("--keyboard");
         var resto = args.Where(a => a != "--keyboard").ToArray();
         var entrada = resto.Length > 1 ? new StreamReader(resto[1]) : Console.In;
-        juego.Carga(resto.Length > 0 ? resto[0] : "loader");
+        juego.Arranca(resto.Length > 0 ? resto[0] : "loader");
         string linea;
         while ((linea = entrada.ReadLine()) != null && juego.Orden(linea)) { }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using Random = UnityEngine.Random;
 
@@ -1706,5 +1707,11 @@ public partial class Car04 : MonoBehaviour
 	public virtual void Main()
 	{
 		sound = (SoundController04)transform.GetComponent(typeof(SoundController04));
+	}
+
+	// el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
+	public virtual IEnumerator finalizaJuego ()
+	{
+		return @global.finCarrera(4, hallegado, siguiente == 17, null, 0);
 	}
 }

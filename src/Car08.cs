@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
 using Boo.Lang.Runtime;
@@ -54,6 +55,7 @@ public partial class Car08 : MonoBehaviour
 	private Vector3 lastEmitPosition3;
 	private float lastEmitTime3 = 0;
 	private SoundController08 sound;
+	public static bool cancela1, cancela2, cancela1Abierta, cancela2Abierta;
 	public AudioClip explosion;
 	public AudioClip espectadores;
 	public AudioClip bip;
@@ -1011,4 +1013,10 @@ public partial class Car08 : MonoBehaviour
 	float cronoAnterior;
 	int siguiente;
 	bool hallegado;
+
+	// el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
+	public virtual IEnumerator finalizaJuego ()
+	{
+		return @global.finCarrera(8, hallegado, siguiente == 9, null, 0);
+	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
@@ -1468,5 +1469,11 @@ public partial class Car09 : MonoBehaviour
 	public virtual void Main()
 	{
 		sound = GetComponent(typeof(SoundController09)) as SoundController09;
+	}
+
+	// el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
+	public virtual IEnumerator finalizaJuego ()
+	{
+		return @global.finCarrera(9, hallegado, siguiente == 17, null, 0);
 	}
 }

@@ -92,6 +92,12 @@ public class @global : MonoBehaviour
     private bool testRealizado;
     [NonSerialized]
     public static int xframes;
+    [NonSerialized]
+    public static string mensaje23;
+    [NonSerialized]
+    public static bool stop, iniciarCarrera, miLlego;
+    [NonSerialized]
+    public static int sigRival;
 
     public virtual IEnumerator Start()
     {
@@ -561,6 +567,7 @@ public class @global : MonoBehaviour
         mensaje19 = "        DATE: ";
         mensaje20 = "you";
         mensaje21 = "saving data, wait...";
+        mensaje23 = "RESTART IN";
         mes01 = "January";
         mes02 = "February";
         mes03 = "March";
@@ -596,6 +603,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        FECHA: ";
             mensaje20 = "tú";
             mensaje21 = "guardando datos, espere...";
+        mensaje23 = "REINICIO EN";
             mes01 = "Enero";
             mes02 = "Febrero";
             mes03 = "Marzo";
@@ -632,6 +640,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATA: ";
             mensaje20 = "você";
             mensaje21 = "poupando dados, aguarde ...";
+        mensaje23 = "REINÍCIO EM";
             mes01 = "Janeiro";
             mes02 = "Fevereiro";
             mes03 = "Março";
@@ -668,6 +677,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATE: ";
             mensaje20 = "toi";
             mensaje21 = "enregistrement de données, attendez...";
+        mensaje23 = "REDÉMARRAGE DANS";
             mes01 = "Janvier";
             mes02 = "Février";
             mes03 = "Mars";
@@ -704,6 +714,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATUM: ";
             mensaje20 = "sie";
             mensaje21 = "daten speichern, warten...";
+        mensaje23 = "NEUSTART IN";
             mes01 = "Januar";
             mes02 = "Februar";
             mes03 = "März";
@@ -740,6 +751,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        ДАТА: ";
             mensaje20 = "вы";
             mensaje21 = "Сохранение данных, ожидание...";
+        mensaje23 = "ПЕРЕЗАПУСК ЧЕРЕЗ";
             mes01 = "Январь";
             mes02 = "Февраль";
             mes03 = "Март";
@@ -776,6 +788,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        日付: ";
             mensaje20 = "君は";
             mensaje21 = "データの保存、待機";
+        mensaje23 = "再開まで";
             mes01 = "1 月";
             mes02 = "2 月";
             mes03 = "3 月";
@@ -835,5 +848,64 @@ public class @global : MonoBehaviour
                 }
             }
         }
+    }
+
+    // El paso de nivel: marca el nivel n en superados y abre el siguiente en visibles.
+    // Devuelve true cuando eso abrió un nivel que estaba cerrado.
+    public static bool superaNivel(int n)
+    {
+        bool nuevo = n < 12 && global.nivelesVisibles.Substring(n + 1, 1) != "1";
+        global.nivelesSuperados = global.nivelesSuperados.Substring(0, n) + "1" + global.nivelesSuperados.Substring(n + 1);
+        if (n < 12)
+        {
+            global.nivelesVisibles = global.nivelesVisibles.Substring(0, n + 1) + "1" + global.nivelesVisibles.Substring(n + 2);
+        }
+        PlayerPrefs.SetString("superados", global.nivelesSuperados);
+        PlayerPrefs.SetString("visibles", global.nivelesVisibles);
+        PlayerPrefs.Save();
+        return nuevo;
+    }
+
+    // El recorrido guardado para el fantasma: cada valor como diferencia del de 6 lugares antes
+    // (los enemigo lo deshacen sumando hacia arriba), por 1000, tras el índice final.
+    public static string cadenaRecorrido(float[] salvadoValores, int salvadoInd)
+    {
+        int z;
+        for (z = salvadoInd + 30; z >= 7; z--) salvadoValores[z] -= salvadoValores[z - 6];
+        string salvadoCadena = salvadoInd + ",";
+        for (z = 1; z <= salvadoInd + 30; z++) salvadoCadena += (int)(salvadoValores[z] * 1000) + ",";
+        return salvadoCadena;
+    }
+
+    // El final de una carrera del nivel n (finalizaJuego de cada coche): el resultado, el mejor tiempo,
+    // el fantasma (si el coche graba su recorrido) y el progreso; luego vuelta al menú.
+    public static IEnumerator finCarrera(int n, bool hallegado, bool pasosBien, float[] salvadoValores, int salvadoInd)
+    {
+        yield return new WaitForSeconds(2);
+        string mensaje = global.mensaje03;
+        if (hallegado)
+        {
+            mensaje = global.mensaje04;
+        }
+        if (hallegado && pasosBien)
+        {
+            string nivel = n.ToString("00");
+            if (global.crono < PlayerPrefs.GetFloat("salvado" + nivel))
+            {
+                PlayerPrefs.SetFloat("salvado" + nivel, global.crono);
+                if (salvadoValores != null)
+                {
+                    PlayerPrefs.SetString("lastSalvadoCadena" + nivel, global.cadenaRecorrido(salvadoValores, salvadoInd));
+                }
+            }
+            mensaje = global.superaNivel(n) ? global.mensaje06 : global.mensaje01;
+        }
+        GameObject.Find("GUIplaca").guiTexture.enabled = true;
+        GameObject.Find("GUImensaje1a").guiText.text = mensaje;
+        GameObject.Find("GUImensaje1b").guiText.text = mensaje;
+        GameObject.Find("GUImensaje1a").guiText.enabled = true;
+        GameObject.Find("GUImensaje1b").guiText.enabled = true;
+        yield return new WaitForSeconds(6);
+        Application.LoadLevel("escena00");
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
 using Boo.Lang;
@@ -1374,5 +1375,11 @@ public partial class Car01 : MonoBehaviour
 	{
 		// Inicializamos las variables para el sonido
 		sound = (SoundController01)transform.GetComponent(typeof(SoundController01));
+	}
+
+	// el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
+	public virtual IEnumerator finalizaJuego ()
+	{
+		return @global.finCarrera(1, hallegado, siguiente == 2, salvadoValores, salvadoInd);
 	}
 }

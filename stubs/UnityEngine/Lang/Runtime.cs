@@ -35,7 +35,7 @@ namespace UnityScript.Lang
         public Array() { }
         public Array(params object[] items) { elementos.AddRange(items); }
         public Array(System.Array items) { foreach (var o in items) elementos.Add(o); }
-        public static explicit operator Array(System.Array a) => new Array(a);
+        public static implicit operator Array(System.Array a) => new Array(a);
         public int length => elementos.Count;
 
         public object this[int i]

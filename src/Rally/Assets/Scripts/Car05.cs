@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -606,7 +607,7 @@ public partial class Car05 : MonoBehaviour
                             @global.crono = 600;
                             Car05.juego = false;
                             Car05.cronoFunciona = false;
-                            finalizaJuego();
+                            StartCoroutine(finalizaJuego());
                         }
                         else
                         {
@@ -694,7 +695,7 @@ public partial class Car05 : MonoBehaviour
                 Car05.juego = false;
                 hallegado = true;
             }
-            finalizaJuego();
+            StartCoroutine(finalizaJuego());
         }
         string prefijo = str.Substring(0, 3);
         string sufijo = str.Substring(3, 2);
@@ -1453,5 +1454,11 @@ public partial class Car05 : MonoBehaviour
     public virtual void Main()
     {
         sound = (SoundController05)this.transform.GetComponent(typeof(SoundController05));
+    }
+
+    // el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
+    public virtual IEnumerator finalizaJuego ()
+    {
+        return @global.finCarrera(5, hallegado, siguiente == 9, salvadoValores, salvadoInd);
     }
 }

@@ -1289,8 +1289,7 @@ public class Car03 : MonoBehaviour
 	}
 	
 	public virtual IEnumerator  finalizaJuego (){
-		
-		yield return new WaitForSeconds(3);
+		return @global.finCarrera(3, hallegado, siguiente == 13, salvadoValores, salvadoInd);
 	}
 	
 	public virtual void  durmientes (){

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class Car09 : MonoBehaviour
+public class Car09IA : MonoBehaviour
 {
     private Vector3 destino;
 
@@ -248,7 +248,7 @@ public class Car09 : MonoBehaviour
     
     private float actualSpeed;
     
-    public Car09()
+    public Car09IA()
     {
         asignacionRuedas = true;
         moviendose2 = true;
