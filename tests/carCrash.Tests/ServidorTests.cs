@@ -1,0 +1,34 @@
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+public class ServidorTests
+{
+    static string Archivo(string nombre) => File.ReadAllText(Path.Combine(Partida.servidor, "carCrash", nombre));
+
+    [Fact]
+    public void ElArranqueOnlineGuardaLosTopTenYLosRecordsDeLosNiveles10a12()
+    {
+        var j = Partida.Nueva(online: true);
+        j.Carga("loader");
+        j.Ordenes("wait 10");
+        Assert.True(@global.internet);
+        Assert.Contains("cargando: level 10", j.salida);
+        Assert.Equal(Archivo("lev01.txt"), @global.topten01);
+        Assert.Equal("Rallyman", @global.lastNick10);
+        Assert.Equal(Archivo("array10Datos.txt"), @global.lastSalvadoCadena10);
+        Assert.Equal(Archivo("array12Datos.txt"), PlayerPrefs.GetString("lastSalvadoCadena12"));
+        Assert.Equal("escena00", j.escena);
+    }
+
+    [Fact]
+    public void UnRecordYaGuardadoNoSeDescargaOtraVez()
+    {
+        var j = Partida.Nueva(true, SystemLanguage.English, "nick10=Rallyman", "pais10=USA", "fecha10=05/17/2014", "lastSalvadoCadena10=guardada");
+        PlayerPrefs.SetFloat("tiempo10", 32.48f);
+        j.Carga("loader");
+        j.Ordenes("wait 10");
+        Assert.Equal("guardada", PlayerPrefs.GetString("lastSalvadoCadena10"));
+        Assert.Equal(Archivo("array11Datos.txt"), PlayerPrefs.GetString("lastSalvadoCadena11"));
+    }
+}
