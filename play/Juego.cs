@@ -202,7 +202,7 @@ public class Juego
             if (!cambia && antes.cambiado || cambia && todos)
             {
                 if (ahora.enabled && ahora.Item1.Trim() != "") Escribe($"{t.name}: {ahora.Item1.Replace("\n", "\\n")}");
-                else if (antes.visible) Escribe($"{t.name}: (hidden)");
+                else if (antes.visible && (antes.texto ?? "").Trim() != "") Escribe($"{t.name}: (hidden)");
             }
             textos[t] = (ahora.Item1, ahora.enabled, cambia && !todos);
         }
