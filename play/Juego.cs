@@ -17,7 +17,7 @@ public class Juego
     public string escena { get; private set; }
     readonly HashSet<MonoBehaviour> arrancados = new HashSet<MonoBehaviour>();
     readonly HashSet<string> errores = new HashSet<string>();
-    readonly Dictionary<Component, (string texto, bool visible, bool cambiado)> textos = new Dictionary<Component, (string, bool, bool)>();
+    readonly Dictionary<Component, (string texto, string avisado)> textos = new Dictionary<Component, (string, string)>();
     float acumuladoFijo;
 
     // settings: the folder that stands in for the score server, the PlayerPrefs file, the language, the screen
@@ -40,7 +40,9 @@ public class Juego
         Input.ejes.Clear();
         Input.acceleration = Vector3.zero;
         Debug.salida = m => Escribe("log: " + m);
-        Application.avisos += Escribe;
+        Application.avisos = Escribe;
+        GameObject.escena.Clear();
+        Coroutine.activas.Clear();
     }
 
     public static Juego DesdeEntorno() => new Juego(
@@ -196,15 +198,14 @@ public class Juego
     {
         foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
         {
-            var ahora = (t.text ?? "", t.enabled);
+            string ahora = t.enabled && (t.text ?? "").Trim() != "" ? t.text : null;
             textos.TryGetValue(t, out var antes);
-            bool cambia = ahora.Item1 != antes.texto || ahora.enabled != antes.visible;
-            if (!cambia && antes.cambiado || cambia && todos)
+            if ((ahora == antes.texto || todos) && ahora != antes.avisado)
             {
-                if (ahora.enabled && ahora.Item1.Trim() != "") Escribe($"{t.name}: {ahora.Item1.Replace("\n", "\\n")}");
-                else if (antes.visible && (antes.texto ?? "").Trim() != "") Escribe($"{t.name}: (hidden)");
+                Escribe($"{t.name}: {(ahora == null ? "(hidden)" : ahora.Replace("\n", "\\n"))}");
+                antes.avisado = ahora;
             }
-            textos[t] = (ahora.Item1, ahora.enabled, cambia && !todos);
+            textos[t] = (ahora, antes.avisado);
         }
     }
 
@@ -275,6 +276,7 @@ public class Juego
             case "quit": return false;
             default: Escribe("unknown command: " + p[0]); break;
         }
+        AvisaTextos(true);
         return true;
     }
 

@@ -44,7 +44,7 @@ namespace UnityEngine
         public static SystemLanguage systemLanguage = SystemLanguage.English;
         public static int targetFrameRate = -1;
         public static string nivelPendiente;    // read by the host at the end of the frame
-        public static event Action<string> avisos; // what the host reports (URLs opened, quit)
+        public static Action<string> avisos; // what the host reports (URLs opened, quit)
         public static void LoadLevel(string nombre) => nivelPendiente = nombre;
         public static void OpenURL(string url) => avisos?.Invoke("OpenURL " + url);
         public static void Quit() => avisos?.Invoke("Quit");
