@@ -95,7 +95,7 @@ public partial class capturaDatosTactil
 		resetColores();
 	}
 	
-	// screen 2 (car choice): the objects eliminaPantalla2 hides, shown again; screen 3 hidden
+	// pantalla 2 (elección del coche): vuelve lo que oculta eliminaPantalla2; la pantalla 3 se oculta
 	public virtual void visualizaPantalla2()
 	{
 		eliminaPantalla3();
