@@ -50,5 +50,10 @@ static partial class Escenas
 
     static void escena08(Juego j) => Carrera(j, typeof(Car08), typeof(entradaTactil08), typeof(SoundController08), null, typeof(waypoints08));
 
-    static void escena09(Juego j) => Carrera(j, typeof(Car09), typeof(entradaTactil09), typeof(SoundController09), null, typeof(waypoints09), puntos: 99);
+    // and the AI car (Car09IA), which the race start puts on the track
+    static void escena09(Juego j)
+    {
+        Carrera(j, typeof(Car09), typeof(entradaTactil09), typeof(SoundController09), null, typeof(waypoints09), puntos: 99);
+        j.Objeto("RivalIA", new Vector3(-4, 0.5f, -6), typeof(Car09IA), typeof(Rigidbody));
+    }
 }

@@ -360,7 +360,8 @@ public partial class Car08 : MonoBehaviour
 			float _x2;
 			_pos.x = _x2 = _x;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = _pos;
-			GameObject.Find("GUIcrono").guiText.text = global.crono.ToString().Substring(0, 5);
+			string textoCrono = global.crono.ToString();
+			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
 		}
 	}
 	

@@ -227,6 +227,7 @@ public partial class Car09 : MonoBehaviour
 		defineNivel();
 		juego = true;
 		cronoFunciona = false;
+		global.iniciarCarrera = false;
 		flipDerrape = 1;
 		derrapeTipo = 1;
 		siguiente = 1;
@@ -649,6 +650,8 @@ public partial class Car09 : MonoBehaviour
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
 			cronoFunciona = true;
+			global.iniciarCarrera = true;
+			global.stop = true;
 			cronoAnterior = cronoNivel;
 			global.crono = 0f;
 		}
