@@ -56,4 +56,11 @@ static partial class Escenas
         Carrera(j, typeof(Car09), typeof(entradaTactil09), typeof(SoundController09), null, typeof(waypoints09), puntos: 99);
         j.Objeto("RivalIA", new Vector3(-4, 0.5f, -6), typeof(Car09IA), typeof(Rigidbody));
     }
+
+    // levels 10-12: level 8's car (Car10..Car12 derive from Car08, with its sound and rivals) against the online ghost
+    static void escena10(Juego j) => Carrera(j, typeof(Car10), typeof(entradaTactil10), typeof(SoundController08), typeof(enemigo10), typeof(waypoints08));
+
+    static void escena11(Juego j) => Carrera(j, typeof(Car11), typeof(entradaTactil11), typeof(SoundController08), typeof(enemigo11), typeof(waypoints08));
+
+    static void escena12(Juego j) => Carrera(j, typeof(Car12), typeof(entradaTactil12), typeof(SoundController08), typeof(enemigo12), typeof(waypoints08));
 }

@@ -283,11 +283,15 @@ public class Juego
         Escribe("scene: " + escena);
         foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
             if (t.enabled && (t.text ?? "").Trim() != "") Escribe($"  {t.name}: {t.text.Replace("\n", "\\n")}");
+        // 3D texts in view, e.g. the name over the ghost
+        foreach (var m in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(TextMesh)).Where(c => c.gameObject == g)).Cast<TextMesh>())
+            if (m.renderer.enabled && (m.text ?? "").Trim() != "") Escribe($"  {m.name} (3D): {m.text.Replace("\n", "\\n")}");
         var coche = GameObject.escena.FirstOrDefault(g => g.name == "Car");
         var script = coche?.GetComponentsInChildren(typeof(MonoBehaviour)).FirstOrDefault(s => Metodo(s.GetType(), "CambioDeMarchas", 0) != null);
         if (script != null)
         {
-            var marcha = script.GetType().GetField("marchaActual", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            FieldInfo marcha = null;
+            for (var t = script.GetType(); marcha == null && t != null; t = t.BaseType) marcha = t.GetField("marchaActual", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)}");
         }
         foreach (var k in PlayerPrefs.escritas.Distinct())

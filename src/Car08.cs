@@ -91,7 +91,7 @@ public partial class Car08 : MonoBehaviour
 	public void Awake ()
 	{
 		int x = PlayerPrefs.GetInt("salvado08");
-		if (x != 1) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
+		if (x != 1 && !fantasmaEnLinea()) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
 		coches = new int[3];
 		iC = 0;
 		while (true) {
@@ -103,7 +103,7 @@ public partial class Car08 : MonoBehaviour
 		actualizaRivales();
 	}
 	
-	public void Start ()
+	public virtual void Start ()
 	{
 		cronoNivel = 95;
 		Application.targetFrameRate = 30;
@@ -365,7 +365,7 @@ public partial class Car08 : MonoBehaviour
 		}
 	}
 	
-	public void Update ()
+	public virtual void Update ()
 	{
 		bool rc = true;
 		if (flipCam == -1) {
@@ -1012,12 +1012,18 @@ public partial class Car08 : MonoBehaviour
 	public static float alejaCam;
 	public static int flipCam;
 	float cronoAnterior;
-	int siguiente;
-	bool hallegado;
+	protected int siguiente;
+	protected bool hallegado;
 
 	// el final de la carrera: resultado, mejor tiempo, progreso y vuelta al menú
 	public virtual IEnumerator finalizaJuego ()
 	{
 		return @global.finCarrera(8, hallegado, siguiente == 9, null, 0);
+	}
+
+	// los niveles 10 a 12 (Car10..Car12) guardan su fantasma en línea
+	public virtual bool fantasmaEnLinea ()
+	{
+		return false;
 	}
 }

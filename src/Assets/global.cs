@@ -879,10 +879,11 @@ public class @global : MonoBehaviour
 
     // El final de una carrera del nivel n (finalizaJuego de cada coche): el resultado, el mejor tiempo,
     // el fantasma (si el coche graba su recorrido) y el progreso; luego vuelta al menú.
-    public static IEnumerator finCarrera(int n, bool hallegado, bool pasosBien, float[] salvadoValores, int salvadoInd)
+    // Sin llegar: mensajePerdida si lo hay (el rival llegó antes), si no mensaje03 (tiempo agotado).
+    public static IEnumerator finCarrera(int n, bool hallegado, bool pasosBien, float[] salvadoValores, int salvadoInd, string mensajePerdida = null)
     {
         yield return new WaitForSeconds(2);
-        string mensaje = global.mensaje03;
+        string mensaje = mensajePerdida ?? global.mensaje03;
         if (hallegado)
         {
             mensaje = global.mensaje04;

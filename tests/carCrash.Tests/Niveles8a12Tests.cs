@@ -45,4 +45,42 @@ public class Niveles8a12Tests
         j.Ordenes("wait 1");
         Assert.True(Vector3.Distance(puesto, ia.position) > 1);
     }
+
+    // a ghost record as the server keeps it: the last index, then the samples (6 values each), padded
+    static string Fantasma(int muestras) => muestras * 6 + "," + string.Concat(Enumerable.Repeat("0,", muestras * 6 + 30));
+
+    [Fact]
+    public void SiElFantasmaLlegaAntesLaCarreraSePierde()
+    {
+        var j = Carrera("escena10", 0, "lastSalvadoCadena10=" + Fantasma(10), "nick10=Ghosty", "pais10=Spain");
+        j.Ordenes("wait 1");
+        Assert.True(Car10.enemigoLlego);
+        j.Ordenes("wait 8");
+        Assert.Contains("GUImensaje1a: Your opponent reached the finish", j.salida);
+        Assert.Equal("escena00", j.escena);
+        Assert.Equal("-111000000000", PlayerPrefs.GetString("visibles"));
+    }
+
+    [Fact]
+    public void QuienLlegaAntesQueElFantasmaGanaAunqueElAnteriorLlegara()
+    {
+        Car10.enemigoLlego = true;
+        var j = Carrera("escena12", 8, "lastSalvadoCadena12=" + Fantasma(500), "nick12=Geist", "pais12=Germany");
+        j.Ordenes("show", "enter triggerLlegada", "wait 9");
+        Assert.Contains("  nombre (3D): Geist\\n(Germany)", j.salida);
+        Assert.Contains("GUImensaje1a: YOU WIN", j.salida);
+        Assert.Equal('1', PlayerPrefs.GetString("superados")[12]);
+    }
+
+    [Fact]
+    public void SinServidorNiCopiaGuardadaVuelveAlMenu()
+    {
+        var j = Partida.Nueva();
+        j.Arranca("escena11");
+        j.Ordenes("wait 3.5");
+        Assert.Contains("msgerror: You need now internet connection", j.salida);
+        Assert.Equal("escena11", j.escena);
+        j.Ordenes("wait 1");
+        Assert.Equal("escena00", j.escena);
+    }
 }
