@@ -20,7 +20,7 @@ static partial class Escenas
             j.Hijo(e, "nombre", new Vector3(0, 2, 0), typeof(TextMesh));
             enemigo.GetField("yo")?.SetValue(e.GetComponent(enemigo), car);
         }
-        j.Objeto("gizmoRival01", new Vector3(4, 0.5f, 0));
+        for (int k = 1; k <= 3; k++) j.Objeto("gizmoRival" + k.ToString("00"), new Vector3(4 * k, 0.5f, 0));
         for (int k = 1; k <= rivales && waypoints != null; k++) j.Objeto("Rival" + k.ToString("00"), new Vector3(4 * k, 0.5f, -6), waypoints, typeof(Rigidbody));
         for (int k = 1; k <= puntos; k++) j.Objeto("way" + k.ToString("00"), new Vector3(0, 0.5f, 20 * k));
         // the race GUI's buttons, apart so that a touch hits one
@@ -36,13 +36,18 @@ static partial class Escenas
 
     static void escena01(Juego j) => Carrera(j, typeof(Car01), typeof(entradaTactil01), typeof(SoundController01), typeof(enemigo01), typeof(waypoints01));
 
-    static void escena02(Juego j) => Carrera(j, typeof(Car02), typeof(entradaTactil02), typeof(SoundController02), typeof(enemigo02), typeof(waypoints02));
+    // level 2's track runs from way14 to way43
+    static void escena02(Juego j)
+    {
+        Carrera(j, typeof(Car02), typeof(entradaTactil02), typeof(SoundController02), typeof(enemigo02), typeof(waypoints02), puntos: 0);
+        for (int k = 14; k <= 43; k++) j.Objeto("way" + k, new Vector3(0, 0.5f, 20 * (k - 13)));
+    }
 
-    static void escena03(Juego j) => Carrera(j, typeof(Car03), typeof(entradaTactil03), typeof(SoundController03), typeof(enemigo03), typeof(waypoints03));
+    static void escena03(Juego j) => Carrera(j, typeof(Car03), typeof(entradaTactil03), typeof(SoundController03), typeof(enemigo03), typeof(waypoints03), puntos: 59);
 
-    static void escena04(Juego j) => Carrera(j, typeof(Car04), typeof(entradaTactil04), typeof(SoundController04), null, typeof(waypoints04));
+    static void escena04(Juego j) => Carrera(j, typeof(Car04), typeof(entradaTactil04), typeof(SoundController04), null, typeof(waypoints04), puntos: 58);
 
-    static void escena05(Juego j) => Carrera(j, typeof(Car05), typeof(entradaTactil05), typeof(SoundController05), typeof(enemigo05), typeof(waypoints05));
+    static void escena05(Juego j) => Carrera(j, typeof(Car05), typeof(entradaTactil05), typeof(SoundController05), typeof(enemigo05), typeof(waypoints05), puntos: 58);
 
     static void escena06(Juego j) => Carrera(j, typeof(Car06), typeof(entradaTactil06), typeof(SoundController06), typeof(enemigo06), typeof(waypoints06));
 

@@ -34,7 +34,7 @@ public class Juego
         Screen.height = alto;
         Time.time = 0;
         Time.timeScale = 1;
-        Time.fixedDeltaTime = 0.02f;
+        Time.fixedDeltaTime = 0.03f; // the project's fixed step (the scripts restore 0.03 after slow motion)
         Input.toques.Clear();
         Input.teclas.Clear();
         Input.ejes.Clear();
@@ -133,6 +133,14 @@ public class Juego
         return null;
     }
 
+    // Start runs before a script's first frame or physics event
+    List<MonoBehaviour> ArrancaNuevos()
+    {
+        var scripts = Scripts().Where(s => s.enabled).ToList();
+        foreach (var s in scripts.Where(s => arrancados.Add(s))) Llama(s, "Start");
+        return scripts;
+    }
+
     // as Unity: an exception is printed and the frame goes on
     public object Llama(MonoBehaviour s, string nombre, params object[] args)
     {
@@ -159,8 +167,7 @@ public class Juego
     {
         float real = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
         float dt = real * Time.timeScale;
-        var scripts = Scripts().Where(s => s.enabled).ToList();
-        foreach (var s in scripts.Where(s => arrancados.Add(s))) Llama(s, "Start");
+        var scripts = ArrancaNuevos();
         acumuladoFijo += dt;
         while (Time.fixedDeltaTime > 0 && acumuladoFijo >= Time.fixedDeltaTime)
         {
@@ -257,6 +264,7 @@ public class Juego
                 break;
             case "axis": Input.ejes[p[1]] = Num(2, 0); break;
             case "enter":
+                ArrancaNuevos();
                 var quien = GameObject.Find(p.Length > 2 ? p[2] : "Car");
                 var disparador = GameObject.Find(p[1]);
                 if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? p.Length > 2 ? p[2] : "Car" : p[1])); break; }
@@ -265,6 +273,7 @@ public class Juego
                 Fotograma();
                 break;
             case "hit":
+                ArrancaNuevos();
                 var otro = GameObject.Find(p[1]);
                 var choque = new Collision { gameObject = otro, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
                 foreach (var s in Coche().GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == Coche()).Cast<MonoBehaviour>())
