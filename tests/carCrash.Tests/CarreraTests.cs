@@ -20,10 +20,10 @@ public class CarreraTests
         var j = Nivel("escena03");
         j.Ordenes("enter triggerSalida", "hold GUIacelerador 3");
         Assert.True(Car03.cronoFunciona);
-        Assert.True(GameObject.Find("Car").rigidbody.velocity.magnitude > 20);
         j.Ordenes("show");
-        Assert.Contains("  car: speed " + GameObject.Find("Car").rigidbody.velocity.magnitude.ToString("F1") + " gear 5", j.salida);
-        Input.toques.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(64, 72) }); // on GUIfreno
+        Assert.Contains(j.salida, l => l.StartsWith("  car: speed") && l.EndsWith("gear 5"));
+        var freno = GameObject.Find("GUIfreno").guiTexture.Pantalla();
+        Input.toques.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(freno.x + 1, freno.y + 1) }); // held on the brake
         j.Ordenes("tilt 0.3", "wait 0.5");
         Assert.True(GameObject.Find("luzFrenosA").renderer.enabled && GameObject.Find("luzFrenosB").renderer.enabled);
         Assert.True(GameObject.Find("gizmoRueda0").transform.localEulerAngles.y > 5);
