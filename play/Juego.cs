@@ -88,8 +88,6 @@ public class Juego
             }
         foreach (var s in scripts) Llama(s, "Main");
         foreach (var s in scripts) Llama(s, "Awake");
-        // Start before the first frame, so that a command typed at once finds the scene started
-        foreach (var s in scripts.Where(s => s.enabled && arrancados.Add(s))) Llama(s, "Start");
     }
 
     // the game always boots through the loader (global); then it goes on to the scene asked for, if another
