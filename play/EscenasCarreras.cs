@@ -46,7 +46,13 @@ static partial class Escenas
 
     static void escena06(Juego j) => Carrera(j, typeof(Car06), typeof(entradaTactil06), typeof(SoundController06), typeof(enemigo06), typeof(waypoints06));
 
-    static void escena07(Juego j) => Carrera(j, typeof(Car07), typeof(entradaTactil07), typeof(SoundController07), typeof(enemigo07), typeof(waypoints07));
+    // level 7's finish offers retry and menu (GUI texts)
+    static void escena07(Juego j)
+    {
+        Carrera(j, typeof(Car07), typeof(entradaTactil07), typeof(SoundController07), typeof(enemigo07), typeof(waypoints07));
+        j.Objeto("GUIreintento", new Vector3(0.35f, 0.5f, 0), typeof(GUIText));
+        j.Objeto("GUIvolverMenu", new Vector3(0.65f, 0.5f, 0), typeof(GUIText));
+    }
 
     static void escena08(Juego j) => Carrera(j, typeof(Car08), typeof(entradaTactil08), typeof(SoundController08), null, typeof(waypoints08));
 

@@ -288,8 +288,11 @@ public class Juego
         if (script != null)
         {
             var marcha = script.GetType().GetField("marchaActual", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)}");
+            Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)} at {coche.transform.position}");
         }
+        // the ghost and the rivals
+        foreach (var g in GameObject.escena.Where(g => g.name == "enemigo" || g.name.StartsWith("Rival")))
+            Escribe($"  {g.name} at {g.transform.position}");
         foreach (var k in PlayerPrefs.escritas.Distinct())
         {
             var v = PlayerPrefs.GetString(k);

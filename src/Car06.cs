@@ -1208,16 +1208,19 @@ public class Car06 : MonoBehaviour{
 		yield return new WaitForSeconds(2);
 		
 		if(hallegado){
-			if(@global.crono<salvado){
+			if(@global.crono<salvado && siguiente == 17){
 				PlayerPrefs.SetFloat("salvado06",@global.crono);
 				salvado=@global.crono;
+				salvadoCadena = @global.cadenaRecorrido(salvadoValores, salvadoInd);
+				PlayerPrefs.SetString("lastSalvadoCadena06",salvadoCadena);
 			}
-			PlayerPrefs.SetString("salvadoCadena06",salvadoCadena);
 			GameObject.Find("GUIconfirmacion").guiText.enabled = true;
+			GameObject.Find("GUImensaje4").guiText.text = siguiente < 17 ? @global.mensaje04 : @global.superaNivel(6) ? @global.mensaje06 : @global.mensaje01;
 			GameObject.Find("GUImensaje4").guiText.enabled = true;
 			yield return new WaitForSeconds(6);
 		} else {
 			GameObject.Find("GUIconfirmacion").guiText.enabled = true;
+			GameObject.Find("GUImensaje3").guiText.text = @global.mensaje03;
 			GameObject.Find("GUImensaje3").guiText.enabled = true;
 			yield return new WaitForSeconds(6);
 		}
@@ -1243,7 +1246,7 @@ public class Car06 : MonoBehaviour{
 		{
 			PlayerPrefs.SetString("coche", "porche");
 		}
-		Application.LoadLevel("menu");
+		Application.LoadLevel("escena00");
 	}
 
 	public virtual void  durmientes (){

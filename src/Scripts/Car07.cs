@@ -120,7 +120,6 @@ public class Car07 : MonoBehaviour {
         }
 
         public void Start () {
-                @global.cvMotor *= 0.88f;
                 cronoNivel = 345;
                 Application.targetFrameRate = 30;
                 defineNivel();
@@ -831,7 +830,7 @@ public class Car07 : MonoBehaviour {
                 FuerzaAceleracion = 0;
                 FuerzaFrenada = 0;
                 if (Mathf.Sign(relativeVelocity.z) == Mathf.Sign(posAcelerador)) FuerzaAceleracion = Mathf.Sign(posAcelerador) * currentEnginePower * rigidbody.mass * factorChapuza; else FuerzaFrenada = Mathf.Sign(posAcelerador) * engineForceValues[0] * rigidbody.mass * 1.6f;
-                rigidbody.AddForce(transform.forward * Time.deltaTime * (FuerzaAceleracion + FuerzaFrenada) * @global.cvMotor);
+                rigidbody.AddForce(transform.forward * Time.deltaTime * (FuerzaAceleracion + FuerzaFrenada) * @global.cvMotor * 0.88f);
         }
 
         public void SetupCajaCambios () {
@@ -883,7 +882,9 @@ public class Car07 : MonoBehaviour {
                                 yield return new WaitForSeconds(0.8f);
                         }
                         GameObject.Find("GUI_finFeo").guiText.transform.localScale = new Vector3(0, 0, 0);
+                        Application.LoadLevel("escena07");
                 } else {
+                        GameObject.Find("GUI_finBonito").guiText.text = @global.superaNivel(7) ? @global.mensaje06 : @global.mensaje01;
                         GameObject.Find("GUI_finBonito").guiText.transform.localScale = new Vector3(1, 1, 1);
                         GameObject.Find("emitirFinalFuegos").particleEmitter.emit = true;
                         yield return new WaitForSeconds(0.5f);
@@ -908,15 +909,7 @@ public class Car07 : MonoBehaviour {
         }
 
         public void salvadoRecorrido() {
-                int z;
-                int aa;
-                for (z=7; z<=salvadoInd + 30; z++) salvadoValores[z] = salvadoValores[z + 6] - salvadoValores[z];
-                aa = 0;
-                salvadoCadena = salvadoInd + ",";
-                for (z=1; z<=salvadoInd + 30; z++) {
-                        aa = (int)(salvadoValores[z] * 1000);
-                        salvadoCadena += aa + ",";
-                }
+                salvadoCadena = @global.cadenaRecorrido(salvadoValores, salvadoInd);
                 PlayerPrefs.SetString("lastSalvadoCadena07", salvadoCadena);
                 PlayerPrefs.SetFloat("salvado07", @global.crono);
                 PlayerPrefs.Save();

@@ -107,6 +107,8 @@ namespace UnityEngine
     {
         public string text = "";
         public int fontSize;
+        // the stand-in lays no text out: a text answers a touch in a 64x64 box at its position, as a blank texture does
+        public bool HitTest(Vector3 punto) => new Rect(transform.position.x * Screen.width - 32, transform.position.y * Screen.height - 32, 64, 64).Contains(punto);
     }
 
     public class GUITexture : Behaviour

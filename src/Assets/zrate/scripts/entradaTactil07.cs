@@ -25,6 +25,19 @@ public class entradaTactil07 : MonoBehaviour
 		if (Car07.juego==estado)
 		if (Car07.controlCLenta==false)
 		GetPhone();
+		if (Car07.juego==false && Input.touchCount>0)
+			if(Input.GetTouch(0).phase==TouchPhase.Ended)
+		{
+			if (GameObject.Find("GUIreintento").guiText.HitTest(Input.GetTouch(0).position))
+			{
+				Application.LoadLevel("escena07");
+			}
+
+			if (GameObject.Find("GUIvolverMenu").guiText.HitTest(Input.GetTouch(0).position))
+			{
+				Application.LoadLevel("escena00");
+			}
+		}
 	}
 	
     public virtual void GetPhone()
