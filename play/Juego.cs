@@ -71,6 +71,7 @@ public class Juego
         Object.DestruyePendientes();
         Coroutine.activas.Clear();
         arrancados.Clear();
+        acumuladoFijo = 0;
         textos.Clear();
         Input.toques.Clear();
         escena = nombre;
@@ -303,8 +304,11 @@ public class Juego
         {
             FieldInfo marcha = null;
             for (var t = script.GetType(); marcha == null && t != null; t = t.BaseType) marcha = t.GetField("marchaActual", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)}");
+            Escribe($"  car: speed {coche.rigidbody.velocity.magnitude:F1} gear {marcha?.GetValue(script)} at {coche.transform.position}");
         }
+        // the ghost and the rivals
+        foreach (var g in GameObject.escena.Where(g => g.name == "enemigo" || g.name.StartsWith("Rival")))
+            Escribe($"  {g.name} at {g.transform.position}");
         foreach (var k in PlayerPrefs.escritas.Distinct())
         {
             var v = PlayerPrefs.GetString(k);

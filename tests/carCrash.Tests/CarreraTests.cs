@@ -21,7 +21,7 @@ public class CarreraTests
         j.Ordenes("enter triggerSalida", "hold GUIacelerador 3");
         Assert.True(Car03.cronoFunciona);
         j.Ordenes("show");
-        Assert.Contains(j.salida, l => l.StartsWith("  car: speed") && l.EndsWith("gear 5"));
+        Assert.Contains(j.salida, l => l.StartsWith("  car: speed") && l.Contains("gear 5 "));
         var freno = GameObject.Find("GUIfreno").guiTexture.Pantalla();
         Input.toques.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(freno.x + 1, freno.y + 1) }); // held on the brake
         j.Ordenes("tilt 0.3", "wait 0.5");
