@@ -78,7 +78,7 @@ public class Juego
         var m = typeof(Escenas).GetMethod(nombre, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
         Escribe("== scene " + nombre + (m == null ? " (not in the scene table: empty)" : ""));
         m?.Invoke(null, new object[] { this });
-        var scripts = Scripts().ToList();
+        var scripts = Scripts();
         // Inspector wiring: a script's GameObject or Transform field that names an object of the scene gets it
         foreach (var s in scripts)
             foreach (var f in s.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public).Where(f => f.GetValue(s) == null))
@@ -116,14 +116,12 @@ public class Juego
         return g;
     }
     // a GUI element of the scene's layout, placed in viewport coordinates (0..1)
-    public GameObject Boton(string nombre, float x, float y)
-    {
-        var g = Objeto(nombre, new Vector3(x, y, 0), typeof(GUITexture));
-        return g;
-    }
+    public GameObject Boton(string nombre, float x, float y) => Objeto(nombre, new Vector3(x, y, 0), typeof(GUITexture));
 
-    IEnumerable<MonoBehaviour> Scripts() =>
-        GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == g)).Cast<MonoBehaviour>().ToList();
+    // the components of that type on the object itself, and on every active object of the scene
+    static IEnumerable<T> Propios<T>(GameObject g) => g.GetComponentsInChildren(typeof(T)).Where(c => c.gameObject == g).Cast<T>();
+    static List<T> Activos<T>() => GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(Propios<T>).ToList();
+    static List<MonoBehaviour> Scripts() => Activos<MonoBehaviour>();
 
     static MethodInfo Metodo(Type t, string nombre, int parametros)
     {
@@ -204,7 +202,7 @@ public class Juego
     // a GUI text is printed when it changes and then holds for a frame (a running clock is not)
     void AvisaTextos(bool todos)
     {
-        foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
+        foreach (var t in Activos<GUIText>())
         {
             string ahora = t.enabled && (t.text ?? "").Trim() != "" ? t.text : null;
             textos.TryGetValue(t, out var antes);
@@ -270,7 +268,7 @@ public class Juego
                 var quien = GameObject.Find(p.Length > 2 ? p[2] : "Car");
                 var disparador = GameObject.Find(p[1]);
                 if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? p.Length > 2 ? p[2] : "Car" : p[1])); break; }
-                foreach (var s in quien.GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == quien).Cast<MonoBehaviour>())
+                foreach (var s in Propios<MonoBehaviour>(quien))
                     Llama(s, "OnTriggerEnter", disparador.collider);
                 Fotograma();
                 break;
@@ -278,7 +276,7 @@ public class Juego
                 ArrancaNuevos();
                 var otro = GameObject.Find(p[1]);
                 var choque = new Collision { gameObject = otro, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
-                foreach (var s in Coche().GetComponentsInChildren(typeof(MonoBehaviour)).Where(c => c.gameObject == Coche()).Cast<MonoBehaviour>())
+                foreach (var s in Propios<MonoBehaviour>(Coche()))
                     Llama(s, "OnCollisionEnter", choque);
                 Fotograma();
                 break;
@@ -293,10 +291,10 @@ public class Juego
     void Muestra()
     {
         Escribe("scene: " + escena);
-        foreach (var t in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(GUIText)).Where(c => c.gameObject == g)).Cast<GUIText>())
+        foreach (var t in Activos<GUIText>())
             if (t.enabled && (t.text ?? "").Trim() != "") Escribe($"  {t.name}: {t.text.Replace("\n", "\\n")}");
         // 3D texts in view, e.g. the name over the ghost
-        foreach (var m in GameObject.escena.Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponentsInChildren(typeof(TextMesh)).Where(c => c.gameObject == g)).Cast<TextMesh>())
+        foreach (var m in Activos<TextMesh>())
             if (m.renderer.enabled && (m.text ?? "").Trim() != "") Escribe($"  {m.name} (3D): {m.text.Replace("\n", "\\n")}");
         var coche = GameObject.escena.FirstOrDefault(g => g.name == "Car");
         var script = coche?.GetComponentsInChildren(typeof(MonoBehaviour)).FirstOrDefault(s => Metodo(s.GetType(), "CambioDeMarchas", 0) != null);
