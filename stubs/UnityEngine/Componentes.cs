@@ -86,8 +86,7 @@ namespace UnityEngine
         public bool emit;
         public float minSize, maxSize, minEnergy, maxEnergy, minEmission, maxEmission;
         public Vector3 worldVelocity, localVelocity;
-        public int emitidas;
-        public void Emit(Vector3 pos, Vector3 velocidad, float tamano, float energia, Color color) => emitidas++;
+        public void Emit(Vector3 pos, Vector3 velocidad, float tamano, float energia, Color color) { }
     }
 
     public class AudioSource : Behaviour

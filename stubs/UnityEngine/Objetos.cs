@@ -109,12 +109,8 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public Rigidbody rigidbody => gameObject.rigidbody;
         public Renderer renderer => gameObject.renderer;
-        public Collider collider => gameObject.collider;
-        public GUIText guiText => gameObject.guiText;
         public GUITexture guiTexture => gameObject.guiTexture;
-        public ParticleEmitter particleEmitter => gameObject.particleEmitter;
         public AudioSource audio => gameObject.audio;
-        public string tag => gameObject.tag;
         public Component GetComponent(Type tipo) => gameObject.GetComponent(tipo);
         public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
         public Component GetComponent(string tipo) =>
@@ -122,7 +118,6 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type tipo) =>
             gameObject.GetComponentsInChildren(tipo).FirstOrDefault() ?? GetComponent(tipo);
         public T GetComponentInChildren<T>() where T : Component => (T)GetComponentInChildren(typeof(T));
-        public Component[] GetComponentsInChildren(Type tipo) => gameObject.GetComponentsInChildren(tipo);
     }
 
     public enum Space { World, Self }
@@ -135,7 +130,6 @@ namespace UnityEngine
         public Quaternion localRotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        internal override void Une(GameObject g) => base.Une(g);
 
         public Transform parent
         {
@@ -173,7 +167,6 @@ namespace UnityEngine
             if (relativo == Space.Self) localRotation = localRotation * Quaternion.Euler(angulos);
             else rotation = Quaternion.Euler(angulos) * rotation;
         }
-        public void Rotate(float x, float y, float z, Space relativo = Space.Self) => Rotate(new Vector3(x, y, z), relativo);
 
         // a child that the scene does not hold is a blank placeholder
         public Transform Find(string nombre)

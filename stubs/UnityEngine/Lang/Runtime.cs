@@ -9,7 +9,6 @@ namespace Boo.Lang.Runtime
     {
         public static string op_Addition(string a, string b) => a + b;
         public static string op_Addition(string a, object b) => a + b;
-        public static string op_Addition(object a, string b) => a + b;
         public static object op_Addition(object a, object b) =>
             a is string || b is string ? string.Concat(a, b) : (object)(Convert.ToDouble(a) + Convert.ToDouble(b));
 
@@ -32,11 +31,9 @@ namespace UnityScript.Lang
     public class Array
     {
         readonly List<object> elementos = new List<object>();
-        public Array() { }
         public Array(params object[] items) { elementos.AddRange(items); }
         public Array(System.Array items) { foreach (var o in items) elementos.Add(o); }
         public static implicit operator Array(System.Array a) => new Array(a);
-        public int length => elementos.Count;
 
         public object this[int i]
         {
