@@ -603,7 +603,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        FECHA: ";
             mensaje20 = "tú";
             mensaje21 = "guardando datos, espere...";
-        mensaje23 = "REINICIO EN";
+            mensaje23 = "REINICIO EN";
             mes01 = "Enero";
             mes02 = "Febrero";
             mes03 = "Marzo";
@@ -640,7 +640,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATA: ";
             mensaje20 = "você";
             mensaje21 = "poupando dados, aguarde ...";
-        mensaje23 = "REINÍCIO EM";
+            mensaje23 = "REINÍCIO EM";
             mes01 = "Janeiro";
             mes02 = "Fevereiro";
             mes03 = "Março";
@@ -677,7 +677,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATE: ";
             mensaje20 = "toi";
             mensaje21 = "enregistrement de données, attendez...";
-        mensaje23 = "REDÉMARRAGE DANS";
+            mensaje23 = "REDÉMARRAGE DANS";
             mes01 = "Janvier";
             mes02 = "Février";
             mes03 = "Mars";
@@ -714,7 +714,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        DATUM: ";
             mensaje20 = "sie";
             mensaje21 = "daten speichern, warten...";
-        mensaje23 = "NEUSTART IN";
+            mensaje23 = "NEUSTART IN";
             mes01 = "Januar";
             mes02 = "Februar";
             mes03 = "März";
@@ -751,7 +751,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        ДАТА: ";
             mensaje20 = "вы";
             mensaje21 = "Сохранение данных, ожидание...";
-        mensaje23 = "ПЕРЕЗАПУСК ЧЕРЕЗ";
+            mensaje23 = "ПЕРЕЗАПУСК ЧЕРЕЗ";
             mes01 = "Январь";
             mes02 = "Февраль";
             mes03 = "Март";
@@ -788,7 +788,7 @@ public class @global : MonoBehaviour
             mensaje19 = "        日付: ";
             mensaje20 = "君は";
             mensaje21 = "データの保存、待機";
-        mensaje23 = "再開まで";
+            mensaje23 = "再開まで";
             mes01 = "1 月";
             mes02 = "2 月";
             mes03 = "3 月";
