@@ -107,7 +107,7 @@ namespace UnityEngine
         public string text = "";
         public int fontSize;
         // the stand-in lays no text out: a text answers a touch in a 64x64 box at its position, as a blank texture does
-        public bool HitTest(Vector3 punto) => new Rect(transform.position.x * Screen.width - 32, transform.position.y * Screen.height - 32, 64, 64).Contains(punto);
+        public bool HitTest(Vector3 punto) => GUITexture.EnPantalla(transform.position, new Rect(-32, -32, 64, 64)).Contains(punto);
     }
 
     public class GUITexture : Behaviour
@@ -115,11 +115,9 @@ namespace UnityEngine
         public Rect pixelInset = new Rect(-32, -32, 64, 64); // a blank 64x64 texture
         public Color color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 
-        public Rect Pantalla()
-        {
-            var p = transform.position;
-            return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
-        }
+        // a rect in pixels placed at a viewport position (0..1)
+        internal static Rect EnPantalla(Vector3 p, Rect r) => new Rect(p.x * Screen.width + r.x, p.y * Screen.height + r.y, r.width, r.height);
+        public Rect Pantalla() => EnPantalla(transform.position, pixelInset);
         public bool HitTest(Vector3 punto) => Pantalla().Contains(punto);
     }
 
