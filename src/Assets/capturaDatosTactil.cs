@@ -347,7 +347,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 		{
 			object obj = top[10];
 			string str = (string)(obj as string) ?? ((string)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(string)));
-			global.tiempoABatir = float.Parse(str.Substring(0, 6));
+			global.tiempoABatir = float.Parse(str.Substring(0, 6), System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 	

@@ -1,4 +1,5 @@
 // The menu (escena00): screen 2 chooses the car, screen 3 the level, which it then loads when open.
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -74,6 +75,7 @@ public class MenuTests
     {
         var j = Menu();
         @global.internet = true;
+        CultureInfo.CurrentCulture = new CultureInfo("es-ES"); // a device with a decimal comma
         @global.topten01 = @global.topten02 = "top|" + string.Concat(Enumerable.Range(1, 10).Select(i => $"0{40 + i}.50Piloto{i,-8}Spain     |"));
         j.Ordenes("tap GUInext2", "wait 1", "tap GUIcambioMas", "wait 1");
         Assert.Equal(" 1) 041.50 Piloto1        Spain     ", Texto("salida1"));

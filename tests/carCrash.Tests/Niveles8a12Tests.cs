@@ -20,6 +20,7 @@ public class Niveles8a12Tests
         var j = Carrera("escena08", 8).Ordenes("enter triggerLlegada", "wait 9");
         Assert.Contains("GUImensaje1a: YOU WIN, NEW \\n LEVEL UNLOCKED", j.salida);
         Assert.Equal("-111000001000", PlayerPrefs.GetString("visibles"));
+        Assert.True(PlayerPrefs.GetFloat("salvado08") > 0); // the first best time of the level
         Assert.Equal("escena00", j.escena);
         Assert.DoesNotContain(j.salida, l => l.StartsWith("error: Car08.OnGUI"));
     }

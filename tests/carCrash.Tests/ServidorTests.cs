@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -10,9 +11,11 @@ public class ServidorTests
     public void ElArranqueOnlineGuardaLosTopTenYLosRecordsDeLosNiveles10a12()
     {
         var j = Partida.Nueva(online: true);
+        CultureInfo.CurrentCulture = new CultureInfo("es-ES"); // a device with a decimal comma: the server writes 32.48
         j.Carga("loader");
         j.Ordenes("wait 10");
         Assert.True(@global.internet);
+        Assert.Equal(32.48f, @global.lastTiempo10);
         Assert.Contains("cargando: level 10", j.salida);
         Assert.Equal(Archivo("lev01.txt"), @global.topten01);
         Assert.Equal("Rallyman", @global.lastNick10);
@@ -30,5 +33,20 @@ public class ServidorTests
         j.Ordenes("wait 10");
         Assert.Equal("guardada", PlayerPrefs.GetString("lastSalvadoCadena10"));
         Assert.Equal(Archivo("array11Datos.txt"), PlayerPrefs.GetString("lastSalvadoCadena11"));
+    }
+
+    [Fact]
+    public void UnaDescargaFallidaNoDetieneElCargador()
+    {
+        var copia = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(copia, "carCrash"));
+        foreach (var f in Directory.GetFiles(Path.Combine(Partida.servidor, "carCrash"))) File.Copy(f, Path.Combine(copia, "carCrash", Path.GetFileName(f)));
+        File.Delete(Path.Combine(copia, "carCrash", "lev05.txt"));
+        var j = Partida.Nueva();
+        WWW.carpetaServidor = copia;
+        j.Carga("loader");
+        j.Ordenes("wait 10");
+        Assert.True(@global.internet);
+        Assert.Equal("escena00", j.escena);
     }
 }
