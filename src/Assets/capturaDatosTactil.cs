@@ -587,7 +587,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			GameObject.Find("salida5").guiText.text = "  вы можете поделиться своим счетом";
 			GameObject.Find("salida6").guiText.text = "  с другими игроками";
 		}
-		bool flag6 = global.idioma == "Japanesse";
+		bool flag6 = global.idioma == "Japanese";
 		if (flag6)
 		{
 			GameObject.Find("salida3").guiText.text = "  いいえ、インターネット接続が検出されません！";

@@ -7,8 +7,9 @@ using Xunit;
 public class MenuTests
 {
     // the menu as the loader leaves it: car 2, level 1, levels 1-3 open, no internet
-    static Juego Menu()
+    static Juego Menu(string idioma = "English")
     {
+        @global.idioma = idioma;
         @global.coche = 2;
         @global.nivel = 1;
         @global.nivelesVisibles = "-111000000000";
@@ -57,6 +58,13 @@ public class MenuTests
         Assert.Null(Texto("salida3"));
         j.Ordenes("tap GUInext3", "wait 0.1");
         Assert.Equal("escena01", j.escena);
+    }
+
+    [Fact]
+    public void SinInternetElAvisoSaleEnJapones()
+    {
+        Menu("Japanese").Ordenes("tap GUInext2", "wait 1");
+        Assert.Equal("  いいえ、インターネット接続が検出されません！", Texto("salida3"));
     }
 
     [Fact]
