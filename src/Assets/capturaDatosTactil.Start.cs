@@ -11,8 +11,7 @@ public partial class capturaDatosTactil
 		Rueda3 = GameObject.Find("gizmoRueda3");
 		estadoInicial = GameObject.Find("Car").transform.position;
 		topeCoche = 5;
-		int num = global.coche;
-		switch (num)
+		switch (global.coche)
 		{
 		case 2:
 			cocheSelect = 1;
@@ -46,40 +45,31 @@ public partial class capturaDatosTactil
 			animaDer();
 			return;
 		}
-		bool key = Input.GetKey("escape");
-		if (key)
+		if (Input.GetKey("escape"))
 		{
 			visualizaPantalla2();
 			return;
 		}
-		bool flag = Input.touchCount > 0;
-		if (flag)
+		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Ended)
 		{
-			bool flag5 = Input.GetTouch(0).phase == TouchPhase.Ended;
-			if (flag5)
+			Vector2 toque = Input.GetTouch(0).position;
+			if (GameObject.Find("GUIcambioMas").guiTexture.HitTest(toque) && global.nivel < 12)
 			{
-				bool flag2 = GameObject.Find("GUIcambioMas").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag2 && global.nivel < 12)
-				{
-					global.nivel++;
-					animacion = -1;
-				}
-				bool flag3 = GameObject.Find("GUIcambioMenos").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag3 && global.nivel > 1)
-				{
-					global.nivel--;
-					animacion = 1;
-				}
-				bool flag4 = GameObject.Find("GUIprior3").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag4)
-				{
-					visualizaPantalla2();
-				}
-				bool flag7 = GameObject.Find("GUInext3").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag7 && global.nivelesVisibles.Substring(global.nivel, 1) == "1")
-				{
-					Application.LoadLevel("escena" + global.nivel.ToString("00"));
-				}
+				global.nivel++;
+				animacion = -1;
+			}
+			if (GameObject.Find("GUIcambioMenos").guiTexture.HitTest(toque) && global.nivel > 1)
+			{
+				global.nivel--;
+				animacion = 1;
+			}
+			if (GameObject.Find("GUIprior3").guiTexture.HitTest(toque))
+			{
+				visualizaPantalla2();
+			}
+			if (GameObject.Find("GUInext3").guiTexture.HitTest(toque) && global.nivelesVisibles.Substring(global.nivel, 1) == "1")
+			{
+				Application.LoadLevel("escena" + global.nivel.ToString("00"));
 			}
 		}
 	}
@@ -89,9 +79,9 @@ public partial class capturaDatosTactil
 		Vector3 position = GameObject.Find("CONTENEDOR").transform.position;
 		position.x = 0.69f - (global.nivel - 1) * 0.4f;
 		GameObject.Find("CONTENEDOR").transform.position = position;
-		bool flag = global.nivelesVisibles.Substring(global.nivel, 1) == "1";
-		GameObject.Find("bloqueoNo").guiTexture.enabled = flag;
-		GameObject.Find("bloqueoSi").guiTexture.enabled = !flag;
+		bool abierto = global.nivelesVisibles.Substring(global.nivel, 1) == "1";
+		GameObject.Find("bloqueoNo").guiTexture.enabled = abierto;
+		GameObject.Find("bloqueoSi").guiTexture.enabled = !abierto;
 		resetColores();
 	}
 	

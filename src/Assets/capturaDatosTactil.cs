@@ -70,8 +70,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 	public virtual void Update()
 	{
 		retraso = retraso + Time.deltaTime;
-		bool flag = pantalla == 2;
-		if (!(!flag))
+		if (pantalla == 2)
 		{
 			if (!(retraso <= 0.6f))
 			{
@@ -79,8 +78,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 				suspension();
 			}
 		}
-		bool flag2 = pantalla == 3;
-		if (!(!flag2))
+		if (pantalla == 3)
 		{
 			if (!(retraso <= 0.6f))
 			{
@@ -91,19 +89,15 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void GetPc2()
 	{
-		bool key = Input.GetKey("escape");
-		if (key)
+		if (Input.GetKey("escape"))
 		{
 			Application.Quit();
 		}
-		bool flag = Input.touchCount > 0;
-		if (flag)
+		if (Input.touchCount > 0)
 		{
-			bool flag5 = Input.GetTouch(0).phase == TouchPhase.Ended;
-			if (flag5)
+			if (Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
-				bool flag2 = GameObject.Find("GUIcambioMas").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag2)
+				if (GameObject.Find("GUIcambioMas").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					cocheSelect++;
 					if (cocheSelect > topeCoche)
@@ -113,8 +107,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 					GameObject.Find("Car").transform.position = estadoInicial;
 					cambiaCoche();
 				}
-				bool flag3 = GameObject.Find("GUIcambioMenos").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag3)
+				if (GameObject.Find("GUIcambioMenos").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					cocheSelect--;
 					if (cocheSelect == 0)
@@ -124,13 +117,11 @@ public partial class capturaDatosTactil : MonoBehaviour
 					GameObject.Find("Car").transform.position = estadoInicial;
 					cambiaCoche();
 				}
-				bool flag4 = GameObject.Find("GUIprior2").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag4)
+				if (GameObject.Find("GUIprior2").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Application.Quit();
 				}
-				bool flag7 = GameObject.Find("GUInext2").guiTexture.HitTest(Input.GetTouch(0).position);
-				if (flag7)
+				if (GameObject.Find("GUInext2").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					eliminaPantalla2();
 					reiniciaPantalla3();
@@ -141,17 +132,15 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void animaIzq()
 	{
-		bool visibleInt = true;
 		Vector3 position = GameObject.Find("CONTENEDOR").transform.position;
-		float x = position.x = GameObject.Find("CONTENEDOR").transform.position.x - 0.05f;
-		Vector3 vector;
-		GameObject.Find("CONTENEDOR").transform.position = vector = position;
+		position.x = GameObject.Find("CONTENEDOR").transform.position.x - 0.05f;
+		GameObject.Find("CONTENEDOR").transform.position = position;
 		animacion--;
 		if (animacion <= -9)
 		{
 			animacion = 0;
 			reponeIconitos();
-			if (global.internet == visibleInt)
+			if (global.internet)
 			{
 				visualizaTopten();
 			}
@@ -160,17 +149,15 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void animaDer()
 	{
-		bool visibleInt = true;
 		Vector3 position = GameObject.Find("CONTENEDOR").transform.position;
-		float x = position.x = GameObject.Find("CONTENEDOR").transform.position.x + 0.05f;
-		Vector3 vector;
-		GameObject.Find("CONTENEDOR").transform.position = vector = position;
+		position.x = GameObject.Find("CONTENEDOR").transform.position.x + 0.05f;
+		GameObject.Find("CONTENEDOR").transform.position = position;
 		animacion++;
 		if (animacion >= 9)
 		{
 			animacion = 0;
 			reponeIconitos();
-			if (global.internet == visibleInt)
+			if (global.internet)
 			{
 				visualizaTopten();
 			}
@@ -179,9 +166,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void visualiza(GameObject objeto)
 	{
-		Component[] componentsInChildren = objeto.GetComponentsInChildren(typeof(MeshRenderer));
-		Component[] array = componentsInChildren;
-		foreach (Renderer renderer in array)
+		foreach (Renderer renderer in objeto.GetComponentsInChildren(typeof(MeshRenderer)))
 		{
 			renderer.enabled = true;
 		}
@@ -189,9 +174,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void oculta(GameObject objeto)
 	{
-		Component[] componentsInChildren = objeto.GetComponentsInChildren(typeof(MeshRenderer));
-		Component[] array = componentsInChildren;
-		foreach (Renderer renderer in array)
+		foreach (Renderer renderer in objeto.GetComponentsInChildren(typeof(MeshRenderer)))
 		{
 			renderer.enabled = false;
 		}
@@ -199,66 +182,60 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void suspension()
 	{
-		float num = 0.06f;
-		float num2 = 0;
-		RaycastHit raycastHit = default(RaycastHit);
+		float recorrido = 0.06f;
+		float caida = 0;
+		RaycastHit raycastHit;
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
-		bool flag = Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out raycastHit, ruedaRadio + num);
-		if (flag)
+		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out raycastHit, ruedaRadio + recorrido))
 		{
-			num2 = raycastHit.distance - ruedaRadio;
+			caida = raycastHit.distance - ruedaRadio;
 			contactoSuelo = raycastHit.point;
 		}
 		else
 		{
-			num2 = num;
+			caida = recorrido;
 		}
-		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + -wheel.transform.up * num2 - wheel.transform.right * ((num - num2) * 0.3f);
+		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + -wheel.transform.up * caida - wheel.transform.right * ((recorrido - caida) * 0.3f);
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda1").GetComponent(typeof(WheelCollider));
-		bool flag2 = Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out raycastHit, ruedaRadio + num);
-		if (flag2)
+		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out raycastHit, ruedaRadio + recorrido))
 		{
-			num2 = raycastHit.distance - ruedaRadio;
+			caida = raycastHit.distance - ruedaRadio;
 			contactoSuelo = raycastHit.point;
 		}
 		else
 		{
-			num2 = num;
+			caida = recorrido;
 		}
-		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + -wheel.transform.up * num2 + wheel.transform.right * ((num - num2) * 0.3f);
+		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + -wheel.transform.up * caida + wheel.transform.right * ((recorrido - caida) * 0.3f);
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda2").GetComponent(typeof(WheelCollider));
-		bool flag3 = Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out raycastHit, ruedaRadio + num);
-		if (flag3)
+		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out raycastHit, ruedaRadio + recorrido))
 		{
-			num2 = raycastHit.distance - ruedaRadio;
+			caida = raycastHit.distance - ruedaRadio;
 			contactoSuelo = raycastHit.point;
 		}
 		else
 		{
-			num2 = num;
+			caida = recorrido;
 		}
-		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + -wheel.transform.up * num2 - wheel.transform.right * ((num - num2) * 0.3f);
+		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + -wheel.transform.up * caida - wheel.transform.right * ((recorrido - caida) * 0.3f);
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda3").GetComponent(typeof(WheelCollider));
-		bool flag4 = Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out raycastHit, ruedaRadio + num);
-		if (flag4)
+		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out raycastHit, ruedaRadio + recorrido))
 		{
-			num2 = raycastHit.distance - ruedaRadio;
+			caida = raycastHit.distance - ruedaRadio;
 			contactoSuelo = raycastHit.point;
 		}
 		else
 		{
-			num2 = num;
+			caida = recorrido;
 		}
-		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + -wheel.transform.up * num2 + wheel.transform.right * ((num - num2) * 0.3f);
+		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + -wheel.transform.up * caida + wheel.transform.right * ((recorrido - caida) * 0.3f);
 	}
 	
 	public virtual void visualizaTopten()
 	{
-		string text = null;
-		string text2 = null;
-		text = "999.99                         ";
-		text2 = "                              ";
-		top = new UnityScript.Lang.Array(new string[]{text, text, text, text, text, text, text, text, text, text2, text2, text2});
+		string vacia = "999.99                         ";
+		string blanca = "                              ";
+		top = new UnityScript.Lang.Array(new string[]{vacia, vacia, vacia, vacia, vacia, vacia, vacia, vacia, vacia, blanca, blanca, blanca});
 		int val = Mathf.CeilToInt(24 * coefH);
 		GameObject.Find("salida1").guiText.fontSize = val;
 		GameObject.Find("salida2").guiText.fontSize = val;
@@ -293,8 +270,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("salida9").guiText.text = " 9) 999.99 ------------   --------";
 		GameObject.Find("salidaA").guiText.text = "10) 999.99 ------------   --------";
 		GameObject.Find("elimina").guiText.text = global.mensaje12;
-		int num = global.nivel;
-		switch (num)
+		switch (global.nivel)
 		{
 		case 1:
 			descompone(global.topten01);
@@ -342,27 +318,24 @@ public partial class capturaDatosTactil : MonoBehaviour
 			cargaTabla2();
 			break;
 		}
-		bool flag = global.nivel < 10;
-		if (flag)
+		if (global.nivel < 10)
 		{
-			object obj = top[10];
-			string str = (string)(obj as string) ?? ((string)Boo.Lang.Runtime.RuntimeServices.Coerce(obj, typeof(string)));
-			global.tiempoABatir = float.Parse(str.Substring(0, 6), System.Globalization.CultureInfo.InvariantCulture);
+			global.tiempoABatir = float.Parse(((string)top[10]).Substring(0, 6), System.Globalization.CultureInfo.InvariantCulture);
 		}
 	}
 	
 	public virtual void cargaTabla()
 	{
-		GameObject.Find("salida1").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 1) ", top[1]);
-		GameObject.Find("salida2").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 2) ", top[2]);
-		GameObject.Find("salida3").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 3) ", top[3]);
-		GameObject.Find("salida4").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 4) ", top[4]);
-		GameObject.Find("salida5").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 5) ", top[5]);
-		GameObject.Find("salida6").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 6) ", top[6]);
-		GameObject.Find("salida7").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 7) ", top[7]);
-		GameObject.Find("salida8").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 8) ", top[8]);
-		GameObject.Find("salida9").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(" 9) ", top[9]);
-		GameObject.Find("salidaA").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("10) ", top[10]);
+		GameObject.Find("salida1").guiText.text = " 1) " + top[1];
+		GameObject.Find("salida2").guiText.text = " 2) " + top[2];
+		GameObject.Find("salida3").guiText.text = " 3) " + top[3];
+		GameObject.Find("salida4").guiText.text = " 4) " + top[4];
+		GameObject.Find("salida5").guiText.text = " 5) " + top[5];
+		GameObject.Find("salida6").guiText.text = " 6) " + top[6];
+		GameObject.Find("salida7").guiText.text = " 7) " + top[7];
+		GameObject.Find("salida8").guiText.text = " 8) " + top[8];
+		GameObject.Find("salida9").guiText.text = " 9) " + top[9];
+		GameObject.Find("salidaA").guiText.text = "10) " + top[10];
 	}
 	
 	public virtual void cargaTabla2()
@@ -373,148 +346,147 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("salida6").guiText.text = "   ";
 		GameObject.Find("salida8").guiText.text = "   ";
 		GameObject.Find("salidaA").guiText.text = "   ";
-		string text = null;
-		string text2 = null;
-		int num = global.nivel;
-		switch (num)
+		string mes = null;
+		string fecha = null;
+		switch (global.nivel)
 		{
 		case 10:
-			GameObject.Find("salida3").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje16, global.lastNick10);
-			GameObject.Find("salida5").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje17, global.lastPais10);
-			GameObject.Find("salida7").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje18, global.lastTiempo10.ToString());
-			text = global.lastFecha10.Substring(0, 2);
-			switch (text)
+			GameObject.Find("salida3").guiText.text = global.mensaje16 + global.lastNick10;
+			GameObject.Find("salida5").guiText.text = global.mensaje17 + global.lastPais10;
+			GameObject.Find("salida7").guiText.text = global.mensaje18 + global.lastTiempo10.ToString();
+			mes = global.lastFecha10.Substring(0, 2);
+			switch (mes)
 			{
 			case "01":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes01, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes01 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "02":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes02, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes02 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "03":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes03, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes03 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "04":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes04, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes04 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "05":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes05, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes05 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "06":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes06, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes06 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "07":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes07, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes07 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "08":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes08, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes08 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "09":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes09, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes09 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "10":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes10, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes10 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "11":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes11, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes11 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			case "12":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes12, ", "), global.lastFecha10.Substring(3, 2));
+				fecha = global.mes12 + ", " + global.lastFecha10.Substring(3, 2);
 				break;
 			}
-			GameObject.Find("salida9").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje19, text2);
+			GameObject.Find("salida9").guiText.text = global.mensaje19 + fecha;
 			break;
 		case 11:
-			GameObject.Find("salida3").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje16, global.lastNick11);
-			GameObject.Find("salida5").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje17, global.lastPais11);
-			GameObject.Find("salida7").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje18, global.lastTiempo11.ToString());
-			text = global.lastFecha11.Substring(0, 2);
-			switch (text)
+			GameObject.Find("salida3").guiText.text = global.mensaje16 + global.lastNick11;
+			GameObject.Find("salida5").guiText.text = global.mensaje17 + global.lastPais11;
+			GameObject.Find("salida7").guiText.text = global.mensaje18 + global.lastTiempo11.ToString();
+			mes = global.lastFecha11.Substring(0, 2);
+			switch (mes)
 			{
 			case "01":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes01, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes01 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "02":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes02, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes02 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "03":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes03, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes03 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "04":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes04, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes04 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "05":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes05, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes05 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "06":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes06, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes06 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "07":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes07, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes07 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "08":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes08, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes08 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "09":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes09, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes09 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "10":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes10, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes10 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "11":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes11, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes11 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			case "12":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes12, ", "), global.lastFecha11.Substring(3, 2));
+				fecha = global.mes12 + ", " + global.lastFecha11.Substring(3, 2);
 				break;
 			}
-			GameObject.Find("salida9").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje19, text2);
+			GameObject.Find("salida9").guiText.text = global.mensaje19 + fecha;
 			break;
 		case 12:
-			GameObject.Find("salida3").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje16, global.lastNick12);
-			GameObject.Find("salida5").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje17, global.lastPais12);
-			GameObject.Find("salida7").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje18, global.lastTiempo12.ToString());
-			text = global.lastFecha12.Substring(0, 2);
-			switch (text)
+			GameObject.Find("salida3").guiText.text = global.mensaje16 + global.lastNick12;
+			GameObject.Find("salida5").guiText.text = global.mensaje17 + global.lastPais12;
+			GameObject.Find("salida7").guiText.text = global.mensaje18 + global.lastTiempo12.ToString();
+			mes = global.lastFecha12.Substring(0, 2);
+			switch (mes)
 			{
 			case "01":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes01, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes01 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "02":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes02, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes02 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "03":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes03, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes03 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "04":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes04, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes04 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "05":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes05, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes05 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "06":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes06, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes06 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "07":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes07, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes07 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "08":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes08, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes08 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "09":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes09, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes09 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "10":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes10, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes10 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "11":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes11, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes11 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			case "12":
-				text2 = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mes12, ", "), global.lastFecha12.Substring(3, 2));
+				fecha = global.mes12 + ", " + global.lastFecha12.Substring(3, 2);
 				break;
 			}
-			GameObject.Find("salida9").guiText.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(global.mensaje19, text2);
+			GameObject.Find("salida9").guiText.text = global.mensaje19 + fecha;
 			break;
 		}
 	}
@@ -547,48 +519,42 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("salida4").guiText.text = "  If you have an Internet connection,";
 		GameObject.Find("salida5").guiText.text = "  you can share your score with";
 		GameObject.Find("salida6").guiText.text = "  other players";
-		bool flag = global.idioma == "Spanish";
-		if (flag)
+		if (global.idioma == "Spanish")
 		{
 			GameObject.Find("salida3").guiText.text = "  ¡CONEXIÓN CON INTERNET NO DETECTADA!";
 			GameObject.Find("salida4").guiText.text = "  Si tienes conexión con Internet,";
 			GameObject.Find("salida5").guiText.text = "  puedes compartir tu puntuación";
 			GameObject.Find("salida6").guiText.text = "  con otros jugadores";
 		}
-		bool flag2 = global.idioma == "Portuguese";
-		if (flag2)
+		if (global.idioma == "Portuguese")
 		{
 			GameObject.Find("salida3").guiText.text = "  LIGAÇÃO À INTERNET NÃO DETECTADO!";
 			GameObject.Find("salida4").guiText.text = "  Se você tiver uma conexão à Internet";
 			GameObject.Find("salida5").guiText.text = "  você pode compartilhar a sua pontuação";
 			GameObject.Find("salida6").guiText.text = "  com outros jogadores";
 		}
-		bool flag3 = global.idioma == "French";
-		if (flag3)
+		if (global.idioma == "French")
 		{
 			GameObject.Find("salida3").guiText.text = "  AUCUNE CONNEXION INTERNET DETECTE!";
 			GameObject.Find("salida4").guiText.text = "  Si vous disposez d'une connexion Internet,";
 			GameObject.Find("salida5").guiText.text = "  vous pouvez partager votre score";
 			GameObject.Find("salida6").guiText.text = "  avec d'autres joueurs";
 		}
-		bool flag4 = global.idioma == "German";
-		if (flag4)
+		if (global.idioma == "German")
 		{
 			GameObject.Find("salida3").guiText.text = "  KEINE INTERNETVERBINDUNG ERKANNT!";
 			GameObject.Find("salida4").guiText.text = "  Wenn Sie eine Internetverbindung  haben,";
 			GameObject.Find("salida5").guiText.text = "  können Sie Ihre Gäste mit";
 			GameObject.Find("salida6").guiText.text = "  anderen Spielern teilen";
 		}
-		bool flag5 = global.idioma == "Russian";
-		if (flag5)
+		if (global.idioma == "Russian")
 		{
 			GameObject.Find("salida3").guiText.text = "  НЕТ ИНТЕРНЕТ не ОБНАРУЖЕНО!";
 			GameObject.Find("salida4").guiText.text = "  Если у вас есть подключение к Интернету,";
 			GameObject.Find("salida5").guiText.text = "  вы можете поделиться своим счетом";
 			GameObject.Find("salida6").guiText.text = "  с другими игроками";
 		}
-		bool flag6 = global.idioma == "Japanese";
-		if (flag6)
+		if (global.idioma == "Japanese")
 		{
 			GameObject.Find("salida3").guiText.text = "  いいえ、インターネット接続が検出されません！";
 			GameObject.Find("salida4").guiText.text = "  インターネットに接続している場合、";
@@ -615,50 +581,41 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void descompone(string cadenaIn)
 	{
-		string cad = null;
-		string cad2 = null;
-		string cad3 = null;
-		int num = 0;
-		cad = string.Empty;
+		string fila = string.Empty;
+		int numeroFila = 0;
 		campo1 = string.Empty;
 		campo2 = string.Empty;
 		campo3 = string.Empty;
-		int i = 0;
-		while (i < cadenaIn.Length)
+		for (int i = 0; i < cadenaIn.Length; i++)
 		{
-			cad2 = cadenaIn.Substring(i, 1);
-			bool flag = cad2 != "|";
-			if (flag)
+			string letra = cadenaIn.Substring(i, 1);
+			if (letra != "|")
 			{
-				cad = Boo.Lang.Runtime.RuntimeServices.op_Addition(cad, cad2);
+				fila = fila + letra;
 			}
 			else
 			{
-				bool flag2 = num > 0;
-				if (flag2)
+				if (numeroFila > 0)
 				{
-					top[num] = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(cad.Substring(0, 6), " "), cad.Substring(6, 14)), " "), cad.Substring(20, 10));
+					top[numeroFila] = fila.Substring(0, 6) + " " + fila.Substring(6, 14) + " " + fila.Substring(20, 10);
 				}
-				cad = string.Empty;
-				num++;
+				fila = string.Empty;
+				numeroFila++;
 			}
-			i++;
 		}
 	}
 
 	
 	public virtual void reiniciaPantalla3()
 	{
-		bool visibleInt = true;
 		pantalla = 3;
 		retraso = 0;
 		animacion = 0;
-		if (global.internet == visibleInt)
+		if (global.internet)
 		{
 			visualizaTopten();
 		}
-		bool flag7 = global.internet || global.visibleNada != visibleInt;
-		if (!flag7)
+		if (!global.internet && global.visibleNada)
 		{
 			novisualizaNada();
 			global.visibleNada = false;
@@ -673,11 +630,9 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("GUInext2").guiTexture.enabled = false;
 		GameObject.Find("GUInext3").guiTexture.enabled = true;
 		GameObject.Find("GUIprior3").guiTexture.enabled = true;
-		float num = 0.69f - (global.nivel - 1) * 0.4f;
 		Vector3 position = GameObject.Find("CONTENEDOR").transform.position;
-		float x = position.x = num;
-		Vector3 vector;
-		GameObject.Find("CONTENEDOR").transform.position = vector = position;
+		position.x = 0.69f - (global.nivel - 1) * 0.4f;
+		GameObject.Find("CONTENEDOR").transform.position = position;
 		resetColores();
 		reponeIconitos();
 	}
@@ -696,8 +651,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("GUInivelA").guiTexture.enabled = false;
 		GameObject.Find("GUInivelB").guiTexture.enabled = false;
 		GameObject.Find("GUInivelC").guiTexture.enabled = false;
-		int num = global.nivel;
-		switch (num)
+		switch (global.nivel)
 		{
 		case 1:
 			GameObject.Find("GUInivel1").guiTexture.enabled = true;
@@ -740,8 +694,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void cambiaCoche()
 	{
-		int num = cocheSelect;
-		switch (num)
+		switch (cocheSelect)
 		{
 		case 1:
 			global.coche = 2;
@@ -760,8 +713,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			break;
 		}
 		string text = null;
-		bool flag = global.coche == 1;
-		if (flag)
+		if (global.coche == 1)
 		{
 			visualiza(GameObject.Find("buggyMilitar"));
 			oculta(GameObject.Find("buggyDeportivo"));
@@ -771,8 +723,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			global.cvMotor = 0.9f;
 			text = "160CV / 600kg";
 		}
-		bool flag2 = global.coche == 2;
-		if (flag2)
+		if (global.coche == 2)
 		{
 			oculta(GameObject.Find("buggyMilitar"));
 			visualiza(GameObject.Find("buggyDeportivo"));
@@ -782,8 +733,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			global.cvMotor = 0.6f;
 			text = "215CV / 1180kg";
 		}
-		bool flag3 = global.coche == 3;
-		if (flag3)
+		if (global.coche == 3)
 		{
 			oculta(GameObject.Find("buggyDeportivo"));
 			oculta(GameObject.Find("buggyMilitar"));
@@ -793,8 +743,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			global.cvMotor = 0.74f;
 			text = "270CV / 1230Kg";
 		}
-		bool flag4 = global.coche == 4;
-		if (flag4)
+		if (global.coche == 4)
 		{
 			oculta(GameObject.Find("buggyDeportivo"));
 			oculta(GameObject.Find("buggyMilitar"));
@@ -804,8 +753,7 @@ public partial class capturaDatosTactil : MonoBehaviour
 			global.cvMotor = 0.67f;
 			text = "190CV / 950kg";
 		}
-		bool flag5 = global.coche == 5;
-		if (flag5)
+		if (global.coche == 5)
 		{
 			oculta(GameObject.Find("buggyDeportivo"));
 			oculta(GameObject.Find("buggyMilitar"));
@@ -819,12 +767,9 @@ public partial class capturaDatosTactil : MonoBehaviour
 		GameObject.Find("GUImensaje1b").guiText.text = text;
 		GameObject.Find("GUImensaje2a").guiText.text = global.mensaje11;
 		GameObject.Find("GUImensaje2b").guiText.text = global.mensaje11;
-		float x = 200f * coefH * global.cvMotor * 1.3f;
 		Rect pixelInset = GameObject.Find("GUIacelera").guiTexture.pixelInset;
-		float x2;
-		pixelInset.width = x2 = x;
-		Rect rect;
-		GameObject.Find("GUIacelera").guiTexture.pixelInset = rect = pixelInset;
+		pixelInset.width = 200f * coefH * global.cvMotor * 1.3f;
+		GameObject.Find("GUIacelera").guiTexture.pixelInset = pixelInset;
 	}
 	
 	public virtual void eliminaPantalla2()
@@ -864,28 +809,17 @@ public partial class capturaDatosTactil : MonoBehaviour
 	
 	public virtual void proporcionesPantalla()
 	{
-		float num = (float)Screen.width * 1f;
-		float num2 = (float)Screen.height * 1f;
-		coefH = 1f + (num - 1280f) / 1280f;
-		coefV = 1f + (num2 - 720f) / 720f;
-		float num3 = 1280f * coefH;
+		coefH = 1f + (Screen.width - 1280f) / 1280f;
+		coefV = 1f + (Screen.height - 720f) / 720f;
 		Rect pixelInset = GameObject.Find("GUIbandanegra").guiTexture.pixelInset;
-		float x;
-		pixelInset.width = x = num3;
-		Rect rect;
-		GameObject.Find("GUIbandanegra").guiTexture.pixelInset = rect = pixelInset;
-		float num4 = 720f * coefV;
-		pixelInset = GameObject.Find("GUIbandanegra").guiTexture.pixelInset;
-		float y;
-		pixelInset.height = y = num4;
-		GameObject.Find("GUIbandanegra").guiTexture.pixelInset = rect = pixelInset;
+		pixelInset.width = 1280f * coefH;
+		pixelInset.height = 720f * coefV;
+		GameObject.Find("GUIbandanegra").guiTexture.pixelInset = pixelInset;
 		coefH = Mathf.Round(coefH * 100f) / 100f;
 		coefV = Mathf.Round(coefV * 100f) / 100f;
-		bool flag = coefH == coefV;
-		if (!flag)
+		if (coefH != coefV)
 		{
-			bool flag2 = coefH < coefV;
-			if (flag2)
+			if (coefH < coefV)
 			{
 				coefV = coefH;
 			}

@@ -101,7 +101,6 @@ public class @global : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        var x = true;
         Application.targetFrameRate = 60;
         QualitySettings.SetQualityLevel(2, true);
         this.nivelesALeer = new int[13];
@@ -136,8 +135,7 @@ public class @global : MonoBehaviour
         this.testRealizado = false;
         global.visibleNada = true;
         this.idiomas();
-        string cadena = null;
-        cadena = PlayerPrefs.GetString("superados");
+        string cadena = PlayerPrefs.GetString("superados");
         if (cadena == string.Empty)
         {
             global.nivelesSuperados = "-000000000000";
@@ -161,8 +159,7 @@ public class @global : MonoBehaviour
             global.nivelesVisibles = cadena;
         }
 
-        string trozo = null;
-        trozo = global.nivelesSuperados.Substring(0, 10);
+        string trozo = global.nivelesSuperados.Substring(0, 10);
         if (trozo == "-111111111")
         {
             global.nivelesVisibles = "-111111111111";
@@ -202,7 +199,7 @@ public class @global : MonoBehaviour
             }
         }
 
-        if (global.internet == x)
+        if (global.internet)
         {
             UnityEngine.WWW web01 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev01.txt");
             yield return web01;
@@ -450,36 +447,34 @@ public class @global : MonoBehaviour
 
     public virtual void Update()
     {
-        var y = true;
-        int x = default;
+        int leidos = 0;
         if (!this.testRealizado)
         {
-            x = default(int);
-            if (global.internet == y)
+            if (global.internet)
             {
-                x = this.nivelesALeer[1] + this.nivelesALeer[2] + this.nivelesALeer[3] + this.nivelesALeer[4] + this.nivelesALeer[5] + this.nivelesALeer[6] + this.nivelesALeer[7] + this.nivelesALeer[8] + this.nivelesALeer[9] + this.nivelesALeer[10] + this.nivelesALeer[11] + this.nivelesALeer[12];
-                if (x == 0)
+                leidos = this.nivelesALeer[1] + this.nivelesALeer[2] + this.nivelesALeer[3] + this.nivelesALeer[4] + this.nivelesALeer[5] + this.nivelesALeer[6] + this.nivelesALeer[7] + this.nivelesALeer[8] + this.nivelesALeer[9] + this.nivelesALeer[10] + this.nivelesALeer[11] + this.nivelesALeer[12];
+                if (leidos == 0)
                 {
                     GameObject.Find("cargando").GetComponent<GUIText>().text = "checking internet";
                 }
                 else
                 {
-                    GameObject.Find("cargando").GetComponent<GUIText>().text = "level " + x;
+                    GameObject.Find("cargando").GetComponent<GUIText>().text = "level " + leidos;
                 }
             }
             else
             {
-                x = 12;
+                leidos = 12;
             }
         }
 
-        if (x == 12 && !this.testRealizado)
+        if (leidos == 12 && !this.testRealizado)
         {
             this.testRealizado = true;
             GameObject.Find("cargando").GetComponent<GUIText>().text = "run test";
         }
 
-        if (this.testRealizado == y && !(this.tframes >= 4))
+        if (this.testRealizado && !(this.tframes >= 4))
         {
             this.tframes += Time.deltaTime;
             if (!(this.tframes <= 3))
@@ -512,7 +507,6 @@ public class @global : MonoBehaviour
         float height = Screen.height * 1f;
         this.coefH = 1 + (width - 1280f) / 1280f;
         this.coefV = 1 + (height - 720f) / 720f;
-        int miInt;
         float porH = 1280 * this.coefH;
         Rect insetH = GameObject.Find("instrucciones").GetComponent<GUITexture>().pixelInset;
         insetH.width = porH;
@@ -523,10 +517,7 @@ public class @global : MonoBehaviour
         GameObject.Find("instrucciones").GetComponent<GUITexture>().pixelInset = insetV;
         this.coefH = UnityEngine.Mathf.Round(this.coefH * 100f) / 100f;
         this.coefV = UnityEngine.Mathf.Round(this.coefV * 100f) / 100f;
-        if (this.coefH == this.coefV)
-        {
-        }
-        else
+        if (this.coefH != this.coefV)
         {
             if (!(this.coefH >= this.coefV))
             {
@@ -538,9 +529,7 @@ public class @global : MonoBehaviour
             }
         }
 
-        miInt = default(int);
-        miInt = UnityEngine.Mathf.CeilToInt(30 * this.coefH);
-        GameObject.Find("cargando").GetComponent<GUIText>().fontSize = miInt;
+        GameObject.Find("cargando").GetComponent<GUIText>().fontSize = UnityEngine.Mathf.CeilToInt(30 * this.coefH);
     }
 
     public virtual void idiomas()
@@ -806,45 +795,40 @@ public class @global : MonoBehaviour
 
     public virtual void descompone(string salvadoCadena)
     {
-        string n = null;
-        string t = null;
-        int i;
-        i = 0;
-        n = string.Empty;
-        i = 1;
+        string campo = string.Empty;
+        int numeroCampo = 1;
         for (var x = 0; x < salvadoCadena.Length; x++)
         {
-            t = salvadoCadena.Substring(x, 1);
-            if (t != ",")
+            string letra = salvadoCadena.Substring(x, 1);
+            if (letra != ",")
             {
-                n += t;
+                campo += letra;
             }
             else
             {
-                var v0 = i;
-                if (v0 == 1)
+                if (numeroCampo == 1)
                 {
-                    this.nickAux = n;
-                    n = string.Empty;
-                    i++;
+                    this.nickAux = campo;
+                    campo = string.Empty;
+                    numeroCampo++;
                 }
-                else if (v0 == 2)
+                else if (numeroCampo == 2)
                 {
-                    this.paisAux = n;
-                    n = string.Empty;
-                    i++;
+                    this.paisAux = campo;
+                    campo = string.Empty;
+                    numeroCampo++;
                 }
-                else if (v0 == 3)
+                else if (numeroCampo == 3)
                 {
-                    this.tiempoAux = float.Parse(n, System.Globalization.CultureInfo.InvariantCulture);
-                    n = string.Empty;
-                    i++;
+                    this.tiempoAux = float.Parse(campo, System.Globalization.CultureInfo.InvariantCulture);
+                    campo = string.Empty;
+                    numeroCampo++;
                 }
-                else if (v0 == 4)
+                else if (numeroCampo == 4)
                 {
-                    this.fechaAux = n;
-                    n = string.Empty;
-                    i++;
+                    this.fechaAux = campo;
+                    campo = string.Empty;
+                    numeroCampo++;
                 }
             }
         }
