@@ -16,9 +16,9 @@ static partial class Escenas
         j.Hijo(j.Objeto("Skidmarks", typeof(Skidmarks)), "humo", Vector3.zero, typeof(ParticleEmitter));
         if (enemigo != null)
         {
-            var e = j.Objeto("enemigo", new Vector3(0, 0.5f, 0), enemigo);
-            j.Hijo(e, "nombre", new Vector3(0, 2, 0), typeof(TextMesh));
-            enemigo.GetField("yo")?.SetValue(e.GetComponent(enemigo), car);
+            var fantasma = j.Objeto("enemigo", new Vector3(0, 0.5f, 0), enemigo);
+            j.Hijo(fantasma, "nombre", new Vector3(0, 2, 0), typeof(TextMesh));
+            enemigo.GetField("yo")?.SetValue(fantasma.GetComponent(enemigo), car);
         }
         for (int k = 1; k <= 3; k++) j.Objeto("gizmoRival" + k.ToString("00"), new Vector3(4 * k, 0.5f, 0));
         for (int k = 1; k <= rivales && waypoints != null; k++) j.Objeto("Rival" + k.ToString("00"), new Vector3(4 * k, 0.5f, -6), waypoints, typeof(Rigidbody));

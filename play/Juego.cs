@@ -48,13 +48,13 @@ public class Juego
     public static Juego DesdeEntorno() => new Juego(
         Environment.GetEnvironmentVariable("CARCRASH_SERVIDOR"),
         Environment.GetEnvironmentVariable("CARCRASH_PREFS"),
-        Enum.TryParse(Environment.GetEnvironmentVariable("CARCRASH_IDIOMA"), true, out SystemLanguage i) ? i : SystemLanguage.English,
+        Enum.TryParse(Environment.GetEnvironmentVariable("CARCRASH_IDIOMA"), true, out SystemLanguage idioma) ? idioma : SystemLanguage.English,
         Medida(0, 1280), Medida(1, 720));
 
-    static int Medida(int i, int defecto)
+    static int Medida(int lado, int defecto)
     {
-        var p = (Environment.GetEnvironmentVariable("CARCRASH_PANTALLA") ?? "").Split('x');
-        return p.Length == 2 && int.TryParse(p[i], out var n) ? n : defecto;
+        var lados = (Environment.GetEnvironmentVariable("CARCRASH_PANTALLA") ?? "").Split('x');
+        return lados.Length == 2 && int.TryParse(lados[lado], out var medida) ? medida : defecto;
     }
 
     public void Escribe(string linea)
@@ -75,9 +75,9 @@ public class Juego
         textos.Clear();
         Input.toques.Clear();
         escena = nombre;
-        var m = typeof(Escenas).GetMethod(nombre, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-        Escribe("== scene " + nombre + (m == null ? " (not in the scene table: empty)" : ""));
-        m?.Invoke(null, new object[] { this });
+        var montaje = typeof(Escenas).GetMethod(nombre, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+        Escribe("== scene " + nombre + (montaje == null ? " (not in the scene table: empty)" : ""));
+        montaje?.Invoke(null, new object[] { this });
         var scripts = Scripts();
         // Inspector wiring: a script's GameObject or Transform field that names an object of the scene gets it
         foreach (var s in scripts)
@@ -145,20 +145,20 @@ public class Juego
     // as Unity: an exception is printed and the frame goes on
     public object Llama(MonoBehaviour s, string nombre, params object[] args)
     {
-        var m = Metodo(s.GetType(), nombre, args.Length);
-        if (m == null || s == null) return null;
+        var metodo = Metodo(s.GetType(), nombre, args.Length);
+        if (metodo == null || s == null) return null;
         try
         {
-            var r = m.Invoke(s, args);
-            if (r is IEnumerator e) s.StartCoroutine(e);
-            return r;
+            var resultado = metodo.Invoke(s, args);
+            if (resultado is IEnumerator rutina) s.StartCoroutine(rutina);
+            return resultado;
         }
         catch (TargetInvocationException e)
         {
-            var x = e.InnerException;
-            var lugar = x.StackTrace?.Split('\n').FirstOrDefault(l => l.Contains(" in ")) ?? "";
-            if (errores.Add(s.GetType().Name + "." + nombre + x.GetType().Name + lugar))
-                Escribe($"error: {s.GetType().Name}.{nombre}: {x.GetType().Name}: {x.Message} {lugar.Trim()}");
+            var fallo = e.InnerException;
+            var lugar = fallo.StackTrace?.Split('\n').FirstOrDefault(l => l.Contains(" in ")) ?? "";
+            if (errores.Add(s.GetType().Name + "." + nombre + fallo.GetType().Name + lugar))
+                Escribe($"error: {s.GetType().Name}.{nombre}: {fallo.GetType().Name}: {fallo.Message} {lugar.Trim()}");
             return null;
         }
     }
@@ -193,9 +193,9 @@ public class Juego
         Input.teclas.Clear();
         if (Application.nivelPendiente != null)
         {
-            var n = Application.nivelPendiente;
+            var nivel = Application.nivelPendiente;
             Application.nivelPendiente = null;
-            Carga(n);
+            Carga(nivel);
         }
     }
 
@@ -236,45 +236,45 @@ public class Juego
     // --- typed commands ---
     public bool Orden(string linea)
     {
-        var p = linea.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-        if (p.Length == 0 || p[0].StartsWith("#")) return true;
-        float Num(int i, float defecto) => p.Length > i ? float.Parse(p[i], CultureInfo.InvariantCulture) : defecto;
-        switch (p[0])
+        var palabras = linea.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+        if (palabras.Length == 0 || palabras[0].StartsWith("#")) return true;
+        float Num(int i, float defecto) => palabras.Length > i ? float.Parse(palabras[i], CultureInfo.InvariantCulture) : defecto;
+        switch (palabras[0])
         {
             case "wait": Espera(Num(1, 1)); break;
             case "tap":
-                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(p[1]) });
+                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
                 Fotograma();
                 Input.toques.Clear();
-                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(p[1]) });
+                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
                 Fotograma();
                 break;
             case "hold":
-                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(p[1]) });
+                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
                 Espera(Num(2, 1));
                 Input.toques.Clear();
-                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(p[1]) });
+                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
                 Fotograma();
                 break;
             case "tilt": Input.acceleration = new Vector3(Num(1, 0), 0, 0); break;
             case "key":
-                Input.teclas.Add(p[1].ToLowerInvariant());
-                Input.teclasPulsadas.Add(p[1].ToLowerInvariant());
+                Input.teclas.Add(palabras[1].ToLowerInvariant());
+                Input.teclasPulsadas.Add(palabras[1].ToLowerInvariant());
                 Fotograma();
                 break;
-            case "axis": Input.ejes[p[1]] = Num(2, 0); break;
+            case "axis": Input.ejes[palabras[1]] = Num(2, 0); break;
             case "enter":
                 ArrancaNuevos();
-                var quien = GameObject.Find(p.Length > 2 ? p[2] : "Car");
-                var disparador = GameObject.Find(p[1]);
-                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? p.Length > 2 ? p[2] : "Car" : p[1])); break; }
+                var quien = GameObject.Find(palabras.Length > 2 ? palabras[2] : "Car");
+                var disparador = GameObject.Find(palabras[1]);
+                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? palabras.Length > 2 ? palabras[2] : "Car" : palabras[1])); break; }
                 foreach (var s in Propios<MonoBehaviour>(quien))
                     Llama(s, "OnTriggerEnter", disparador.collider);
                 Fotograma();
                 break;
             case "hit":
                 ArrancaNuevos();
-                var otro = GameObject.Find(p[1]);
+                var otro = GameObject.Find(palabras[1]);
                 var choque = new Collision { gameObject = otro, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
                 foreach (var s in Propios<MonoBehaviour>(Coche()))
                     Llama(s, "OnCollisionEnter", choque);
@@ -282,7 +282,7 @@ public class Juego
                 break;
             case "show": Muestra(); break;
             case "quit": return false;
-            default: Escribe("unknown command: " + p[0]); break;
+            default: Escribe("unknown command: " + palabras[0]); break;
         }
         AvisaTextos(true);
         return true;
@@ -294,8 +294,8 @@ public class Juego
         foreach (var t in Activos<GUIText>())
             if (t.enabled && (t.text ?? "").Trim() != "") Escribe($"  {t.name}: {t.text.Replace("\n", "\\n")}");
         // 3D texts in view, e.g. the name over the ghost
-        foreach (var m in Activos<TextMesh>())
-            if (m.renderer.enabled && (m.text ?? "").Trim() != "") Escribe($"  {m.name} (3D): {m.text.Replace("\n", "\\n")}");
+        foreach (var texto3D in Activos<TextMesh>())
+            if (texto3D.renderer.enabled && (texto3D.text ?? "").Trim() != "") Escribe($"  {texto3D.name} (3D): {texto3D.text.Replace("\n", "\\n")}");
         var coche = GameObject.escena.FirstOrDefault(g => g.name == "Car");
         var script = coche?.GetComponentsInChildren(typeof(MonoBehaviour)).FirstOrDefault(s => Metodo(s.GetType(), "CambioDeMarchas", 0) != null);
         if (script != null)
@@ -307,10 +307,10 @@ public class Juego
         // the ghost and the rivals
         foreach (var g in GameObject.escena.Where(g => g.name == "enemigo" || g.name.StartsWith("Rival")))
             Escribe($"  {g.name} at {g.transform.position}");
-        foreach (var k in PlayerPrefs.escritas.Distinct())
+        foreach (var clave in PlayerPrefs.escritas.Distinct())
         {
-            var v = PlayerPrefs.GetString(k);
-            Escribe($"  prefs {k} = {(v != "" ? v.Length > 40 ? v.Substring(0, 40) + "..." : v : PlayerPrefs.GetInt(k) != 0 ? PlayerPrefs.GetInt(k).ToString() : PlayerPrefs.GetFloat(k).ToString(CultureInfo.InvariantCulture))}");
+            var valor = PlayerPrefs.GetString(clave);
+            Escribe($"  prefs {clave} = {(valor != "" ? valor.Length > 40 ? valor.Substring(0, 40) + "..." : valor : PlayerPrefs.GetInt(clave) != 0 ? PlayerPrefs.GetInt(clave).ToString() : PlayerPrefs.GetFloat(clave).ToString(CultureInfo.InvariantCulture))}");
         }
         PlayerPrefs.escritas.Clear();
     }

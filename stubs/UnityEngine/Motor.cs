@@ -30,10 +30,10 @@ namespace UnityEngine
         public static Vector3 acceleration = Vector3.zero;
         public static int touchCount => toques.Count;
         public static Touch GetTouch(int i) => toques[i];
-        public static bool GetKey(KeyCode k) => GetKey(k.ToString());
-        public static bool GetKey(string k) => teclas.Contains(k.ToLowerInvariant());
-        public static bool GetKeyDown(KeyCode k) => GetKeyDown(k.ToString());
-        public static bool GetKeyDown(string k) => teclasPulsadas.Contains(k.ToLowerInvariant());
+        public static bool GetKey(KeyCode tecla) => GetKey(tecla.ToString());
+        public static bool GetKey(string tecla) => teclas.Contains(tecla.ToLowerInvariant());
+        public static bool GetKeyDown(KeyCode tecla) => GetKeyDown(tecla.ToString());
+        public static bool GetKeyDown(string tecla) => teclasPulsadas.Contains(tecla.ToLowerInvariant());
         public static float GetAxis(string eje) => ejes.TryGetValue(eje, out var v) ? v : 0;
     }
 
@@ -79,18 +79,18 @@ namespace UnityEngine
             archivo = ruta;
             valores.Clear();
             if (ruta == null || !File.Exists(ruta)) return;
-            foreach (var l in File.ReadAllLines(ruta).Select(l => l.Split('\t', 3)).Where(p => p.Length == 3))
-                valores[l[0]] = l[1] == "i" ? int.Parse(l[2]) : l[1] == "f" ? float.Parse(l[2], CultureInfo.InvariantCulture) : (object)l[2].Replace("\\n", "\n");
+            foreach (var campos in File.ReadAllLines(ruta).Select(l => l.Split('\t', 3)).Where(c => c.Length == 3))
+                valores[campos[0]] = campos[1] == "i" ? int.Parse(campos[2]) : campos[1] == "f" ? float.Parse(campos[2], CultureInfo.InvariantCulture) : (object)campos[2].Replace("\\n", "\n");
         }
 
-        static T Lee<T>(string k, T defecto) => valores.TryGetValue(k, out var v) && v is T t ? t : defecto;
-        static void Pon(string k, object v) { valores[k] = v; escritas.Add(k); }
-        public static string GetString(string k) => Lee(k, "");
-        public static int GetInt(string k) => Lee(k, 0);
-        public static float GetFloat(string k) => Lee(k, 0f);
-        public static void SetString(string k, string v) => Pon(k, v);
-        public static void SetInt(string k, int v) => Pon(k, v);
-        public static void SetFloat(string k, float v) => Pon(k, v);
+        static T Lee<T>(string clave, T defecto) => valores.TryGetValue(clave, out var valor) && valor is T leido ? leido : defecto;
+        static void Pon(string clave, object valor) { valores[clave] = valor; escritas.Add(clave); }
+        public static string GetString(string clave) => Lee(clave, "");
+        public static int GetInt(string clave) => Lee(clave, 0);
+        public static float GetFloat(string clave) => Lee(clave, 0f);
+        public static void SetString(string clave, string valor) => Pon(clave, valor);
+        public static void SetInt(string clave, int valor) => Pon(clave, valor);
+        public static void SetFloat(string clave, float valor) => Pon(clave, valor);
 
         public static void Save()
         {

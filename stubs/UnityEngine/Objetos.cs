@@ -171,11 +171,11 @@ namespace UnityEngine
         // a child that the scene does not hold is a blank placeholder
         public Transform Find(string nombre)
         {
-            var h = hijos.FirstOrDefault(t => t.name == nombre);
-            if ((object)h != null) return h;
-            h = new GameObject(nombre).transform;
-            h.parent = this;
-            return h;
+            var hijo = hijos.FirstOrDefault(t => t.name == nombre);
+            if ((object)hijo != null) return hijo;
+            hijo = new GameObject(nombre).transform;
+            hijo.parent = this;
+            return hijo;
         }
         public Transform FindChild(string nombre) => Find(nombre);
     }
