@@ -6,7 +6,7 @@ using UnityEngine;
 static partial class Escenas
 {
     // the car rests on the flat ground (centre at y = 0.5) facing +z; waypoints wayNN every 20 m ahead
-    static GameObject Carrera(Juego j, Type coche, Type entrada, Type sonido, Type enemigo, Type waypoints, int rivales = 4, int puntos = 30)
+    static void Carrera(Juego j, Type coche, Type entrada, Type sonido, Type enemigo, Type waypoints, int puntos = 30)
     {
         var car = j.Objeto("Car", new Vector3(0, 0.5f, 0), coche, j.teclado && entrada == typeof(entradaTactil01) ? typeof(entradaTeclado01) : entrada, sonido, typeof(Rigidbody), typeof(AudioSource));
         for (int i = 0; i < 4; i++) j.Hijo(car, "gizmoRueda" + i, new Vector3(i % 2 == 0 ? -0.8f : 0.8f, -0.1f, i < 2 ? 1.3f : -1.3f), typeof(WheelCollider));
@@ -21,7 +21,7 @@ static partial class Escenas
             enemigo.GetField("yo")?.SetValue(fantasma.GetComponent(enemigo), car);
         }
         for (int k = 1; k <= 3; k++) j.Objeto("gizmoRival" + k.ToString("00"), new Vector3(4 * k, 0.5f, 0));
-        for (int k = 1; k <= rivales && waypoints != null; k++) j.Objeto("Rival" + k.ToString("00"), new Vector3(4 * k, 0.5f, -6), waypoints, typeof(Rigidbody));
+        for (int k = 1; k <= 4; k++) j.Objeto("Rival" + k.ToString("00"), new Vector3(4 * k, 0.5f, -6), waypoints, typeof(Rigidbody));
         for (int k = 1; k <= puntos; k++) j.Objeto("way" + k.ToString("00"), new Vector3(0, 0.5f, 20 * k));
         // the race GUI's buttons, apart so that a touch hits one
         j.Boton("GUIreset", 0.05f, 0.9f);
@@ -31,7 +31,6 @@ static partial class Escenas
         j.Boton("GUIacelerador", 0.95f, 0.1f);
         j.Boton("GUIfreno", 0.05f, 0.1f);
         j.Boton("GUIvolante", 0.5f, 0.1f);
-        return car;
     }
 
     static void escena01(Juego j) => Carrera(j, typeof(Car01), typeof(entradaTactil01), typeof(SoundController01), typeof(enemigo01), typeof(waypoints01));

@@ -265,17 +265,17 @@ public class Juego
             case "axis": Input.ejes[palabras[1]] = Num(2, 0); break;
             case "enter":
                 ArrancaNuevos();
-                var quien = GameObject.Find(palabras.Length > 2 ? palabras[2] : "Car");
+                var nombreQuien = palabras.Length > 2 ? palabras[2] : "Car";
+                var quien = GameObject.Find(nombreQuien);
                 var disparador = GameObject.Find(palabras[1]);
-                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? palabras.Length > 2 ? palabras[2] : "Car" : palabras[1])); break; }
+                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? nombreQuien : palabras[1])); break; }
                 foreach (var s in Propios<MonoBehaviour>(quien))
                     Llama(s, "OnTriggerEnter", disparador.collider);
                 Fotograma();
                 break;
             case "hit":
                 ArrancaNuevos();
-                var otro = GameObject.Find(palabras[1]);
-                var choque = new Collision { gameObject = otro, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
+                var choque = new Collision { gameObject = GameObject.Find(palabras[1]), relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
                 foreach (var s in Propios<MonoBehaviour>(Coche()))
                     Llama(s, "OnCollisionEnter", choque);
                 Fotograma();
