@@ -1,6 +1,5 @@
 // Stand-in for Unity (UnityEngine): engine components. Physics, rendering and sound are not rebuilt:
 // a flat ground at y = 0, rigidbodies that integrate forces and gravity, and the state of the rest.
-using System;
 using System.Linq;
 
 namespace UnityEngine
