@@ -143,15 +143,13 @@ public class Juego
     }
 
     // as Unity: an exception is printed and the frame goes on
-    public object Llama(MonoBehaviour s, string nombre, params object[] args)
+    public void Llama(MonoBehaviour s, string nombre, params object[] args)
     {
         var metodo = Metodo(s.GetType(), nombre, args.Length);
-        if (metodo == null || s == null) return null;
+        if (metodo == null || s == null) return;
         try
         {
-            var resultado = metodo.Invoke(s, args);
-            if (resultado is IEnumerator rutina) s.StartCoroutine(rutina);
-            return resultado;
+            if (metodo.Invoke(s, args) is IEnumerator rutina) s.StartCoroutine(rutina);
         }
         catch (TargetInvocationException e)
         {
@@ -159,7 +157,6 @@ public class Juego
             var lugar = fallo.StackTrace?.Split('\n').FirstOrDefault(l => l.Contains(" in ")) ?? "";
             if (errores.Add(s.GetType().Name + "." + nombre + fallo.GetType().Name + lugar))
                 Escribe($"error: {s.GetType().Name}.{nombre}: {fallo.GetType().Name}: {fallo.Message} {lugar.Trim()}");
-            return null;
         }
     }
 
