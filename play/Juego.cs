@@ -69,6 +69,7 @@ public class Juego
         AvisaTextos(true);
         foreach (var g in GameObject.escena.ToArray()) Object.Destroy(g);
         Object.DestruyePendientes();
+        GameObject.destruidos.Clear();
         Coroutine.activas.Clear();
         arrancados.Clear();
         acumuladoFijo = 0;

@@ -40,6 +40,8 @@ namespace UnityEngine
     {
         // the loaded scene: every object in it, children too
         public static readonly List<GameObject> escena = new List<GameObject>();
+        // the names of the scene's objects destroyed since it loaded: Find gives null for them, as in Unity
+        public static readonly HashSet<string> destruidos = new HashSet<string>();
         internal readonly List<Component> componentes = new List<Component>();
         public string tag = "Untagged";
         public bool activeSelf = true;
@@ -56,7 +58,7 @@ namespace UnityEngine
         public static GameObject Find(string nombre)
         {
             var todos = escena.Where(g => g.name == nombre).ToList();
-            if (todos.Count == 0) return new GameObject(nombre); // a blank placeholder for the scene's art
+            if (todos.Count == 0) return destruidos.Contains(nombre) ? null : new GameObject(nombre); // else a blank placeholder for the scene's art
             return todos.FirstOrDefault(g => g.activeInHierarchy);
         }
 
@@ -67,6 +69,7 @@ namespace UnityEngine
         {
             destruido = true;
             escena.Remove(this);
+            destruidos.Add(name);
             foreach (var c in componentes) c.destruido = true;
             foreach (var h in transform.hijos.ToArray()) h.gameObject.Destruye();
             if ((object)transform.parent != null) transform.parent.hijos.Remove(transform);
