@@ -188,7 +188,8 @@ public class waypoints05 : MonoBehaviour {
 		if (Car05.cronoFunciona && 
 		    moviendose == false && 
 		    moviendose2 == true && 
-		    Car05.controlCLenta==false){
+		    Car05.controlCLenta==false &&
+		    punto < totalPoints){
 			moviendose = true;
 			audio.Play();
 		}

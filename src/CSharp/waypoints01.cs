@@ -106,7 +106,7 @@ tiempoParado = 0;
 
 	
 	public virtual void FixedUpdate() {
-		if ( (Car01.cronoFunciona == true)  && (moviendose == false) && (moviendose2 == true) && (Car01.controlCLenta == false) ){
+		if ( (Car01.cronoFunciona == true)  && (moviendose == false) && (moviendose2 == true) && (Car01.controlCLenta == false) && (punto < totalPoints) ){
 			moviendose = true;
 			audio.Play();
 		}

@@ -150,7 +150,7 @@ public class waypoints02 : MonoBehaviour {
 	
 	
 	public virtual void FixedUpdate() {
-		if ( (Car02.cronoFunciona == true)  && (moviendose == false) && (moviendose2 == true) && (Car02.controlCLenta == false) ){
+		if ( (Car02.cronoFunciona == true)  && (moviendose == false) && (moviendose2 == true) && (Car02.controlCLenta == false) && (punto < totalPoints) ){
 			moviendose = true;
 			audio.Play();
 		}

@@ -80,6 +80,21 @@ public class CarreraTests
         Assert.Equal(0.83f, GameObject.Find("GUIrival1").transform.position.x, 4);
     }
 
+    [Theory]
+    [InlineData("escena01", typeof(waypoints01), "way14")]
+    [InlineData("escena02", typeof(waypoints02), "way42")]
+    [InlineData("escena03", typeof(waypoints03), "way58")]
+    [InlineData("escena05", typeof(waypoints05), "way57")]
+    public void ElRivalQueLlegaAlUltimoPuntoSeQuedaParado(string escena, System.Type waypoints, string ultimo)
+    {
+        var j = Nivel(escena).Ordenes("enter triggerSalida", "wait 2");
+        var rival = ((MonoBehaviour)Object.FindObjectOfType(waypoints)).transform;
+        j.Ordenes("enter " + ultimo + " " + rival.name, "wait 2");
+        var parado = rival.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(parado, rival.position);
+    }
+
     [Fact]
     public void ElFantasmaRepiteLaCarreraGuardada()
     {

@@ -108,4 +108,16 @@ public class Niveles6y7Tests
         Assert.Equal(2, j.salida.Count(l => l == "== scene escena07"));
         Assert.Equal("0", GameObject.Find("GUIcrono").guiText.text);
     }
+
+    [Fact]
+    public void ElRivalDelNivel7TrasSusTresVueltasSeQuedaParado()
+    {
+        var j = Nivel("escena07").Ordenes("wait 1", "enter triggerSalida", "wait 2");
+        var rival = ((waypoints07)Object.FindObjectOfType(typeof(waypoints07))).transform;
+        for (int v = 0; v < 6; v++) j.Orden("enter triggerLlegadaX " + rival.name);
+        j.Ordenes("enter way57 " + rival.name, "wait 2");
+        var parado = rival.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(parado, rival.position);
+    }
 }

@@ -213,7 +213,7 @@ public class waypoints03 : MonoBehaviour {
 	
 	public virtual void FixedUpdate(){
 
-		if (Car03.cronoFunciona && !moviendose && moviendose2 == true && !Car03.controlCLenta){
+		if (Car03.cronoFunciona && !moviendose && moviendose2 == true && !Car03.controlCLenta && punto < totalPoints){
 			moviendose = true;
 			audio.Play();
 		}

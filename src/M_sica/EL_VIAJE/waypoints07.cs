@@ -290,7 +290,7 @@ global.rivalLlego = false;
 
 public void FixedUpdate(){
 
-	if (Car07.cronoFunciona && moviendose == false && moviendose2 == true) {
+	if (Car07.cronoFunciona && moviendose == false && moviendose2 == true && punto < totalPoints) {
 		moviendose = true;
 			audio.Play();
 		}
