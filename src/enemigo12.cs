@@ -113,6 +113,10 @@ public class enemigo12 : MonoBehaviour
                     @global.lastFecha12 = this.nFecha;
                     @global.lastTiempo12 = this.nTiempo;
                 }
+                else
+                {
+                    nuevo = 0;
+                }
             }
             if (nuevo == 0)
             {

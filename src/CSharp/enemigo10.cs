@@ -56,6 +56,7 @@ public class enemigo10 : MonoBehaviour
                     @global.lastFecha10 = nFecha;
                     @global.lastTiempo10 = nTiempo;
                 }
+                else nuevo = 0;
             }
             if (nuevo == 0) salvadoCadena = PlayerPrefs.GetString("lastSalvadoCadena10");
         }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -82,5 +83,24 @@ public class Niveles8a12Tests
         Assert.Equal("escena11", j.escena);
         j.Ordenes("wait 1");
         Assert.Equal("escena00", j.escena);
+    }
+
+    // the record changed on the server since the start, and its ghost run fails to download: the stored ghost runs
+    [Theory]
+    [InlineData("10")]
+    [InlineData("11")]
+    [InlineData("12")]
+    public void SiFallaLaDescargaDelFantasmaNuevoCorreElGuardado(string nivel)
+    {
+        var j = Partida.Nueva(online: true);
+        j.Arranca("escena00");
+        var guardado = PlayerPrefs.GetString("lastSalvadoCadena" + nivel).Split(',');
+        var servidor = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(servidor, "carCrash"));
+        File.WriteAllText(Path.Combine(servidor, "carCrash", "array" + nivel + "Data.txt"), "Nuevo,Chile,30.00,01/01/2015,");
+        WWW.carpetaServidor = servidor;
+        j.Carga("escena" + nivel);
+        j.Ordenes("wait 1");
+        Assert.Equal(float.Parse(guardado[3]) / 1000, GameObject.Find("enemigo").transform.position.z, 3);
     }
 }

@@ -71,6 +71,7 @@ public class enemigo11 : MonoBehaviour {
 					global.lastFecha11 = nFecha;
 					global.lastTiempo11 = nTiempo;
 				}
+				else nuevo = 0;
 			}
 			if (nuevo==0) salvadoCadena = PlayerPrefs.GetString("lastSalvadoCadena11");
 		}
