@@ -77,7 +77,7 @@ public class enemigo05 : MonoBehaviour
     public virtual void FixedUpdate()
     {
         Vector3 posicion;
-        if (Car05.cronoFunciona && contador < indiceFinal)
+        if (Car05.cronoFunciona && salvadoInd < indiceFinal)
         {
             contador++;
             if (!Car05.controlCLenta)

@@ -77,7 +77,7 @@ public class enemigo06 : MonoBehaviour
     public virtual void FixedUpdate()
     {
         Vector3 posicion;
-        if (Car06.cronoFunciona && contador < indiceFinal)
+        if (Car06.cronoFunciona && salvadoInd < indiceFinal)
         {
             contador++;
             if (!Car06.controlCLenta)

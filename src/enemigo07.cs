@@ -77,7 +77,7 @@ public class enemigo07 : MonoBehaviour
     public virtual void FixedUpdate()
     {
         Vector3 posicion;
-        if (Car07.cronoFunciona && contador < indiceFinal)
+        if (Car07.cronoFunciona && salvadoInd < indiceFinal)
         {
             contador++;
             if (!Car07.controlCLenta)

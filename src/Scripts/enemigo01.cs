@@ -83,7 +83,7 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
     public virtual new void FixedUpdate()
     {
         bool flag8 = true;
-        if (global::Car01.cronoFunciona && this.contador < this.indiceFinal)
+        if (global::Car01.cronoFunciona && global::enemigo01.salvadoInd < this.indiceFinal)
         {
             this.contador++;
             if (!global::Car01.controlCLenta)

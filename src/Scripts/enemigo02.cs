@@ -83,7 +83,7 @@ public class enemigo02 : global::UnityEngine.MonoBehaviour
 	public virtual new void FixedUpdate()
 	{
 		bool flag8 = true;
-		if (global::Car02.cronoFunciona && this.contador < this.indiceFinal)
+		if (global::Car02.cronoFunciona && global::enemigo02.salvadoInd < this.indiceFinal)
 		{
 			this.contador++;
 			if (!global::Car02.controlCLenta)

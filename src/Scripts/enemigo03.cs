@@ -83,7 +83,7 @@ public class enemigo03 : global::UnityEngine.MonoBehaviour
 	public virtual new void FixedUpdate()
 	{
 		bool flag8 = true;
-		if (global::Car03.cronoFunciona && this.contador < this.indiceFinal)
+		if (global::Car03.cronoFunciona && global::enemigo03.salvadoInd < this.indiceFinal)
 		{
 			this.contador++;
 			if (!global::Car03.controlCLenta)

@@ -103,7 +103,9 @@ public class CarreraTests
         float z = GameObject.Find("Car").transform.position.z;
         j.Ordenes("hold GUIacelerador 3");
         foreach (var k in Enumerable.Range(1, 5)) j.Orden("enter paso0" + k);
-        j.Ordenes("enter triggerLlegada", "wait 9");
+        j.Ordenes("enter triggerLlegada");
+        var llegada = GameObject.Find("Car").transform.position;
+        j.Ordenes("wait 9");
         Assert.NotEqual("", PlayerPrefs.GetString("lastSalvadoCadena02"));
         j.Carga("escena02");
         j.Ordenes("wait 1");
@@ -112,6 +114,11 @@ public class CarreraTests
         Assert.Equal(@global.mensaje20, ((TextMesh)GameObject.Find("nombre").GetComponent(typeof(TextMesh))).text);
         j.Ordenes("enter triggerSalida", "wait 3");
         Assert.InRange(fantasma.position.z, z - 1, z + 1);
+        j.Ordenes("wait 6"); // past the end of the run it stays where that run ended
+        var fin = fantasma.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(fin, fantasma.position);
+        Assert.InRange(Vector3.Distance(fin, llegada), 0, 5);
     }
 
     [Fact]
