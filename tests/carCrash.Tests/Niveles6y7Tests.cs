@@ -109,13 +109,15 @@ public class Niveles6y7Tests
         Assert.Equal("0", GameObject.Find("GUIcrono").guiText.text);
     }
 
-    [Fact]
-    public void ElRivalDelNivel7TrasSusTresVueltasSeQuedaParado()
+    [Theory]
+    [InlineData("escena06", typeof(waypoints06), 0, "way99")]
+    [InlineData("escena07", typeof(waypoints07), 6, "way57")] // after its three laps
+    public void ElRivalTrasSuUltimoPuntoSeQuedaParado(string escena, System.Type waypoints, int llegadas, string ultimo)
     {
-        var j = Nivel("escena07").Ordenes("wait 1", "enter triggerSalida", "wait 2");
-        var rival = ((waypoints07)Object.FindObjectOfType(typeof(waypoints07))).transform;
-        for (int v = 0; v < 6; v++) j.Orden("enter triggerLlegadaX " + rival.name);
-        j.Ordenes("enter way57 " + rival.name, "wait 2");
+        var j = Nivel(escena).Ordenes("wait 1", "enter triggerSalida", "wait 2");
+        var rival = ((MonoBehaviour)Object.FindObjectOfType(waypoints)).transform;
+        for (int v = 0; v < llegadas; v++) j.Orden("enter triggerLlegadaX " + rival.name);
+        j.Ordenes("enter " + ultimo + " " + rival.name, "wait 2");
         var parado = rival.position;
         j.Ordenes("wait 1");
         Assert.Equal(parado, rival.position);
