@@ -372,15 +372,14 @@ public class Car09IA : MonoBehaviour
     
     public virtual void  FixedUpdate()
     {
-        bool qo = true;
-        if (@global.stop == qo)
+        if (@global.stop == true)
         {
             mipunto = 1;
             reseteo();
             @global.stop = false;
         }
         
-        if (@global.iniciarCarrera == qo && moviendose == false && moviendose2 == qo)
+        if (@global.iniciarCarrera == true && moviendose == false && moviendose2 == true)
         {
             moviendose = true;
             audio.Play();

@@ -82,7 +82,6 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
 
     public virtual new void FixedUpdate()
     {
-        bool flag8 = true;
         if (global::Car01.cronoFunciona && global::enemigo01.salvadoInd < this.indiceFinal)
         {
             this.contador++;
@@ -122,7 +121,7 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
                 }
             }
 
-            if (global::Car01.controlCLenta == flag8)
+            if (global::Car01.controlCLenta == true)
             {
                 if (5 <= this.contador)
                 {

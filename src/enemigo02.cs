@@ -82,7 +82,6 @@ public class enemigo02 : global::UnityEngine.MonoBehaviour
 
 	public virtual new void FixedUpdate()
 	{
-		bool flag8 = true;
 		if (global::Car02.cronoFunciona && global::enemigo02.salvadoInd < this.indiceFinal)
 		{
 			this.contador++;
@@ -122,7 +121,7 @@ public class enemigo02 : global::UnityEngine.MonoBehaviour
 				}
 			}
 
-			if (global::Car02.controlCLenta == flag8)
+			if (global::Car02.controlCLenta == true)
 			{
 				if (5 <= this.contador)
 				{

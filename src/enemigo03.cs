@@ -82,7 +82,6 @@ public class enemigo03 : global::UnityEngine.MonoBehaviour
 
 	public virtual new void FixedUpdate()
 	{
-		bool flag8 = true;
 		if (global::Car03.cronoFunciona && global::enemigo03.salvadoInd < this.indiceFinal)
 		{
 			this.contador++;
@@ -122,7 +121,7 @@ public class enemigo03 : global::UnityEngine.MonoBehaviour
 				}
 			}
 
-			if (global::Car03.controlCLenta == flag8)
+			if (global::Car03.controlCLenta == true)
 			{
 				if (5 <= this.contador)
 				{

@@ -31,7 +31,6 @@ public class enemigo11 : MonoBehaviour {
 	// Use this for initialization
 	public virtual IEnumerator Start () {
 		int nuevo = 0;
-		bool sz = true;
 		Vector3 v;
 		proporcionesPantalla();
 		fSize = Mathf.CeilToInt(30 * coefH);
@@ -43,7 +42,7 @@ public class enemigo11 : MonoBehaviour {
 		moviendose = false;
 		flip = 1;
 		salvadoValores = new float[18000];			// ATENCION: aqui se dimensiona el array de salvado/cargado
-		if (global.internet==sz) {
+		if (global.internet==true) {
 			WWW web1 = new WWW("http://www.ghostdata.example/carCrash/array11Data.txt");
 			yield return web1;
 			if (web1.error==null) {
@@ -152,13 +151,12 @@ public class enemigo11 : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update  () {
-		bool sz = true;
 		
 		if (Car11.cronoFunciona==true && moviendose==false) {
 			moviendose = true;
 			audio.Play();
 		}
-		if (moviendose==sz) {			// EFECTO RUEDAS
+		if (moviendose==true) {			// EFECTO RUEDAS
 			Vector3 nvueltaVector;
 			nvueltaVector = new Vector3 (0f, 0f, 0f);
 			float distanciaRecorrida;

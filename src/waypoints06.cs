@@ -300,9 +300,7 @@ public class waypoints06 : UnityEngine.MonoBehaviour
     
     public virtual  void FixedUpdate()
     {
-        System.Boolean activo;
-        activo = (bool)true;
-        if (Car06.cronoFunciona && !this.moviendose && this.moviendose2  ==  activo && !Car06.controlCLenta && this.punto < this.totalPoints)
+        if (Car06.cronoFunciona && !this.moviendose && this.moviendose2  ==  true && !Car06.controlCLenta && this.punto < this.totalPoints)
         {
             this.moviendose = true;
             ((UnityEngine.Component)this).audio.Play();

@@ -414,8 +414,7 @@ public class waypoints09 : MonoBehaviour
     
     public virtual void  FixedUpdate()
     {
-        bool qo = true;
-        if (Car09.cronoFunciona == true && moviendose == false && moviendose2 == qo && Car09.controlCLenta == false)
+        if (Car09.cronoFunciona == true && moviendose == false && moviendose2 == true && Car09.controlCLenta == false)
         {
             moviendose = true;
             audio.Play();
