@@ -195,7 +195,7 @@ public class waypoints05 : MonoBehaviour {
 		}
 		
 		Vector3 rotar = new Vector3(0,0,0);
-		Vector3 maneviejo = new Vector3(0,0,0);
+		Vector3 angulosRueda = new Vector3(0,0,0);
 		estadoInicio = transform.position;
 		if (moviendose && moviendose2){
 			if (punto >= totalPoints) {
@@ -217,16 +217,16 @@ public class waypoints05 : MonoBehaviour {
 				} else tiempoParado=0;
 				//comprobar si estoy en el suelo
 				RaycastHit aire;
-				bool tocasuelo = false;
+				bool enAire = false;
 				if (!Physics.Raycast(transform.Find("sombra").transform.position, -Vector3.up, out aire, 0.8f)){
-					tocasuelo = true;
+					enAire = true;
 					audio.pitch = 1.4f;
 					if (actualSpeed > 0){
 						actualSpeed-=0.25f;
 						if (actualSpeed < 0.0f) actualSpeed=0.0f;
 					}
 				}
-				if (actualSpeed < moveSpeed && tocasuelo==false) {
+				if (actualSpeed < moveSpeed && enAire==false) {
 					actualSpeed+=0.5f;
 					rotationSpeed = actualSpeed / 10;
 				}
@@ -236,24 +236,24 @@ public class waypoints05 : MonoBehaviour {
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(destino - transform.position), rspeed);
 				transform.position = transform.position+transform.forward*actualSpeed*Time.deltaTime;
 				
-				maneviejo = transform.FindChild("rueda1").transform.localEulerAngles;
+				angulosRueda = transform.FindChild("rueda1").transform.localEulerAngles;
 				nrotacion = transform.rotation.eulerAngles.y;
-				maneviejo.y = Mathf.Round((nrotacion-rrotacion)*100)/100;
-				maneviejo.y = maneviejo.y*30;
-				if (Mathf.Abs(maneviejo.y) > 10) {
+				angulosRueda.y = Mathf.Round((nrotacion-rrotacion)*100)/100;
+				angulosRueda.y = angulosRueda.y*30;
+				if (Mathf.Abs(angulosRueda.y) > 10) {
 					actualSpeed-=0.3f;
 					if (actualSpeed < 0) actualSpeed = 0;
 				}
 				
 				float pitcheo;
-				if (tocasuelo == false) {
+				if (enAire == false) {
 					pitcheo = distancia*3;
 					if (pitcheo > 1.4f) pitcheo = 1.4f;
 					audio.pitch = pitcheo;
 				}
 				
-				if (maneviejo.y > 30) maneviejo.y = 30;
-				if (maneviejo.y < -30) maneviejo.y = -30;
+				if (angulosRueda.y > 30) angulosRueda.y = 30;
+				if (angulosRueda.y < -30) angulosRueda.y = -30;
 				estadoFinal = transform.position;
 				distancia = Vector3.Distance(estadoInicio,estadoFinal);
 				rotar = Vector3.right*((2*distancia)*57.2957795f);
@@ -261,9 +261,9 @@ public class waypoints05 : MonoBehaviour {
 				transform.Find("rueda4").transform.Rotate(rotar);
 				anguloRot+=rotar.x;
 				if (anguloRot > 360) anguloRot-=360;
-				maneviejo = new Vector3(anguloRot,maneviejo.y,0);
-				transform.FindChild("rueda1").transform.localEulerAngles = maneviejo;
-				transform.FindChild("rueda2").transform.localEulerAngles = maneviejo;
+				angulosRueda = new Vector3(anguloRot,angulosRueda.y,0);
+				transform.FindChild("rueda1").transform.localEulerAngles = angulosRueda;
+				transform.FindChild("rueda2").transform.localEulerAngles = angulosRueda;
 				if (transform.localEulerAngles.z > 80)
 				 if (transform.localEulerAngles.z < 280) moviendose2 = false;
 			}
@@ -271,7 +271,7 @@ public class waypoints05 : MonoBehaviour {
 		if (!moviendose2){
 			actualSpeed = 0;
 			tiempoReset+=Time.deltaTime;
-			maneviejo.y=0;
+			angulosRueda.y=0;
 			
 			if (tiempoReset > 3) reseteo();
 		}
