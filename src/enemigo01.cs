@@ -27,54 +27,24 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
             this.salvadoCadena = global::UnityEngine.PlayerPrefs.GetString("lastSalvadoCadena01");
             this.descompone2();
             global::enemigo01.salvadoInd = 1;
-            float val2 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd];
-            Vector3 val3 = this.transform.position;
-            {
-                Vector3 _ = val3;
-                _.x = val2;
-                val3 = _;
-            }
-            this.transform.position = val3;
-            float val6 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 1];
-            Vector3 val7 = this.transform.position;
-            {
-                Vector3 _ = val7;
-                _.y = val6;
-                val7 = _;
-            }
-            this.transform.position = val7;
-            float val9 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 2];
-            Vector3 val10 = this.transform.position;
-            {
-                Vector3 _ = val10;
-                _.z = val9;
-                val10 = _;
-            }
-            this.transform.position = val10;
-            float val12 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 3];
-            Vector3 val13 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val13;
-                _.x = val12;
-                val13 = _;
-            }
-            this.transform.eulerAngles = val13;
-            float val14 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 4];
-            Vector3 val15 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val15;
-                _.y = val14;
-                val15 = _;
-            }
-            this.transform.eulerAngles = val15;
-            float val16 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 5];
-            Vector3 val17 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val17;
-                _.z = val16;
-                val17 = _;
-            }
-            this.transform.eulerAngles = val17;
+            Vector3 posicion = this.transform.position;
+            posicion.x = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd];
+            this.transform.position = posicion;
+            posicion = this.transform.position;
+            posicion.y = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 1];
+            this.transform.position = posicion;
+            posicion = this.transform.position;
+            posicion.z = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 2];
+            this.transform.position = posicion;
+            Vector3 angulos = this.transform.eulerAngles;
+            angulos.x = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 3];
+            this.transform.eulerAngles = angulos;
+            angulos = this.transform.eulerAngles;
+            angulos.y = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 4];
+            this.transform.eulerAngles = angulos;
+            angulos = this.transform.eulerAngles;
+            angulos.z = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 5];
+            this.transform.eulerAngles = angulos;
             global::enemigo01.salvadoInd += 6;
             ((global::UnityEngine.TextMesh) global::UnityEngine.GameObject.Find("nombre").GetComponent(typeof(global::UnityEngine.TextMesh))).text = @global.mensaje20;
         }
@@ -94,30 +64,15 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    var val3 = this.transform.position.x + this.deltaX;
-                    Vector3 val4 = this.transform.position;
-                    {
-                        Vector3 _ = val4;
-                        _.x = val3;
-                        val4 = _;
-                    }
-                    this.transform.position = val4;
-                    var val8 = this.transform.position.y + this.deltaY;
-                    Vector3 val9 = this.transform.position;
-                    {
-                        Vector3 _ = val9;
-                        _.y = val8;
-                        val9 = _;
-                    }
-                    this.transform.position = val9;
-                    var val13 = this.transform.position.z + this.deltaZ;
-                    Vector3 val14 = this.transform.position;
-                    {
-                        Vector3 _ = val14;
-                        _.z = val13;
-                        val14 = _;
-                    }
-                    this.transform.position = val14;
+                    Vector3 posicion = this.transform.position;
+                    posicion.x += this.deltaX;
+                    this.transform.position = posicion;
+                    posicion = this.transform.position;
+                    posicion.y += this.deltaY;
+                    this.transform.position = posicion;
+                    posicion = this.transform.position;
+                    posicion.z += this.deltaZ;
+                    this.transform.position = posicion;
                 }
             }
 
@@ -130,30 +85,15 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    var val23 = this.transform.position.x + this.deltaX / 2;
-                    Vector3 val24 = this.transform.position;
-                    {
-                        Vector3 _ = val24;
-                        _.x = val23;
-                        val24 = _;
-                    }
-                    this.transform.position = val24;
-                    var val30 = this.transform.position.y + this.deltaY / 2;
-                    Vector3 val31 = this.transform.position;
-                    {
-                        Vector3 _ = val31;
-                        _.y = val30;
-                        val31 = _;
-                    }
-                    this.transform.position = val31;
-                    var val37 = this.transform.position.z + this.deltaZ / 2;
-                    Vector3 val38 = this.transform.position;
-                    {
-                        Vector3 _ = val38;
-                        _.z = val37;
-                        val38 = _;
-                    }
-                    this.transform.position = val38;
+                    Vector3 posicion = this.transform.position;
+                    posicion.x += this.deltaX / 2;
+                    this.transform.position = posicion;
+                    posicion = this.transform.position;
+                    posicion.y += this.deltaY / 2;
+                    this.transform.position = posicion;
+                    posicion = this.transform.position;
+                    posicion.z += this.deltaZ / 2;
+                    this.transform.position = posicion;
                 }
             }
         }
@@ -163,54 +103,24 @@ public class enemigo01 : global::UnityEngine.MonoBehaviour
     {
         if (global::enemigo01.salvadoInd < this.indiceFinal)
         {
-            float val6 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd];
-            Vector3 val7 = this.transform.position;
-            {
-                Vector3 _ = val7;
-                _.x = val6;
-                val7 = _;
-            }
-            this.transform.position = val7;
-            float val9 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 1];
-            Vector3 val10 = this.transform.position;
-            {
-                Vector3 _ = val10;
-                _.y = val9;
-                val10 = _;
-            }
-            this.transform.position = val10;
-            float val11 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 2];
-            Vector3 val12 = this.transform.position;
-            {
-                Vector3 _ = val12;
-                _.z = val11;
-                val12 = _;
-            }
-            this.transform.position = val12;
-            float val13 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 3];
-            Vector3 val14 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val14;
-                _.x = val13;
-                val14 = _;
-            }
-            this.transform.eulerAngles = val14;
-            float val15 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 4];
-            Vector3 val16 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val16;
-                _.y = val15;
-                val16 = _;
-            }
-            this.transform.eulerAngles = val16;
-            float val17 = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 5];
-            Vector3 val18 = this.transform.eulerAngles;
-            {
-                Vector3 _ = val18;
-                _.z = val17;
-                val18 = _;
-            }
-            this.transform.eulerAngles = val18;
+            Vector3 posicion = this.transform.position;
+            posicion.x = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd];
+            this.transform.position = posicion;
+            posicion = this.transform.position;
+            posicion.y = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 1];
+            this.transform.position = posicion;
+            posicion = this.transform.position;
+            posicion.z = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 2];
+            this.transform.position = posicion;
+            Vector3 angulos = this.transform.eulerAngles;
+            angulos.x = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 3];
+            this.transform.eulerAngles = angulos;
+            angulos = this.transform.eulerAngles;
+            angulos.y = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 4];
+            this.transform.eulerAngles = angulos;
+            angulos = this.transform.eulerAngles;
+            angulos.z = global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 5];
+            this.transform.eulerAngles = angulos;
             this.deltaX = (global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 6] - global::enemigo01.salvadoValores[global::enemigo01.salvadoInd]) / 2f;
             this.deltaY = (global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 7] - global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 1]) / 2f;
             this.deltaZ = (global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 8] - global::enemigo01.salvadoValores[global::enemigo01.salvadoInd + 2]) / 2f;
