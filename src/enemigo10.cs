@@ -225,7 +225,7 @@ public class enemigo10 : MonoBehaviour
                 }
                 else if (campo == 3)
                 {
-                    nTiempo = float.Parse(acumulado);
+                    nTiempo = float.Parse(acumulado, System.Globalization.CultureInfo.InvariantCulture);
                     acumulado = string.Empty;
                     campo++;
                 }

@@ -238,7 +238,7 @@ public class enemigo11 : MonoBehaviour {
 					cont4++;
 					break;
 				case 3:
-					nTiempo = float.Parse(smallStr);
+					nTiempo = float.Parse(smallStr, System.Globalization.CultureInfo.InvariantCulture);
 					smallStr = string.Empty;
 					cont4++;
 					break;

@@ -303,7 +303,7 @@ public class enemigo12 : MonoBehaviour
                 }
                 else if (dd == 3)
                 {
-                    this.nTiempo = float.Parse(entra);
+                    this.nTiempo = float.Parse(entra, System.Globalization.CultureInfo.InvariantCulture);
                     entra = string.Empty;
                     index++;
                 }

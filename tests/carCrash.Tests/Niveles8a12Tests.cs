@@ -103,4 +103,17 @@ public class Niveles8a12Tests
         j.Ordenes("wait 1");
         Assert.Equal(float.Parse(guardado[3]) / 1000, GameObject.Find("enemigo").transform.position.z, 3);
     }
+
+    // on a device whose language writes decimals with a comma, the record time of the server (32.48) is kept as it is
+    [Fact]
+    public void ElTiempoDelRecordSeLeeIgualConComaDecimal()
+    {
+        var j = Partida.Nueva(online: true);
+        j.Arranca("escena00");
+        @global.lastTiempo10 = 0; // a new record on the server since the start
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+        j.Carga("escena10");
+        j.Ordenes("wait 1");
+        Assert.Equal(32.48f, PlayerPrefs.GetFloat("tiempo10"));
+    }
 }
