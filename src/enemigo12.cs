@@ -113,6 +113,10 @@ public class enemigo12 : MonoBehaviour
                     @global.lastFecha12 = this.nFecha;
                     @global.lastTiempo12 = this.nTiempo;
                 }
+                else
+                {
+                    nuevo = 0;
+                }
             }
             if (nuevo == 0)
             {
@@ -299,7 +303,7 @@ public class enemigo12 : MonoBehaviour
                 }
                 else if (dd == 3)
                 {
-                    this.nTiempo = float.Parse(entra);
+                    this.nTiempo = float.Parse(entra, System.Globalization.CultureInfo.InvariantCulture);
                     entra = string.Empty;
                     index++;
                 }

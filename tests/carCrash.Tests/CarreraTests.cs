@@ -80,6 +80,21 @@ public class CarreraTests
         Assert.Equal(0.83f, GameObject.Find("GUIrival1").transform.position.x, 4);
     }
 
+    [Theory]
+    [InlineData("escena01", typeof(waypoints01), "way14")]
+    [InlineData("escena02", typeof(waypoints02), "way42")]
+    [InlineData("escena03", typeof(waypoints03), "way58")]
+    [InlineData("escena05", typeof(waypoints05), "way57")]
+    public void ElRivalQueLlegaAlUltimoPuntoSeQuedaParado(string escena, System.Type waypoints, string ultimo)
+    {
+        var j = Nivel(escena).Ordenes("enter triggerSalida", "wait 2");
+        var rival = ((MonoBehaviour)Object.FindObjectOfType(waypoints)).transform;
+        j.Ordenes("enter " + ultimo + " " + rival.name, "wait 2");
+        var parado = rival.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(parado, rival.position);
+    }
+
     [Fact]
     public void ElFantasmaRepiteLaCarreraGuardada()
     {
@@ -88,7 +103,9 @@ public class CarreraTests
         float z = GameObject.Find("Car").transform.position.z;
         j.Ordenes("hold GUIacelerador 3");
         foreach (var k in Enumerable.Range(1, 5)) j.Orden("enter paso0" + k);
-        j.Ordenes("enter triggerLlegada", "wait 9");
+        j.Ordenes("enter triggerLlegada");
+        var llegada = GameObject.Find("Car").transform.position;
+        j.Ordenes("wait 9");
         Assert.NotEqual("", PlayerPrefs.GetString("lastSalvadoCadena02"));
         j.Carga("escena02");
         j.Ordenes("wait 1");
@@ -97,6 +114,11 @@ public class CarreraTests
         Assert.Equal(@global.mensaje20, ((TextMesh)GameObject.Find("nombre").GetComponent(typeof(TextMesh))).text);
         j.Ordenes("enter triggerSalida", "wait 3");
         Assert.InRange(fantasma.position.z, z - 1, z + 1);
+        j.Ordenes("wait 6"); // past the end of the run it stays where that run ended
+        var fin = fantasma.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(fin, fantasma.position);
+        Assert.InRange(Vector3.Distance(fin, llegada), 0, 5);
     }
 
     [Fact]

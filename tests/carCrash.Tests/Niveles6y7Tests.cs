@@ -108,4 +108,18 @@ public class Niveles6y7Tests
         Assert.Equal(2, j.salida.Count(l => l == "== scene escena07"));
         Assert.Equal("0", GameObject.Find("GUIcrono").guiText.text);
     }
+
+    [Theory]
+    [InlineData("escena06", typeof(waypoints06), 0, "way99")]
+    [InlineData("escena07", typeof(waypoints07), 6, "way57")] // after its three laps
+    public void ElRivalTrasSuUltimoPuntoSeQuedaParado(string escena, System.Type waypoints, int llegadas, string ultimo)
+    {
+        var j = Nivel(escena).Ordenes("wait 1", "enter triggerSalida", "wait 2");
+        var rival = ((MonoBehaviour)Object.FindObjectOfType(waypoints)).transform;
+        for (int v = 0; v < llegadas; v++) j.Orden("enter triggerLlegadaX " + rival.name);
+        j.Ordenes("enter " + ultimo + " " + rival.name, "wait 2");
+        var parado = rival.position;
+        j.Ordenes("wait 1");
+        Assert.Equal(parado, rival.position);
+    }
 }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -83,5 +84,37 @@ public class Niveles8a12Tests
         Assert.Equal("escena11", j.escena);
         j.Ordenes("wait 1");
         Assert.Equal("escena00", j.escena);
+    }
+
+    // the record changed on the server since the start, and its ghost run fails to download: the stored ghost runs
+    [Theory]
+    [InlineData("10")]
+    [InlineData("11")]
+    [InlineData("12")]
+    public void SiFallaLaDescargaDelFantasmaNuevoCorreElGuardado(string nivel)
+    {
+        var j = Partida.Nueva(online: true);
+        j.Arranca("escena00");
+        var guardado = PlayerPrefs.GetString("lastSalvadoCadena" + nivel).Split(',');
+        var servidor = Directory.CreateTempSubdirectory().FullName;
+        Directory.CreateDirectory(Path.Combine(servidor, "carCrash"));
+        File.WriteAllText(Path.Combine(servidor, "carCrash", "array" + nivel + "Data.txt"), "Nuevo,Chile,30.00,01/01/2015,");
+        WWW.carpetaServidor = servidor;
+        j.Carga("escena" + nivel);
+        j.Ordenes("wait 1");
+        Assert.Equal(float.Parse(guardado[3]) / 1000, GameObject.Find("enemigo").transform.position.z, 3);
+    }
+
+    // on a device whose language writes decimals with a comma, the record time of the server (32.48) is kept as it is
+    [Fact]
+    public void ElTiempoDelRecordSeLeeIgualConComaDecimal()
+    {
+        var j = Partida.Nueva(online: true);
+        j.Arranca("escena00");
+        @global.lastTiempo10 = 0; // a new record on the server since the start
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("es-ES");
+        j.Carga("escena10");
+        j.Ordenes("wait 1");
+        Assert.Equal(32.48f, PlayerPrefs.GetFloat("tiempo10"));
     }
 }

@@ -3,12 +3,8 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class Car09IA : MonoBehaviour
+public class waypoints09 : MonoBehaviour
 {
-    private Vector3 destino;
-
-    private Vector3 centerMass;
-
     private GameObject way01;
 
     private GameObject way02;
@@ -208,19 +204,17 @@ public class Car09IA : MonoBehaviour
     
     private GameObject way99;
     
-    public static int mipunto;
-    
     private int punto;
+    
+    private Vector3 destino;
     
     private float rotationSpeed;
     
     private float moveSpeed;
     
+    private float actualSpeed;
+    
     private float frenada;
-    
-    public static bool controlCLenta;
-    
-    private Vector3 errorVector;
     
     private float distancia;
     
@@ -234,11 +228,7 @@ public class Car09IA : MonoBehaviour
     
     private float nrotacion;
     
-    public static bool cronoFunciona;
-    
     private float rposVolante;
-    
-    private bool asignacionRuedas;
     
     private bool moviendose;
     
@@ -246,11 +236,16 @@ public class Car09IA : MonoBehaviour
     
     private float tiempoReset;
     
-    private float actualSpeed;
+    private int yoSoyRival;
     
-    public Car09IA()
+    private bool asignacion;
+    
+    private float anguloRot;
+    
+    private float tiempoParado;
+    
+    public waypoints09()
     {
-        asignacionRuedas = true;
         moviendose2 = true;
     }
     
@@ -355,32 +350,71 @@ public class Car09IA : MonoBehaviour
         way97 = GameObject.Find("way97");
         way98 = GameObject.Find("way98");
         way99 = GameObject.Find("way99");
-        cronoFunciona = true;
+        anguloRot = 0;
         moveSpeed = 18;
-        punto = 1;
         frenada = 1.1f;
         totalPoints = 99;
+        tiempoParado = 0;
         moveSpeed += UnityEngine.Random.Range(- 3, 3);
         rotationSpeed = moveSpeed / 10f;
         nrotacion = this.transform.rotation.eulerAngles.y;
         rrotacion = nrotacion;
         rposVolante = 0;
         tiempoReset = 0;
-        mipunto = 0;
-        this.transform.position = this.transform.position + (this.transform.forward * actualSpeed) * UnityEngine.Time.deltaTime;
+        actualSpeed = 0;
+        asignacion = false;
+        this.transform.position = this.transform.position + this.transform.forward * actualSpeed * UnityEngine.Time.deltaTime;
+        var dist = 0.0f;
+        dist = Vector3.Distance(this.transform.position, way07.transform.position);
+        
+        if (dist < 2)
+        {
+            yoSoyRival = 1;
+            GameObject.Find("Rival01").transform.position = way07.transform.position;
+            GameObject.Find("Rival01").transform.rotation = way07.transform.rotation;
+            GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.World);
+            punto = 7;
+            destino = way06.transform.position;
+            asignacion = true;
+        }
+        
+        if (asignacion == false)
+        {
+            dist = Vector3.Distance(this.transform.position, way14.transform.position);
+            if (dist < 2)
+            {
+                yoSoyRival = 2;
+                GameObject.Find("Rival02").transform.position = way14.transform.position;
+                GameObject.Find("Rival02").transform.rotation = way14.transform.rotation;
+                GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.World);
+                punto = 14;
+                destino = way13.transform.position;
+                asignacion = true;
+            }
+            
+        }
+        
+        if (asignacion == false)
+        {
+            dist = Vector3.Distance(this.transform.position, way21.transform.position);
+            if (dist < 2)
+            {
+                yoSoyRival = 3;
+                GameObject.Find("Rival03").transform.position = way21.transform.position;
+                GameObject.Find("Rival03").transform.rotation = way21.transform.rotation;
+                GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.World);
+                punto = 21;
+                destino = way20.transform.position;
+                asignacion = true;
+            }
+            
+        }
+        
     }
     
     public virtual void  FixedUpdate()
     {
-        bool qo = true;
-        if (@global.stop == qo)
-        {
-            mipunto = 1;
-            reseteo();
-            @global.stop = false;
-        }
-        
-        if (@global.iniciarCarrera == qo && moviendose == false && moviendose2 == qo)
+        if (Car09.cronoFunciona == true && moviendose == false && moviendose2 == true && Car09.controlCLenta == false)
         {
             moviendose = true;
             audio.Play();
@@ -391,20 +425,38 @@ public class Car09IA : MonoBehaviour
         estadoInicio = this.transform.position;
         if (moviendose == true && moviendose2 == true && punto > 1)
         {
+            if (actualSpeed < 1)
+            {
+                tiempoParado += UnityEngine.Time.deltaTime;
+                if (tiempoParado > 4)
+                {
+                    reseteo();
+                    tiempoParado = 0;
+                }
+                
+            }
+            else
+            {
+                tiempoParado = 0;
+            }
+            
             RaycastHit hit;
             bool fueraCarretera = false;
+            float velocidades = 0;
             if (Physics.Raycast(this.transform.Find("sombra").transform.position, - Vector3.up, out hit, 0.8f) == false)
             {
                 fueraCarretera = true;
                 audio.pitch = 1.4f;
-                if (actualSpeed > 1)
+                if (actualSpeed > velocidades)
                 {
                     actualSpeed -= 0.3f;
-                    if (actualSpeed < 1)
+                    if (actualSpeed < velocidades)
                     {
-                        actualSpeed = 1;
+                        actualSpeed = velocidades;
                     }
+                    
                 }
+                
             }
             
             if (actualSpeed < moveSpeed && fueraCarretera == false)
@@ -415,7 +467,7 @@ public class Car09IA : MonoBehaviour
             
             float dt = rotationSpeed * UnityEngine.Time.deltaTime;
             this.transform.rotation = Quaternion.Slerp(this.transform.rotation, Quaternion.LookRotation(destino - this.transform.position), dt);
-            this.transform.position = this.transform.position + (this.transform.forward * actualSpeed) * UnityEngine.Time.deltaTime;
+            this.transform.position = this.transform.position + this.transform.forward * actualSpeed * UnityEngine.Time.deltaTime;
             velocidad = this.transform.FindChild("rueda1").transform.localEulerAngles;
             nrotacion = this.transform.rotation.eulerAngles.y;
             velocidad.y = Mathf.Round((nrotacion - rrotacion) * 100) / 100;
@@ -423,10 +475,11 @@ public class Car09IA : MonoBehaviour
             if (Mathf.Abs(velocidad.y) > 10)
             {
                 actualSpeed -= 0.3f;
-                if (actualSpeed < 1)
+                if (actualSpeed < velocidades)
                 {
-                    actualSpeed = 1;
+                    actualSpeed = velocidades;
                 }
+                
             }
             
             if (fueraCarretera == false)
@@ -455,20 +508,15 @@ public class Car09IA : MonoBehaviour
             volante = Vector3.right * ((2 * distancia * 57.29578f));
             this.transform.Find("rueda3").transform.Rotate(volante);
             this.transform.Find("rueda4").transform.Rotate(volante);
-            if (controlCLenta == true)
+            anguloRot += volante.x;
+            if (anguloRot > 360)
             {
-                moviendose2 = false;
+                anguloRot -= 360;
             }
             
-            rposVolante += volante.x;
-            if (rposVolante > 360)
-            {
-                rposVolante -= 360;
-            }
-            
-            volante = new Vector3(rposVolante, velocidad.y, 0);
-            this.transform.FindChild("rueda1").transform.localEulerAngles = volante;
-            this.transform.FindChild("rueda2").transform.localEulerAngles = volante;
+            velocidad = new Vector3(anguloRot, velocidad.y, 0);
+            this.transform.FindChild("rueda1").transform.localEulerAngles = velocidad;
+            this.transform.FindChild("rueda2").transform.localEulerAngles = velocidad;
             if (this.transform.localEulerAngles.z > 80 && this.transform.localEulerAngles.z < 280)
             {
                 moviendose2 = false;
@@ -481,29 +529,38 @@ public class Car09IA : MonoBehaviour
             actualSpeed = 0;
             tiempoReset += UnityEngine.Time.deltaTime;
             velocidad.y = 0;
-            
             if (tiempoReset > 3)
             {
-                this.audio.Stop();
                 reseteo();
             }
             
         }
         
         rrotacion = nrotacion;
-        errorVector = this.transform.position;
-        errorVector.y -= 0.87f;
-        this.transform.position = errorVector;
     }
     
     public virtual void  reseteo()
     {
         Transform destinoReset = null;
-        int reinicio = punto + 7;
+        int reinicio = Car09.mipunto + 7;
+        
         if (reinicio >= totalPoints)
         {
-            mipunto = this.punto;
-            destinoReset = GameObject.Find("Rival" + @global.sigRival).transform;
+            if (yoSoyRival == 1)
+            {
+                Destroy(GameObject.Find("Rival01"));
+            }
+            
+            if (yoSoyRival == 2)
+            {
+                Destroy(GameObject.Find("Rival02"));
+            }
+            
+            if (yoSoyRival == 3)
+            {
+                Destroy(GameObject.Find("Rival03"));
+            }
+            
         }
         else
         {
@@ -807,26 +864,26 @@ public class Car09IA : MonoBehaviour
                     destinoReset = way99.transform;
                     break;
             }
+            
+            destino = destinoReset.position;
+            audio.Play();
+            this.transform.position = destino;
+            this.transform.rotation = destinoReset.rotation;
+            this.transform.Rotate(Vector3.up * 180, Space.World);
+            this.rigidbody.velocity = Vector3.zero;
+            this.rigidbody.angularVelocity = Vector3.zero;
+            moviendose2 = true;
+            actualSpeed = 0;
+            tiempoReset = 0;
+            tiempoParado = 0;
+            rrotacion = destinoReset.rotation.eulerAngles.y;
+            punto = reinicio;
         }
-        
-        destino = destinoReset.position;
-        audio.Play();
-        this.transform.position = destino;
-        this.transform.rotation = destinoReset.rotation;
-        this.transform.Rotate(Vector3.up * 180, Space.World);
-        this.rigidbody.velocity = Vector3.zero;
-        this.rigidbody.angularVelocity = Vector3.zero;
-        moviendose2 = true;
-        actualSpeed = 0;
-        tiempoReset = 0;
-        rrotacion = destinoReset.rotation.eulerAngles.y;
-        punto = reinicio;
     }
     
     public virtual void  OnTriggerEnter(Collider disparador)
     {
         string ob = disparador.gameObject.name;
-        string tag = disparador.gameObject.tag;
         switch (ob)
         {
             case "way01":
@@ -1223,35 +1280,26 @@ public class Car09IA : MonoBehaviour
                 break;
         }
         
-        switch (tag)
+        if (ob == "triggerLlegada")
         {
-            case "triggerLlegada":
-                @global.miLlego = true;
-                break;
-            case "trigger":
-                controlCLenta = true;
-                break;
-            case "trigger2":
-                controlCLenta = false;
-                break;
+            @global.rivalLlego = true;
         }
+        
         if (punto == 1)
         {
-            mipunto = this.punto + 6;
+            punto = Car09.mipunto + 6;
+            reseteo();
         }
         else
         {
-            if (punto < mipunto - 4)
+            if (punto < Car09.mipunto - 4)
             {
-                punto = mipunto + 7;
+                punto = Car09.mipunto + 7;
                 reseteo();
-            }
-            else
-            {
-                mipunto = this.punto;
             }
             
         }
+        
     }
     
     public virtual void  Main()

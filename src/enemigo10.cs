@@ -56,6 +56,7 @@ public class enemigo10 : MonoBehaviour
                     @global.lastFecha10 = nFecha;
                     @global.lastTiempo10 = nTiempo;
                 }
+                else nuevo = 0;
             }
             if (nuevo == 0) salvadoCadena = PlayerPrefs.GetString("lastSalvadoCadena10");
         }
@@ -224,7 +225,7 @@ public class enemigo10 : MonoBehaviour
                 }
                 else if (campo == 3)
                 {
-                    nTiempo = float.Parse(acumulado);
+                    nTiempo = float.Parse(acumulado, System.Globalization.CultureInfo.InvariantCulture);
                     acumulado = string.Empty;
                     campo++;
                 }
