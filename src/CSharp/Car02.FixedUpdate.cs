@@ -9,7 +9,8 @@ public partial class Car02 : MonoBehaviour
 		if (cronoFunciona)
 		{
 		flip *= -1;
-		if (flip == 1)
+		// mientras quepan la muestra y los 30 valores que el fantasma guarda de más (global.cadenaRecorrido)
+		if (flip == 1 && salvadoInd + 36 < salvadoValores.Length)
 		{
 		actualizaYo();
 		}

@@ -43,6 +43,7 @@ public class CarreraTests
     {
         var j = Nivel("escena01");
         j.Ordenes("enter triggerSalida", "enter paso01", "wait 42.5");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error")); // the run recorded for the ghost fits its array
         Assert.Equal(@global.mensaje03, Texto("GUImensaje1b"));
         j.Ordenes("wait 6");
         Assert.Equal("escena00", j.escena);

@@ -593,7 +593,8 @@ public class Car03 : MonoBehaviour
 	public virtual void  FixedUpdate (){
 		if (cronoFunciona){
 			flip = flip*(-1);
-			if (flip == 1)actualizaYo();
+			// mientras quepan la muestra y los 30 valores que el fantasma guarda de más (global.cadenaRecorrido)
+			if (flip == 1 && salvadoInd + 36 < salvadoValores.Length)actualizaYo();
 		}
 		if (juego == true){
 			relativeVelocity = transform.InverseTransformDirection(rigidbody.velocity);
