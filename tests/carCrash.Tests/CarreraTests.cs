@@ -105,6 +105,7 @@ public class CarreraTests
     {
         var j = Nivel("escena04");
         j.Ordenes("enter triggerSalida", "hold GUIacelerador 2", "enter paso01", "tap GUIreset", "wait 0.1");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error")); // GUIcamara is hidden (not found) but for the first car
         Assert.Equal(2, j.salida.Count(l => l == "== scene escena04"));
         Assert.False(Car04.cronoFunciona);
         Assert.Equal(0, @global.crono);
