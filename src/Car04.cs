@@ -281,68 +281,56 @@ public partial class Car04 : MonoBehaviour
 		GameObject.Find("luzFrenosB").renderer.enabled = false;
 
 		// EL RESTO ES PURO DISEÑO
-		var ax = 5 * coefH;
-		var by = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		by.width = ax;
-		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = by;
-		var ay = 12 * coefV;
-		var tx = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		tx.height = ay;
-		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = tx;
+		Rect inset;
+		inset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
+		inset.width = 5 * coefH;
+		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
+		inset.height = 12 * coefV;
+		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIacelerador").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var bx = 170 * coefH;
-		var cx = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		cx.width = bx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = cx;
-		var dx = 260 * coefV;
-		var ex = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		ex.height = dx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = ex;
-		var fx = -170 * coefH;
-		var gx = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		gx.x = fx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = gx;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.width = 170 * coefH;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.height = 260 * coefV;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.x = -170 * coefH;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIfreno").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var hx = 170 * coefH;
-		var ix = GameObject.Find("GUIfreno").guiTexture.pixelInset;
-		ix.width = hx;
-		GameObject.Find("GUIfreno").guiTexture.pixelInset = ix;
-		var jx = 260 * coefV;
-		var kx = GameObject.Find("GUIfreno").guiTexture.pixelInset;
-		kx.height = jx;
-		GameObject.Find("GUIfreno").guiTexture.pixelInset = kx;
+		inset = GameObject.Find("GUIfreno").guiTexture.pixelInset;
+		inset.width = 170 * coefH;
+		GameObject.Find("GUIfreno").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIfreno").guiTexture.pixelInset;
+		inset.height = 260 * coefV;
+		GameObject.Find("GUIfreno").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIexit").guiTexture.color = new Color(.5f, .5f, .5f, .25f);
-		var lx = 160 * coefH;
-		var mx = GameObject.Find("GUIexit").guiTexture.pixelInset;
-		mx.width = lx;
-		GameObject.Find("GUIexit").guiTexture.pixelInset = mx;
-		var nx = 80 * coefV;
-		var ox = GameObject.Find("GUIexit").guiTexture.pixelInset;
-		ox.height = nx;
-		GameObject.Find("GUIexit").guiTexture.pixelInset = ox;
+		inset = GameObject.Find("GUIexit").guiTexture.pixelInset;
+		inset.width = 160 * coefH;
+		GameObject.Find("GUIexit").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIexit").guiTexture.pixelInset;
+		inset.height = 80 * coefV;
+		GameObject.Find("GUIexit").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIreset").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var px = 100 * coefH;
-		var qx = GameObject.Find("GUIreset").guiTexture.pixelInset;
-		qx.width = px;
-		GameObject.Find("GUIreset").guiTexture.pixelInset = qx;
-		var rx = 100 * coefV;
-		var sx = GameObject.Find("GUIreset").guiTexture.pixelInset;
-		sx.height = rx;
-		GameObject.Find("GUIreset").guiTexture.pixelInset = sx;
+		inset = GameObject.Find("GUIreset").guiTexture.pixelInset;
+		inset.width = 100 * coefH;
+		GameObject.Find("GUIreset").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIreset").guiTexture.pixelInset;
+		inset.height = 100 * coefV;
+		GameObject.Find("GUIreset").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIcamara").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var tx2 = 100 * coefH;
-		var ux = GameObject.Find("GUIcamara").guiTexture.pixelInset;
-		ux.width = tx2;
-		GameObject.Find("GUIcamara").guiTexture.pixelInset = ux;
-		var vx = 100 * coefV;
-		var wx = GameObject.Find("GUIcamara").guiTexture.pixelInset;
-		wx.height = vx;
-		GameObject.Find("GUIcamara").guiTexture.pixelInset = wx;
+		inset = GameObject.Find("GUIcamara").guiTexture.pixelInset;
+		inset.width = 100 * coefH;
+		GameObject.Find("GUIcamara").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIcamara").guiTexture.pixelInset;
+		inset.height = 100 * coefV;
+		GameObject.Find("GUIcamara").guiTexture.pixelInset = inset;
 		if (@global.coche == 1)
 		{
 			GameObject.Find("GUIcamara").SetActive(true);
@@ -352,61 +340,49 @@ public partial class Car04 : MonoBehaviour
 			GameObject.Find("GUIcamara").SetActive(false);
 		}
 
-		var xx = 200 * coefH;
-		var yx = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		yx.width = xx;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = yx;
-		var zx = 200 * coefV;
-		var ay2 = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		ay2.height = zx;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = ay2;
-		var bx2 = -100 * coefH;
-		var cy = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		cy.x = bx2;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = cy;
-		var dy = -200 * coefV;
-		var ey = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		ey.y = dy;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = ey;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.width = 200 * coefH;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.height = 200 * coefV;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.x = -100 * coefH;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.y = -200 * coefV;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
 
-		var fy = 256 * coefH;
-		var gy = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
-		gy.width = fy;
-		GameObject.Find("GUImarcador1").guiTexture.pixelInset = gy;
-		var hy = 64 * coefV;
-		var iy = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
-		iy.height = hy;
-		GameObject.Find("GUImarcador1").guiTexture.pixelInset = iy;
+		inset = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
+		inset.width = 256 * coefH;
+		GameObject.Find("GUImarcador1").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
+		inset.height = 64 * coefV;
+		GameObject.Find("GUImarcador1").guiTexture.pixelInset = inset;
 
-		var jy = 256 * coefH;
-		var ky = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
-		ky.width = jy;
-		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = ky;
-		var ly = 16 * coefV;
-		var my = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
-		my.height = ly;
-		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = my;
+		inset = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
+		inset.width = 256 * coefH;
+		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
+		inset.height = 16 * coefV;
+		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = inset;
 
 		// PLACA: muestra mensaje proporcionado por array "var mensaje"
 		// desplazando la imagen hacia afuera de la pantalla, hacia la izquierda
 		// LO DESPLAZO AUN MEDIO CUERPO MÁS
 
-		var ny = 512 * coefH;
-		var oy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		oy.width = ny;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = oy;
-		var py = 200 * coefV;
-		var qy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		qy.height = py;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = qy;
-		var ry = -256 * coefV;
-		var sy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		sy.x = ry;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = sy;
-		var ty = -100 * coefV;
-		var uy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		uy.y = ty;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = uy;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.width = 512 * coefH;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.height = 200 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.x = -256 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.y = -100 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIplaca").guiTexture.enabled = false;
 		// tamaño de letra
@@ -1678,14 +1654,13 @@ public partial class Car04 : MonoBehaviour
 		float ry = Screen.height * 1f;
 		coefH = 1 + (rax - 1280f) / (1280f);
 		coefV = 1 + (ry - 720f) / (720f);
-		var ax = 1280 * coefH;
-		var bx = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		bx.width = ax;
-		GameObject.Find("mascaraMenu").guiTexture.pixelInset = bx;
-		var by = 720 * coefV;
-		var cx = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		cx.height = by;
-		GameObject.Find("mascaraMenu").guiTexture.pixelInset = cx;
+		Rect inset;
+		inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
+		inset.width = 1280 * coefH;
+		GameObject.Find("mascaraMenu").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
+		inset.height = 720 * coefV;
+		GameObject.Find("mascaraMenu").guiTexture.pixelInset = inset;
 		GameObject.Find("mascaraMenu").guiTexture.enabled = false;
 		coefH = Mathf.Round(coefH * 100f) / 100f;
 		coefV = Mathf.Round(coefV * 100f) / 100f;
