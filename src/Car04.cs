@@ -402,22 +402,22 @@ public partial class Car04 : MonoBehaviour
 		GameObject.Find("GUIcrono").guiText.fontSize = fSize;
 
 		mipunto = 1;
-		var ux2 = 0.83f + (mipunto - 1) * 0.002631579f;
-		var at = GameObject.Find("GUIrivalYo").transform.position;
-		at.x = ux2;
-		GameObject.Find("GUIrivalYo").transform.position = at;
+		var posX = 0.83f + (mipunto - 1) * 0.002631579f;
+		var posYo = GameObject.Find("GUIrivalYo").transform.position;
+		posYo.x = posX;
+		GameObject.Find("GUIrivalYo").transform.position = posYo;
 	}
 
 	// calcular rival no repetido
 	public virtual void azar()
 	{
 		// int azar entre 2 y 5 (hay 5 coches, incluido el del usuario)
-		int g = (int)Random.Range(2f, 5.9f);
+		int x = (int)Random.Range(2f, 5.9f);
 		// para evitar repetición
-		if (!g.Equals(coches[0]) && !g.Equals(coches[1]) && g != @global.coche)
+		if (!x.Equals(coches[0]) && !x.Equals(coches[1]) && x != @global.coche)
 		{
 			// añadir coche en la primera posición libre del array "coches"
-			coches[iC] = g;
+			coches[iC] = x;
 			// incremento el índice del array
 			iC++;
 		}
@@ -560,15 +560,15 @@ public partial class Car04 : MonoBehaviour
 			// mueve la barra de progreso del cronÃ³metro
 			// la barra NO completa el recorrido, acaba antes del final exacto
 			// se puede elegir mejor acortando el valor cero, o alargando el lÃ­mite
-			var po = -0.2f + (@global.crono / cronoNivel) * 0.2f;
-			if (!(po <= 0))
+			var barra = -0.2f + (@global.crono / cronoNivel) * 0.2f;
+			if (!(barra <= 0))
 			{
-				po = 0;
+				barra = 0;
 			}
-			float op = po;
-			var pox = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			pox.x = op;
-			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = pox;
+			float op = barra;
+			var posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
+			posBarra.x = op;
+			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// cronÃ³metro principal
 			string textoCrono = @global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Length > 5 ? textoCrono.Substring(0, 5) : textoCrono;
@@ -582,7 +582,7 @@ public partial class Car04 : MonoBehaviour
 		// TAMBIÉN RECUPERA LA POSICION ORIGINAL SEGÚN FLIP
 		if (flipCam == -1)
 		{
-			float px2;
+			float angulo;
 			if (!(transform.rotation.eulerAngles.z <= 0) && !(transform.rotation.eulerAngles.z >= 180))
 			{
 				if (!(transform.rotation.eulerAngles.z <= inclinaCam))
@@ -596,8 +596,8 @@ public partial class Car04 : MonoBehaviour
 			}
 			if (!(transform.rotation.eulerAngles.z >= 360) && !(transform.rotation.eulerAngles.z <= 180))
 			{
-				px2 = transform.rotation.eulerAngles.z - 360;
-				if (!(px2 >= inclinaCam))
+				angulo = transform.rotation.eulerAngles.z - 360;
+				if (!(angulo >= inclinaCam))
 				{
 					inclinaCam -= 0.5f;
 				}
@@ -606,17 +606,17 @@ public partial class Car04 : MonoBehaviour
 					inclinaCam = -10;
 				}
 			}
-			float pz = -inclinaCam;
-			var pax = cam2.transform.localRotation;
-			var by = pax.eulerAngles;
-			by.z = pz;
-			pax.eulerAngles = by;
-			cam2.transform.localRotation = pax;
+			float inclinacion = -inclinaCam;
+			var rotacionCam = cam2.transform.localRotation;
+			var angulosCam = rotacionCam.eulerAngles;
+			angulosCam.z = inclinacion;
+			rotacionCam.eulerAngles = angulosCam;
+			cam2.transform.localRotation = rotacionCam;
 			// ACERCAR CAMARA INTERIOR SEGÚN VELOCIDAD
-			float pz2 = -0.4f - 0.2f * (relativeVelocity.z / 30);
-			var pay = cam2.transform.localPosition;
-			pay.z = pz2;
-			cam2.transform.localPosition = pay;
+			float distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
+			var posicionCam = cam2.transform.localPosition;
+			posicionCam.z = distancia;
+			cam2.transform.localPosition = posicionCam;
 		}
 		// ESTO ES PREGUNTAR SI ES VERDADERO, DESDE EL PRINCIPIO ESTÁ PUESTO A FALSO
 		if (controlCLenta == rc)
@@ -717,11 +717,11 @@ public partial class Car04 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider disparador)
 	{
 		// controla los eventos relacionados con el cronómetro
-		string s = null;
+		string nombre = null;
 		var gameObject = disparador.gameObject;
-		s = gameObject.name;
+		nombre = gameObject.name;
 		// si la posición inicial, empezar a cronometrar y destruir el obstáculo de la salida
-		if (s == ("triggerSalida"))
+		if (nombre == ("triggerSalida"))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
 			cronoFunciona = (true);
@@ -729,7 +729,7 @@ public partial class Car04 : MonoBehaviour
 			@global.crono = 0;
 		}
 		// si se llega a la meta
-		if (s == ("triggerLlegada"))
+		if (nombre == ("triggerLlegada"))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerLlegada"));
 			if (juego)
@@ -742,19 +742,19 @@ public partial class Car04 : MonoBehaviour
 			StartCoroutine_Auto(finalizaJuego());
 		}
 		// controla los puntos a pasar
-		var s2 = s.Substring(0, 3);
-		var s3 = s.Substring(3, 2);
-		if (s2 == ("way"))
+		var prefijo = nombre.Substring(0, 3);
+		var sufijo = nombre.Substring(3, 2);
+		if (prefijo == ("way"))
 		{
-			mipunto = int.Parse(s3);
-			var ux2 = 0.83f + (mipunto - 1) * 0.002631579f;
-			var at = GameObject.Find("GUIrivalYo").transform.position;
-			at.x = ux2;
-			GameObject.Find("GUIrivalYo").transform.position = at;
+			mipunto = int.Parse(sufijo);
+			var posX = 0.83f + (mipunto - 1) * 0.002631579f;
+			var posYo = GameObject.Find("GUIrivalYo").transform.position;
+			posYo.x = posX;
+			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
 		// tipo SWITCH
-		var s4 = s;
-		if (s4 == ("paso01"))
+		var paso = nombre;
+		if (paso == ("paso01"))
 		{
 			if (siguiente == (1))
 			{
@@ -764,7 +764,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso02"))
+		else if (paso == ("paso02"))
 		{
 			if (siguiente == (2))
 			{
@@ -774,7 +774,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso03"))
+		else if (paso == ("paso03"))
 		{
 			if (siguiente == (3))
 			{
@@ -784,7 +784,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso04"))
+		else if (paso == ("paso04"))
 		{
 			if (siguiente == (4))
 			{
@@ -794,7 +794,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso05"))
+		else if (paso == ("paso05"))
 		{
 			if (siguiente == (5))
 			{
@@ -804,7 +804,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso06"))
+		else if (paso == ("paso06"))
 		{
 			if (siguiente == (6))
 			{
@@ -814,7 +814,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso07"))
+		else if (paso == ("paso07"))
 		{
 			if (siguiente == (7))
 			{
@@ -824,7 +824,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso08"))
+		else if (paso == ("paso08"))
 		{
 			if (siguiente == (8))
 			{
@@ -834,7 +834,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso09"))
+		else if (paso == ("paso09"))
 		{
 			if (siguiente == (9))
 			{
@@ -844,7 +844,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso10"))
+		else if (paso == ("paso10"))
 		{
 			if (siguiente == (10))
 			{
@@ -854,7 +854,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso11"))
+		else if (paso == ("paso11"))
 		{
 			if (siguiente == (11))
 			{
@@ -864,7 +864,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso12"))
+		else if (paso == ("paso12"))
 		{
 			if (siguiente == (12))
 			{
@@ -874,7 +874,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso13"))
+		else if (paso == ("paso13"))
 		{
 			if (siguiente == (13))
 			{
@@ -884,7 +884,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso14"))
+		else if (paso == ("paso14"))
 		{
 			if (siguiente == (14))
 			{
@@ -894,7 +894,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso15"))
+		else if (paso == ("paso15"))
 		{
 			if (siguiente == (15))
 			{
@@ -904,7 +904,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso16"))
+		else if (paso == ("paso16"))
 		{
 			if (siguiente == (16))
 			{
@@ -919,9 +919,9 @@ public partial class Car04 : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision colisionador)
 	{
 		// evento para disparar la cámara lenta por impacto
-		var s = colisionador.gameObject.name.Substring(0, 3);
+		var nombre = colisionador.gameObject.name.Substring(0, 3);
 		// disparo cámara lenta si la fuerza del impacto proviene de otro coche y es de más de 30 m/s
-		if (!(colisionador.relativeVelocity.magnitude <= 30f) && s == ("Riv"))
+		if (!(colisionador.relativeVelocity.magnitude <= 30f) && nombre == ("Riv"))
 		{
 			disparaCamaraLenta();
 		}
@@ -1000,17 +1000,17 @@ public partial class Car04 : MonoBehaviour
 		Rueda0.transform.localEulerAngles = anguloDireccion;
 		Rueda1.transform.localEulerAngles = anguloDireccion;
 		// y situo el volante en la misma posición, aunque el giro de éste es el doble
-		var ax = anguloDireccion.y * 4f;
+		var anguloVolante = anguloDireccion.y * 4f;
 		// el volante se sitúa girado x posiciones en Z
 		// volante común (fibra)
-		var bx = transform.FindChild("volantePlano").transform.localEulerAngles;
-		bx.z = ax;
-		transform.FindChild("volantePlano").transform.localEulerAngles = bx;
+		var angulosVolante = transform.FindChild("volantePlano").transform.localEulerAngles;
+		angulosVolante.z = anguloVolante;
+		transform.FindChild("volantePlano").transform.localEulerAngles = angulosVolante;
 		// la velocidad de avance indica el ángulo rotación en las ruedas comunes
 		// invierto la dirección de la rotación, pues sino gira al revés
-		var hx = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
-		GameObject.Find("WheelFL.2").transform.Rotate(hx);
-		GameObject.Find("WheelFR.2").transform.Rotate(hx);
+		var giroRueda = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
+		GameObject.Find("WheelFL.2").transform.Rotate(giroRueda);
+		GameObject.Find("WheelFR.2").transform.Rotate(giroRueda);
 		// pero si ando hacia delante y circulo marcha atrás, resulta patético ver este giro
 		// de rueda en reverso y como máximo tendrá un giro mientras no supere 5 km/h
 		if (!(relativeVelocity.z <= 5) && posAcelerador == -1)
@@ -1020,34 +1020,34 @@ public partial class Car04 : MonoBehaviour
 		}
 		else
 		{
-			GameObject.Find("WheelRL.2").transform.Rotate(hx);
-			GameObject.Find("WheelRR.2").transform.Rotate(hx);
+			GameObject.Find("WheelRL.2").transform.Rotate(giroRueda);
+			GameObject.Find("WheelRR.2").transform.Rotate(giroRueda);
 		}
 		// variable desplazamiento ruedas
-		var py = 0f;
-		var kx = default(RaycastHit);
+		var suspension = 0f;
+		var hit = default(RaycastHit);
 		// RUEDA FRONTERA IZQUIERDA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= (desplaza)))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= (desplaza)))
 			{
-				py = (desplaza);
+				suspension = (desplaza);
 			}
-			if (!(py >= -(desplaza)))
+			if (!(suspension >= -(desplaza)))
 			{
-				py = -(desplaza);
+				suspension = -(desplaza);
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas0(kx);
+				huellas0(hit);
 			}
 		}
 		else
@@ -1058,40 +1058,40 @@ public partial class Car04 : MonoBehaviour
 				lastSkidmark0 = -1;
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
 		// hago que la camara 1 siga la altura de las ruedas respecto a que toquen el suelo o no
 		if (@global.coche == 1 && flipCam == -1)
 		{
-			var ry = 1.16f + (py / 5);
-			var ox = cam2.transform.localPosition;
-			ox.y = ry;
-			cam2.transform.localPosition = ox;
+			var altura = 1.16f + (suspension / 5);
+			var posicionCam = cam2.transform.localPosition;
+			posicionCam.y = altura;
+			cam2.transform.localPosition = posicionCam;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py + movimiento hacia el centro de rueda
-		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) - (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension + movimiento hacia el centro de rueda
+		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) - (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA FRONTERA DERECHA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda1").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas1(kx);
+				huellas1(hit);
 			}
 		}
 		else
@@ -1102,30 +1102,30 @@ public partial class Car04 : MonoBehaviour
 				lastSkidmark1 = -1;
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py
-		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) + (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension
+		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) + (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA TRASERA IZQUIERDA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda2").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// identifica el tipo de suelo
-			if (kx.transform.gameObject.name == "Terreno")
+			if (hit.transform.gameObject.name == "Terreno")
 			{
 				derrapeTipo = 1;
 			}
@@ -1136,7 +1136,7 @@ public partial class Car04 : MonoBehaviour
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas2(kx);
+				huellas2(hit);
 			}
 		}
 		else
@@ -1149,30 +1149,30 @@ public partial class Car04 : MonoBehaviour
 				sound.Skid(false, 0);
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py + movimiento hacia el centro de rueda
-		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) - (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension + movimiento hacia el centro de rueda
+		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) - (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA TRASERA DERECHA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda3").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// identifica el tipo de suelo
-			if (kx.transform.gameObject.name == "Terreno")
+			if (hit.transform.gameObject.name == "Terreno")
 			{
 				derrapeTipo = 1;
 			}
@@ -1183,7 +1183,7 @@ public partial class Car04 : MonoBehaviour
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas3(kx);
+				huellas3(hit);
 			}
 		}
 		else
@@ -1196,10 +1196,10 @@ public partial class Car04 : MonoBehaviour
 				sound.Skid(false, 0);
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py
-		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) + (wheel.transform.right * ((desplaza - py) * .3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension
+		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) + (wheel.transform.right * ((desplaza - suspension) * .3f));
 	}
 
 	public virtual void huellas0(RaycastHit hit)
@@ -1650,10 +1650,10 @@ public partial class Car04 : MonoBehaviour
 
 	public virtual void proporcionesPantalla()
 	{
-		float rax = Screen.width * 1f;
-		float ry = Screen.height * 1f;
-		coefH = 1 + (rax - 1280f) / (1280f);
-		coefV = 1 + (ry - 720f) / (720f);
+		float ancho = Screen.width * 1f;
+		float alto = Screen.height * 1f;
+		coefH = 1 + (ancho - 1280f) / (1280f);
+		coefV = 1 + (alto - 720f) / (720f);
 		Rect inset;
 		inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
 		inset.width = 1280 * coefH;
