@@ -565,9 +565,8 @@ public partial class Car04 : MonoBehaviour
 			{
 				barra = 0;
 			}
-			float op = barra;
 			var posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			posBarra.x = op;
+			posBarra.x = barra;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// cronÃ³metro principal
 			string textoCrono = @global.crono.ToString();
@@ -717,19 +716,17 @@ public partial class Car04 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider disparador)
 	{
 		// controla los eventos relacionados con el cronómetro
-		string nombre = null;
-		var gameObject = disparador.gameObject;
-		nombre = gameObject.name;
+		string nombre = disparador.gameObject.name;
 		// si la posición inicial, empezar a cronometrar y destruir el obstáculo de la salida
-		if (nombre == ("triggerSalida"))
+		if (nombre == "triggerSalida")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
-			cronoFunciona = (true);
+			cronoFunciona = true;
 			cronoAnterior = cronoNivel;
 			@global.crono = 0;
 		}
 		// si se llega a la meta
-		if (nombre == ("triggerLlegada"))
+		if (nombre == "triggerLlegada")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerLlegada"));
 			if (juego)
@@ -744,7 +741,7 @@ public partial class Car04 : MonoBehaviour
 		// controla los puntos a pasar
 		var prefijo = nombre.Substring(0, 3);
 		var sufijo = nombre.Substring(3, 2);
-		if (prefijo == ("way"))
+		if (prefijo == "way")
 		{
 			mipunto = int.Parse(sufijo);
 			var posX = 0.83f + (mipunto - 1) * 0.002631579f;
@@ -753,8 +750,7 @@ public partial class Car04 : MonoBehaviour
 			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
 		// tipo SWITCH
-		var paso = nombre;
-		if (paso == ("paso01"))
+		if (nombre == "paso01")
 		{
 			if (siguiente == (1))
 			{
@@ -764,7 +760,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso02"))
+		else if (nombre == "paso02")
 		{
 			if (siguiente == (2))
 			{
@@ -774,7 +770,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso03"))
+		else if (nombre == "paso03")
 		{
 			if (siguiente == (3))
 			{
@@ -784,7 +780,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso04"))
+		else if (nombre == "paso04")
 		{
 			if (siguiente == (4))
 			{
@@ -794,7 +790,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso05"))
+		else if (nombre == "paso05")
 		{
 			if (siguiente == (5))
 			{
@@ -804,7 +800,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso06"))
+		else if (nombre == "paso06")
 		{
 			if (siguiente == (6))
 			{
@@ -814,7 +810,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso07"))
+		else if (nombre == "paso07")
 		{
 			if (siguiente == (7))
 			{
@@ -824,7 +820,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso08"))
+		else if (nombre == "paso08")
 		{
 			if (siguiente == (8))
 			{
@@ -834,7 +830,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso09"))
+		else if (nombre == "paso09")
 		{
 			if (siguiente == (9))
 			{
@@ -844,7 +840,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso10"))
+		else if (nombre == "paso10")
 		{
 			if (siguiente == (10))
 			{
@@ -854,7 +850,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso11"))
+		else if (nombre == "paso11")
 		{
 			if (siguiente == (11))
 			{
@@ -864,7 +860,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso12"))
+		else if (nombre == "paso12")
 		{
 			if (siguiente == (12))
 			{
@@ -874,7 +870,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso13"))
+		else if (nombre == "paso13")
 		{
 			if (siguiente == (13))
 			{
@@ -884,7 +880,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso14"))
+		else if (nombre == "paso14")
 		{
 			if (siguiente == (14))
 			{
@@ -894,7 +890,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso15"))
+		else if (nombre == "paso15")
 		{
 			if (siguiente == (15))
 			{
@@ -904,7 +900,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (paso == ("paso16"))
+		else if (nombre == "paso16")
 		{
 			if (siguiente == (16))
 			{
@@ -921,7 +917,7 @@ public partial class Car04 : MonoBehaviour
 		// evento para disparar la cámara lenta por impacto
 		var nombre = colisionador.gameObject.name.Substring(0, 3);
 		// disparo cámara lenta si la fuerza del impacto proviene de otro coche y es de más de 30 m/s
-		if (!(colisionador.relativeVelocity.magnitude <= 30f) && nombre == ("Riv"))
+		if (!(colisionador.relativeVelocity.magnitude <= 30f) && nombre == "Riv")
 		{
 			disparaCamaraLenta();
 		}
