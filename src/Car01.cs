@@ -11,7 +11,7 @@ public partial class Car01 : MonoBehaviour
 	// A. Públicas (public) visibles en el Inspector.
 	public float avance;
 	// B. Privadas (private).
-	private float ruedaRadio;
+	private float ruedaRadio = 0.4f;
 	// C. Estáticas (static) accesibles desde el exterior
 	[NonSerialized]
 	public static int mipunto;
@@ -22,14 +22,14 @@ public partial class Car01 : MonoBehaviour
 	public static bool cronoFunciona;
 	[NonSerialized]
 	public static int derrapeTipo;
-	public Vector3 dragMultiplier;
-	private float initialDragMultiplierX;
+	public Vector3 dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
+	private float initialDragMultiplierX = 10f;
 	private WheelCollider wheel;
 	public Transform centroDeMasa;
 	// para la caja de cambios
-	public float velocidadMaxima;
-	private int numeroDeCambios;
-	public int anguloGiroBajaVel;
+	public float velocidadMaxima = 50;
+	private int numeroDeCambios = 6;
+	public int anguloGiroBajaVel = 25;
 	private float resetTimer;
 	private float[] engineForceValues;
 	private float[] velocidadesCambio;
@@ -39,12 +39,12 @@ public partial class Car01 : MonoBehaviour
 	private Skidmarks skidmarks;
 	private ParticleEmitter skidSmoke;
 	private float[] skidmarkTime;
-	private int lastSkidmark0;
-	private int lastSkidmark1;
-	private int lastSkidmark2;
-	private int lastSkidmark3;
+	private int lastSkidmark0 = -1;
+	private int lastSkidmark1 = -1;
+	private int lastSkidmark2 = -1;
+	private int lastSkidmark3 = -1;
 	private float velocidadDerrapeLateral;
-	private float minimoDerrape;
+	private float minimoDerrape = 0.55f;
 	private Vector3 lastEmitPosition0;
 	private float lastEmitTime0;
 	private Vector3 lastEmitPosition1;
@@ -56,7 +56,7 @@ public partial class Car01 : MonoBehaviour
 	private bool puedoGirar;
 	private bool puedoConducir;
 	private int flipDerrape;
-	public Vector3 relativeVelocity;
+	public Vector3 relativeVelocity = Vector3.zero;
 	public Texture puntero;
 	[NonSerialized]
 	public static float miVelocidadRelativa;
@@ -137,22 +137,6 @@ public partial class Car01 : MonoBehaviour
 	// acabar programa
 	[NonSerialized]
 	public static bool juego = true;
-
-	public Car01 ()
-	{
-		this.ruedaRadio = 0.4f;
-		this.dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
-		this.initialDragMultiplierX = 10f;
-		this.velocidadMaxima = 50;
-		this.numeroDeCambios = 6;
-		this.anguloGiroBajaVel = 25;
-		this.lastSkidmark0 = -1;
-		this.lastSkidmark1 = -1;
-		this.lastSkidmark2 = -1;
-		this.lastSkidmark3 = -1;
-		this.minimoDerrape = 0.55f;
-		this.relativeVelocity = Vector3.zero;
-	}
 
 	public virtual void Awake ()
 	{
