@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public partial class Car01 : MonoBehaviour
@@ -95,7 +93,7 @@ public partial class Car01 : MonoBehaviour
 	private Transform posOriginal;
 	private float inc;
 	private float desplaza;
-	private UnityScript.Lang.Array coches;
+	private int[] coches;
 	private int iC;
 	// sonido
 	private SoundController01 sound;
@@ -154,7 +152,7 @@ public partial class Car01 : MonoBehaviour
 		// inicializar variables
 		flip = 1;
 		flipfantasma = 1;
-		this.coches = (UnityScript.Lang.Array)(System.Array)new int[3];
+		coches = new int[3];
 		iC = 0;
 		do 
 		{
@@ -355,7 +353,7 @@ public partial class Car01 : MonoBehaviour
 		int x;
 		x = default(int);
 		x = (int)UnityEngine.Random.Range(2f, 5.9f);
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, this.coches[0]) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, this.coches[1]) && (x != @global.coche))
+		if (x != coches[0] && x != coches[1] && x != @global.coche)
 		{
 			coches[iC] = x;
 			iC += 1;
@@ -364,47 +362,47 @@ public partial class Car01 : MonoBehaviour
 
 	public virtual void actualizaRivales ()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 2))
+		if (coches[0] == 2)
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 3))
+		if (coches[0] == 3)
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 4))
+		if (coches[0] == 4)
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 5))
+		if (coches[0] == 5)
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 2))
+		if (coches[0] != 2)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 3))
+		if (coches[0] != 3)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 4))
+		if (coches[0] != 4)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 5))
+		if (coches[0] != 5)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 		}
@@ -508,11 +506,6 @@ public partial class Car01 : MonoBehaviour
 			angulosCam.z = x3;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
-			x = -0.2f - 0.3f * (relativeVelocity.z / 30);
-			if (!(x >= -0.35f))
-			{
-				x = -0.35f;
-			}
 			float dx;
 			dx = -0.4f - 0.2f * (relativeVelocity.z / 30);
 			Vector3 hi;
@@ -906,8 +899,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[0] != 0 ? skidmarkTime[0] : Time.deltaTime;
 			skidmarkTime[0] = 0;
 			// Calculate skidmarks
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
@@ -932,8 +923,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float y = skidmarkTime[1] != 0 ? skidmarkTime[1] : Time.deltaTime;
 			skidmarkTime[1] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (!(velocidadDerrapeLateral <= minimoDerrape))
@@ -957,8 +946,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[2] != 0 ? skidmarkTime[2] : Time.deltaTime;
 			skidmarkTime[2] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (posAcelerador == 1 && !(relativeVelocity.z >= 5))
@@ -1022,8 +1009,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[3] != 0 ? skidmarkTime[3] : Time.deltaTime;
 			skidmarkTime[3] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (posAcelerador == 1 && !(relativeVelocity.z >= 5))
