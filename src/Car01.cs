@@ -469,7 +469,6 @@ public partial class Car01 : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool bloqueZ = true;
 		float x;
 		float y;
 		// CAMERA 2 (tipo F1)
@@ -514,7 +513,7 @@ public partial class Car01 : MonoBehaviour
 			cam2.transform.localPosition = hi;
 		}
 		// camaralenta -> normal
-		if (controlCLenta == bloqueZ)
+		if (controlCLenta)
 		{
 			camaraLenta += Time.deltaTime;
 			if (!(camaraLenta <= 0.5f))

@@ -18,7 +18,7 @@ public partial class Car02 : MonoBehaviour
 		salvadoInd = 1;
 		flip = 1;
 		flipfantasma = 1;
-		coches = (UnityScript.Lang.Array)(System.Array)(new int[3]);
+		coches = new int[3];
 		iC = 0;
 		while (iC < 2)
 		{

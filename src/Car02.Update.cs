@@ -6,7 +6,6 @@ public partial class Car02 : MonoBehaviour
 {
 	public virtual void Update()
 	{
-		bool include = true;
 		float cable;
 		if (flipCam == -1)
 		{
@@ -51,7 +50,7 @@ public partial class Car02 : MonoBehaviour
 		posicionCam.z = rw;
 		cam2.transform.localPosition = posicionCam;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(controlCLenta, include))
+		if (controlCLenta)
 		{
 		camaraLenta += Time.deltaTime;
 		if (!(camaraLenta <= 0.5f))

@@ -6,10 +6,8 @@ public partial class Car02 : MonoBehaviour
 {
 	public virtual void azar()
 	{
-		int valor;
-		valor = default(int);
-		valor = (int)Random.Range(2, 5.9f);
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(valor, coches[0]) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(valor, coches[1]) && !(valor == @global.coche))
+		int valor = (int)Random.Range(2, 5.9f);
+		if (valor != coches[0] && valor != coches[1] && valor != @global.coche)
 		{
 		coches[iC] = valor;
 		iC++;

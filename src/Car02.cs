@@ -96,7 +96,7 @@ public partial class Car02 : MonoBehaviour
 	private Transform posOriginal;
 	private float inc;
 	private float desplaza;
-	private UnityScript.Lang.Array coches;
+	private int[] coches;
 	private int iC;
 	public GameObject cam2;
 	[NonSerialized]

@@ -612,7 +612,6 @@ public class Car03 : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		bool rc = true;
 		if (flipCam == -1){
 			float rrr = transform.rotation.eulerAngles.z;
 			if ((rrr > 0) && (rrr < 180)){
@@ -638,7 +637,7 @@ public class Car03 : MonoBehaviour
 			position.z = acerca;
 			cam2.transform.localPosition = position;
 		}
-		if (controlCLenta == rc){
+		if (controlCLenta){
 			camaraLenta += Time.deltaTime;
 			if (camaraLenta > 0.5f) {
 			

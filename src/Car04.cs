@@ -576,7 +576,6 @@ public partial class Car04 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool rc = true;
 		// INCLINA CAMARA SEGÚN EJE FÍSICO, YA QUE LA CAMARA INTERIOR NO SE INCLINA POR ESTAR CONTROLADA CON SMOOTH
 		// TAMBIÉN RECUPERA LA POSICION ORIGINAL SEGÚN FLIP
 		if (flipCam == -1)
@@ -618,7 +617,7 @@ public partial class Car04 : MonoBehaviour
 			cam2.transform.localPosition = posicionCam;
 		}
 		// ESTO ES PREGUNTAR SI ES VERDADERO, DESDE EL PRINCIPIO ESTÁ PUESTO A FALSO
-		if (controlCLenta == rc)
+		if (controlCLenta)
 		{
 			camaraLenta += Time.deltaTime;
 			if (!(camaraLenta <= 0.5f))

@@ -525,7 +525,6 @@ public partial class Car05 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool rc = true;
         float angulo;
         if (Car05.flipCam == -1)
         {
@@ -564,7 +563,7 @@ public partial class Car05 : MonoBehaviour
             vv.z = distancia;
             this.cam2.transform.localPosition = vv;
         }
-        if (Car05.controlCLenta == rc)
+        if (Car05.controlCLenta)
         {
             camaraLenta += Time.deltaTime;
             if (!(camaraLenta <= 0.5f))
