@@ -22,8 +22,7 @@ public class entradaTactil02 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car02.juego;
-		if (((playing == true) && (false == Car02.controlCLenta)))
+		if (Car02.juego && !Car02.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -120,9 +119,7 @@ public class entradaTactil02 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -132,9 +129,5 @@ public class entradaTactil02 : MonoBehaviour
 			move = -0.33f;
 		}
 		Car02.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
 	}
 }

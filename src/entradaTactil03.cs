@@ -22,8 +22,7 @@ public class entradaTactil03 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car03.juego;
-		if (((playing == true) && (false == Car03.controlCLenta)))
+		if (Car03.juego && !Car03.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -120,9 +119,7 @@ public class entradaTactil03 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -132,9 +129,5 @@ public class entradaTactil03 : MonoBehaviour
 			move = -0.33f;
 		}
 		Car03.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
 	}
 }

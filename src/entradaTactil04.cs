@@ -22,8 +22,7 @@ public class entradaTactil04 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car04.juego;
-		if (((playing == true) && (false == Car04.controlCLenta)))
+		if (Car04.juego && !Car04.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -97,9 +96,7 @@ public class entradaTactil04 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -109,9 +106,5 @@ public class entradaTactil04 : MonoBehaviour
 			move = -0.33f;
 		}
 		Car04.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
 	}
 }

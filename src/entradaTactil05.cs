@@ -22,8 +22,7 @@ public class entradaTactil05 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car05.juego;
-		if (((playing == true) && (false == Car05.controlCLenta)))
+		if (Car05.juego && !Car05.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -120,9 +119,7 @@ public class entradaTactil05 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -132,9 +129,5 @@ public class entradaTactil05 : MonoBehaviour
 			move = -0.33f;
 		}
 		Car05.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
 	}
 }

@@ -21,10 +21,8 @@ public class entradaTeclado01 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car01.juego==estado)
-		if (Car01.controlCLenta==false)
-		GetPC();
+		if (Car01.juego && !Car01.controlCLenta)
+			GetPC();
 	}
 	
     public virtual void GetPC()
