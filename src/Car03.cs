@@ -124,9 +124,9 @@ public class Car03 : MonoBehaviour
 	
 	public AudioClip arco;
 	
-	private bool puedoGirar = new bool();
+	private bool puedoGirar;
 	
-	private  bool puedoConducir = new bool();
+	private  bool puedoConducir;
 	
 	private int flipDerrape = 0;
 	
@@ -157,9 +157,9 @@ public class Car03 : MonoBehaviour
 	
 	public Vector3 anguloDireccion;
 	
-	public bool bloqueo = new bool();
+	public bool bloqueo;
 	
-	public bool tocaSuelo = new bool();
+	public bool tocaSuelo;
 	
 	public float miGiro;
 	
@@ -472,8 +472,7 @@ public class Car03 : MonoBehaviour
 		GameObject.Find("GUIrivalYo").transform.position = ttt;
 	}
 	public virtual void azar (){
-		int num = new int();
-		num = (int) Random.Range(2,5.9f);
+		int num = (int) Random.Range(2,5.9f);
 		if ((num != coches[0]) && (num != coches[1]) && (num != global.coche)){
 			coches[iC] = num;
 			iC++;
@@ -630,8 +629,6 @@ public class Car03 : MonoBehaviour
 			camRotation.eulerAngles = euler;
 			cam2.transform.localRotation = camRotation;
 			
-			rrr = (-0.2f)-(0.3f*(relativeVelocity.z/30));
-			if (rrr < -0.35f) rrr = -0.35f;
 			float acerca = -0.4f-(0.2f*(relativeVelocity.z/30));
 			Vector3 position = cam2.transform.localPosition;
 			position.z = acerca;
@@ -1024,7 +1021,6 @@ public class Car03 : MonoBehaviour
 	public virtual void huellas0(RaycastHit hit){
 			if ((skidmarkTime[0]<0.02f) && (lastSkidmark0 != -1)) skidmarkTime[0] += Time.deltaTime;
 			else {
-				float dt = skidmarkTime[0] != 0 ? skidmarkTime[0] : Time.deltaTime;
 				skidmarkTime[0] = 0;
 							
 				velocidadDerrapeLateral =  Mathf.Abs(groundSpeed.x);
@@ -1042,7 +1038,6 @@ public class Car03 : MonoBehaviour
 	public virtual void  huellas1 ( RaycastHit hit   ){
 		if ((skidmarkTime[1]<0.02f) && (lastSkidmark1 != -1)) skidmarkTime[1] += Time.deltaTime;
 		else {
-			float dt = skidmarkTime[1] != 0 ? skidmarkTime[1] : Time.deltaTime;
 			skidmarkTime[1] = 0;
 						
 			velocidadDerrapeLateral =  Mathf.Abs(groundSpeed.x);
@@ -1060,7 +1055,6 @@ public class Car03 : MonoBehaviour
 	public virtual void  huellas2 ( RaycastHit hit   ){
 		if ((skidmarkTime[2]<0.02f) && (lastSkidmark2 != -1)) skidmarkTime[2] += Time.deltaTime;
 		else {
-			float dt = skidmarkTime[2] != 0 ? skidmarkTime[2] : Time.deltaTime;
 			skidmarkTime[2] = 0;
 						
 			velocidadDerrapeLateral =  Mathf.Abs(groundSpeed.x);
@@ -1123,7 +1117,6 @@ public class Car03 : MonoBehaviour
 	public virtual void  huellas3 ( RaycastHit hit   ){
 		if ((skidmarkTime[3]<0.02f) && (lastSkidmark3 != -1)) skidmarkTime[3] += Time.deltaTime;
 		else {
-			float dt = skidmarkTime[3] != 0 ? skidmarkTime[3] : Time.deltaTime;
 			skidmarkTime[3] = 0;
 						
 			velocidadDerrapeLateral =  Mathf.Abs(groundSpeed.x);
