@@ -420,15 +420,15 @@ public partial class Car01 : MonoBehaviour
 			// barrita de tiempo
 			// desde 0 a 256 
 			// desde -0.2 a 0
-			float x2 = -0.2f + @global.crono / cronoNivel * 0.2f;
-			if (!(x2 <= 0))
+			float barra = -0.2f + @global.crono / cronoNivel * 0.2f;
+			if (!(barra <= 0))
 			{
-				x2 = 0;
+				barra = 0;
 			}
-			float x3 = x2;
-			Vector3 y2 = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			y2.x = x3;
-			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = y2;
+			float x3 = barra;
+			Vector3 posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
+			posBarra.x = x3;
+			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// GUIcrono
 			string textoCrono = @global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
@@ -469,16 +469,16 @@ public partial class Car01 : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		float x;
-		float y;
+		float angulo;
+		float caida;
 		// CAMERA 2 (tipo F1)
 		if (flipCam == -1)
 		{
 			// ángulo de 0~90 a la derecha y 0 a -90 (360~270) a la izquierda
-			x = transform.rotation.eulerAngles.z;
-			if (!(x <= 0) && !(x >= 180))
+			angulo = transform.rotation.eulerAngles.z;
+			if (!(angulo <= 0) && !(angulo >= 180))
 			{
-				if (!(x <= inclinaCam))
+				if (!(angulo <= inclinaCam))
 				{
 					inclinaCam += 0.5f;
 				}
@@ -487,10 +487,10 @@ public partial class Car01 : MonoBehaviour
 					inclinaCam = 10;
 				}
 			}
-			if (!(x >= 360) && !(x <= 180))
+			if (!(angulo >= 360) && !(angulo <= 180))
 			{
-				x -= 360;
-				if (!(x >= inclinaCam))
+				angulo -= 360;
+				if (!(angulo >= inclinaCam))
 				{
 					inclinaCam -= 0.5f;
 				}
@@ -499,18 +499,18 @@ public partial class Car01 : MonoBehaviour
 					inclinaCam = -10;
 				}
 			}
-			float x3 = -inclinaCam;
+			float inclinacion = -inclinaCam;
 			Quaternion rotacionCam = cam2.transform.localRotation;
 			Vector3 angulosCam = rotacionCam.eulerAngles;
-			angulosCam.z = x3;
+			angulosCam.z = inclinacion;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
-			float dx;
-			dx = -0.4f - 0.2f * (relativeVelocity.z / 30);
-			Vector3 hi;
-			hi = cam2.transform.localPosition;
-			hi.z = dx;
-			cam2.transform.localPosition = hi;
+			float distancia;
+			distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
+			Vector3 posicionCam;
+			posicionCam = cam2.transform.localPosition;
+			posicionCam.z = distancia;
+			cam2.transform.localPosition = posicionCam;
 		}
 		// camaralenta -> normal
 		if (controlCLenta)
@@ -581,9 +581,9 @@ public partial class Car01 : MonoBehaviour
 		// control de la camara lenta por colisión o por derrapes
 		if (!controlCLenta)
 		{
-			y = default(float);
-			y = rmiVelocidadRelativa - miVelocidadRelativa;
-			if (!(y <= 20))
+			caida = default(float);
+			caida = rmiVelocidadRelativa - miVelocidadRelativa;
+			if (!(caida <= 20))
 			{
 				disparaCamaraLenta();
 			}
@@ -606,9 +606,9 @@ public partial class Car01 : MonoBehaviour
 	// Evento al entrar en un trigger. Cada zona de activacion tiene asociado eventos diferentes.
 	public virtual void OnTriggerEnter (Collider disparador)
 	{
-		string x = null;
-		x = disparador.gameObject.name;
-		if (x == "triggerSalida")
+		string nombre = null;
+		nombre = disparador.gameObject.name;
+		if (nombre == "triggerSalida")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
 			GameObject.Find("GUIvolante").guiTexture.enabled = false;
@@ -616,7 +616,7 @@ public partial class Car01 : MonoBehaviour
 			cronoAnterior = cronoNivel;
 			@global.crono = 0;
 		}
-		if (x == "triggerLlegada")
+		if (nombre == "triggerLlegada")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerLlegada"));
 			if (juego)
@@ -629,20 +629,20 @@ public partial class Car01 : MonoBehaviour
 			StartCoroutine_Auto(finalizaJuego());
 		}
 		// Los puntos intermedios nos indican por donde vamos.
-		string y = x.Substring(0, 3);
-		string z = x.Substring(3, 2);
+		string prefijo = nombre.Substring(0, 3);
+		string sufijo = nombre.Substring(3, 2);
 		string paso;
-		if (y == "way")
+		if (prefijo == "way")
 		{
-			mipunto = System.Convert.ToInt32(z);
-			float hj;
-			hj = 0.83f + (mipunto - 1) * 0.011538462f;
-			Vector3 hi2;
-			hi2 = GameObject.Find("GUIrivalYo").transform.position;
-			hi2.x = hj;
-			GameObject.Find("GUIrivalYo").transform.position = hi2;
+			mipunto = System.Convert.ToInt32(sufijo);
+			float posX;
+			posX = 0.83f + (mipunto - 1) * 0.011538462f;
+			Vector3 posYo;
+			posYo = GameObject.Find("GUIrivalYo").transform.position;
+			posYo.x = posX;
+			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
-		paso = x;
+		paso = nombre;
 		if (paso == "paso01")
 		{
 			if (siguiente == 1)
@@ -659,10 +659,10 @@ public partial class Car01 : MonoBehaviour
 	// Lo usamos para activar el efecto de inercia (camara lenta)
 	public virtual void OnCollisionEnter (Collision colisionador)
 	{
-		string x = colisionador.gameObject.name.Substring(0, 3);
+		string nombre = colisionador.gameObject.name.Substring(0, 3);
 		if (!(colisionador.relativeVelocity.magnitude <= 30))
 		{
-			if (x == "Riv")
+			if (nombre == "Riv")
 			{
 				disparaCamaraLenta();
 			}
