@@ -425,9 +425,8 @@ public partial class Car01 : MonoBehaviour
 			{
 				barra = 0;
 			}
-			float x3 = barra;
 			Vector3 posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			posBarra.x = x3;
+			posBarra.x = barra;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// GUIcrono
 			string textoCrono = @global.crono.ToString();
@@ -470,7 +469,6 @@ public partial class Car01 : MonoBehaviour
 	public virtual void Update ()
 	{
 		float angulo;
-		float caida;
 		// CAMERA 2 (tipo F1)
 		if (flipCam == -1)
 		{
@@ -505,10 +503,8 @@ public partial class Car01 : MonoBehaviour
 			angulosCam.z = inclinacion;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
-			float distancia;
-			distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
-			Vector3 posicionCam;
-			posicionCam = cam2.transform.localPosition;
+			float distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
+			Vector3 posicionCam = cam2.transform.localPosition;
 			posicionCam.z = distancia;
 			cam2.transform.localPosition = posicionCam;
 		}
@@ -581,8 +577,7 @@ public partial class Car01 : MonoBehaviour
 		// control de la camara lenta por colisión o por derrapes
 		if (!controlCLenta)
 		{
-			caida = default(float);
-			caida = rmiVelocidadRelativa - miVelocidadRelativa;
+			float caida = rmiVelocidadRelativa - miVelocidadRelativa;
 			if (!(caida <= 20))
 			{
 				disparaCamaraLenta();
@@ -606,8 +601,7 @@ public partial class Car01 : MonoBehaviour
 	// Evento al entrar en un trigger. Cada zona de activacion tiene asociado eventos diferentes.
 	public virtual void OnTriggerEnter (Collider disparador)
 	{
-		string nombre = null;
-		nombre = disparador.gameObject.name;
+		string nombre = disparador.gameObject.name;
 		if (nombre == "triggerSalida")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
@@ -631,19 +625,15 @@ public partial class Car01 : MonoBehaviour
 		// Los puntos intermedios nos indican por donde vamos.
 		string prefijo = nombre.Substring(0, 3);
 		string sufijo = nombre.Substring(3, 2);
-		string paso;
 		if (prefijo == "way")
 		{
 			mipunto = System.Convert.ToInt32(sufijo);
-			float posX;
-			posX = 0.83f + (mipunto - 1) * 0.011538462f;
-			Vector3 posYo;
-			posYo = GameObject.Find("GUIrivalYo").transform.position;
+			float posX = 0.83f + (mipunto - 1) * 0.011538462f;
+			Vector3 posYo = GameObject.Find("GUIrivalYo").transform.position;
 			posYo.x = posX;
 			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
-		paso = nombre;
-		if (paso == "paso01")
+		if (nombre == "paso01")
 		{
 			if (siguiente == 1)
 			{
