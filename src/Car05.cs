@@ -395,20 +395,20 @@ public partial class Car05 : MonoBehaviour
         rect.y = -100 * coefV;
         GameObject.Find("GUIplaca").guiTexture.pixelInset = rect;
         GameObject.Find("GUIplaca").guiTexture.enabled = false;
-        fSize = (int)Mathf.CeilToInt(48 * coefH);
+        fSize = Mathf.CeilToInt(48 * coefH);
         GameObject.Find("GUImensaje1a").guiText.fontSize = fSize;
         GameObject.Find("GUImensaje1b").guiText.fontSize = fSize;
         GameObject.Find("GUImensaje1a").guiText.enabled = false;
         GameObject.Find("GUImensaje1b").guiText.enabled = false;
-        fSize = (int)Mathf.CeilToInt(30 * coefH);
+        fSize = Mathf.CeilToInt(30 * coefH);
         GameObject.Find("GUImensaje2a").guiText.fontSize = fSize;
         GameObject.Find("GUImensaje2b").guiText.fontSize = fSize;
         GameObject.Find("GUImensaje2a").guiText.enabled = false;
         GameObject.Find("GUImensaje2b").guiText.enabled = false;
-        fSize = (int)Mathf.CeilToInt(40 * coefH);
+        fSize = Mathf.CeilToInt(40 * coefH);
         GameObject.Find("GUIcrono").guiText.fontSize = fSize;
         mipunto = 1;
-        float posX = 0.83f + (float)(mipunto - 1) * 0.0026785715f;
+        float posX = 0.83f + (mipunto - 1) * 0.0026785715f;
         Vector3 vv = GameObject.Find("GUIrivalYo").transform.position;
         vv.x = posX;
         GameObject.Find("GUIrivalYo").transform.position = vv;
@@ -503,7 +503,7 @@ public partial class Car05 : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        float x = (float)Screen.width * 0.91f - 100 * coefH;
+        float x = Screen.width * 0.91f - 100 * coefH;
         float y = 0;
         float z = Mathf.Abs(Car05.miVelocidadRelativa / velocidadMaxima * 180f);
         GUIUtility.RotateAroundPivot(z, new Vector2(x + 100 * coefH, y + 100 * coefV));
@@ -624,14 +624,13 @@ public partial class Car05 : MonoBehaviour
         ActualizaModeloRuedas();
         if (!Car05.controlCLenta)
         {
-            float caida = default(float);
-            caida = rmiVelocidadRelativa - Car05.miVelocidadRelativa;
+            float caida = rmiVelocidadRelativa - Car05.miVelocidadRelativa;
             if (!(caida <= 20))
             {
                 disparaCamaraLenta();
             }
         }
-        GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + Vector3.up * (float)2;
+        GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + Vector3.up * 2;
     }
 
     public virtual void FixedUpdate()
@@ -702,7 +701,7 @@ public partial class Car05 : MonoBehaviour
         if (prefijo == "way")
         {
             Car05.mipunto = int.Parse(sufijo);
-            float posX = 0.83f + (float)(Car05.mipunto - 1) * 0.0026785715f;
+            float posX = 0.83f + (Car05.mipunto - 1) * 0.0026785715f;
             Vector3 vv = GameObject.Find("GUIrivalYo").transform.position;
             vv.x = posX;
             GameObject.Find("GUIrivalYo").transform.position = vv;
@@ -808,7 +807,7 @@ public partial class Car05 : MonoBehaviour
         {
             GameObject.Find("GUIcamara").guiTexture.enabled = false;
         }
-        sound.Skid(false, (float)0);
+        sound.Skid(false, 0);
         this.audio.PlayOneShot(explosion);
         Time.timeScale = 0.2f;
         Time.fixedDeltaTime = 0.03f * Time.timeScale;
@@ -971,7 +970,7 @@ public partial class Car05 : MonoBehaviour
             if (lastSkidmark2 != -1)
             {
                 lastSkidmark2 = -1;
-                sound.Skid(false, (float)0);
+                sound.Skid(false, 0);
             }
             suspension = desplaza;
         }
@@ -1012,7 +1011,7 @@ public partial class Car05 : MonoBehaviour
             if (lastSkidmark3 != -1)
             {
                 lastSkidmark3 = -1;
-                sound.Skid(false, (float)0);
+                sound.Skid(false, 0);
             }
             suspension = desplaza;
         }
@@ -1031,7 +1030,7 @@ public partial class Car05 : MonoBehaviour
             velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
             if (!(velocidadDerrapeLateral <= minimoDerrape))
             {
-                lastSkidmark0 = skidmarks.AddSkidMark(contactoSuelo + new Vector3((float)0, 0.01f, (float)0), Vector3.up, velocidadDerrapeLateral, lastSkidmark0);
+                lastSkidmark0 = skidmarks.AddSkidMark(contactoSuelo + new Vector3(0, 0.01f, 0), Vector3.up, velocidadDerrapeLateral, lastSkidmark0);
             }
             else
             {
@@ -1052,7 +1051,7 @@ public partial class Car05 : MonoBehaviour
             velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
             if (!(velocidadDerrapeLateral <= minimoDerrape))
             {
-                lastSkidmark1 = skidmarks.AddSkidMark(contactoSuelo + new Vector3((float)0, 0.01f, (float)0), Vector3.up, velocidadDerrapeLateral, lastSkidmark1);
+                lastSkidmark1 = skidmarks.AddSkidMark(contactoSuelo + new Vector3(0, 0.01f, 0), Vector3.up, velocidadDerrapeLateral, lastSkidmark1);
             }
             else
             {
@@ -1074,7 +1073,7 @@ public partial class Car05 : MonoBehaviour
             if (global::Car05.posAcelerador == 1 && !(relativeVelocity.z >= 5))
             {
                 velocidadDerrapeLateral = 0.8f;
-                GameObject.Find("WheelRL.2").transform.Rotate(Vector3.right * (float)50);
+                GameObject.Find("WheelRL.2").transform.Rotate(Vector3.right * 50);
             }
             if (bloqueo)
             {
@@ -1093,22 +1092,22 @@ public partial class Car05 : MonoBehaviour
                     for (int i = 0; i <= cantidad; i++)
                     {
                         float t = Mathf.InverseLerp(inicio, fin, primera + i);
-                        skidSmoke.Emit(Vector3.Lerp(lastEmitPosition2, contactoSuelo, t) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, (float)1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.2f));
+                        skidSmoke.Emit(Vector3.Lerp(lastEmitPosition2, contactoSuelo, t) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, 1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.2f));
                     }
                 }
                 else
                 {
-                    skidSmoke.Emit(contactoSuelo + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, (float)1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.5f));
+                    skidSmoke.Emit(contactoSuelo + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, 1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.5f));
                 }
                 lastEmitPosition2 = contactoSuelo;
                 lastEmitTime2 = Time.time;
-                lastSkidmark2 = skidmarks.AddSkidMark(contactoSuelo + new Vector3((float)0, 0.01f, (float)0), Vector3.up, velocidadDerrapeLateral, lastSkidmark2);
+                lastSkidmark2 = skidmarks.AddSkidMark(contactoSuelo + new Vector3(0, 0.01f, 0), Vector3.up, velocidadDerrapeLateral, lastSkidmark2);
                 sound.Skid(true, Mathf.Clamp01(velocidadDerrapeLateral * 0.3f));
             }
             else
             {
                 lastSkidmark2 = -1;
-                sound.Skid(false, (float)0);
+                sound.Skid(false, 0);
             }
         }
     }
@@ -1126,7 +1125,7 @@ public partial class Car05 : MonoBehaviour
             if (global::Car05.posAcelerador == 1 && !(relativeVelocity.z >= 5))
             {
                 velocidadDerrapeLateral = 0.8f;
-                GameObject.Find("WheelRR.2").transform.Rotate(Vector3.right * (float)50);
+                GameObject.Find("WheelRR.2").transform.Rotate(Vector3.right * 50);
             }
             if (bloqueo)
             {
@@ -1145,22 +1144,22 @@ public partial class Car05 : MonoBehaviour
                     for (int i = 0; i <= cantidad; i++)
                     {
                         float t = Mathf.InverseLerp(inicio, fin, primera + i);
-                        skidSmoke.Emit(Vector3.Lerp(lastEmitPosition3, contactoSuelo, t) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, (float)1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.2f));
+                        skidSmoke.Emit(Vector3.Lerp(lastEmitPosition3, contactoSuelo, t) + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, 1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.2f));
                     }
                 }
                 else
                 {
-                    skidSmoke.Emit(contactoSuelo + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, (float)1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.5f));
+                    skidSmoke.Emit(contactoSuelo + new Vector3(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f)), velocidadHumo + wheelVelo * 0.05f, UnityEngine.Random.Range(skidSmoke.minSize, skidSmoke.maxSize) * Mathf.Clamp(velocidadDerrapeLateral * 0.1f, 0.5f, 1), UnityEngine.Random.Range(skidSmoke.minEnergy, skidSmoke.maxEnergy), new Color(0.5f, 0.5f, 0.5f, 0.5f));
                 }
                 lastEmitPosition3 = contactoSuelo;
                 lastEmitTime3 = Time.time;
-                lastSkidmark3 = skidmarks.AddSkidMark(contactoSuelo + new Vector3((float)0, 0.01f, (float)0), Vector3.up, velocidadDerrapeLateral, lastSkidmark3);
+                lastSkidmark3 = skidmarks.AddSkidMark(contactoSuelo + new Vector3(0, 0.01f, 0), Vector3.up, velocidadDerrapeLateral, lastSkidmark3);
                 sound.Skid(true, Mathf.Clamp01(velocidadDerrapeLateral * 0.3f));
             }
             else
             {
                 lastSkidmark3 = -1;
-                sound.Skid(false, (float)0);
+                sound.Skid(false, 0);
             }
         }
     }
@@ -1199,7 +1198,7 @@ public partial class Car05 : MonoBehaviour
         }
         else if (Mathf.Sign(relativeVelocity.z) == Mathf.Sign(global::Car05.posAcelerador))
         {
-            normPower = currentEnginePower / engineForceValues[engineForceValues.Length - 1] * (float)1;
+            normPower = currentEnginePower / engineForceValues[engineForceValues.Length - 1] * 1;
             currentEnginePower += Time.deltaTime * 150 * EvaluateNormPower(normPower);
         }
         else
@@ -1208,7 +1207,7 @@ public partial class Car05 : MonoBehaviour
         }
         if (marchaActual == 0)
         {
-            currentEnginePower = Mathf.Clamp(currentEnginePower, (float)0, engineForceValues[0]);
+            currentEnginePower = Mathf.Clamp(currentEnginePower, 0, engineForceValues[0]);
         }
         else
         {
@@ -1447,7 +1446,7 @@ public partial class Car05 : MonoBehaviour
         {
             coefH = coefV;
         }
-        fSize = (int)Mathf.CeilToInt(70 * coefH);
+        fSize = Mathf.CeilToInt(70 * coefH);
         GameObject.Find("siguiente").guiText.fontSize = fSize;
     }
 
