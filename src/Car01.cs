@@ -1174,12 +1174,9 @@ public partial class Car01 : MonoBehaviour
 		// Initialize skidmarks storage
 		skidmarkTime = new float[4];
 		// Initialize array members to 0 for paranoia reasons (not sure if needed...)
-		int i = 0;
-		float[] tiempos = skidmarkTime;
-		int total;
-		for (total = tiempos.Length; i < total; i++)
+		for (int i = 0; i < skidmarkTime.Length; i++)
 		{
-			tiempos[i] = 0;
+			skidmarkTime[i] = 0;
 		}
 	}
 
