@@ -10,10 +10,6 @@ public class entradaTactil01 : MonoBehaviour
 
     private Car01 car;
 
-    public entradaTactil01()
-    {
-    }
-
     public virtual void Awake()
     {
         this.car = (Car01)this.transform.GetComponent(typeof(Car01));
@@ -126,8 +122,7 @@ public class entradaTactil01 : MonoBehaviour
             GameObject.Find("luzFrenosA").renderer.enabled = false;
             GameObject.Find("luzFrenosB").renderer.enabled = false;
         }
-        float x = 0;
-        x = Input.acceleration.x;
+        float x = Input.acceleration.x;
         if (x > 0.33f)
         {
             x = 0.33f;
