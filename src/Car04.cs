@@ -281,68 +281,56 @@ public partial class Car04 : MonoBehaviour
 		GameObject.Find("luzFrenosB").renderer.enabled = false;
 
 		// EL RESTO ES PURO DISEÑO
-		var ax = 5 * coefH;
-		var by = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		by.width = ax;
-		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = by;
-		var ay = 12 * coefV;
-		var tx = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		tx.height = ay;
-		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = tx;
+		Rect inset;
+		inset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
+		inset.width = 5 * coefH;
+		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
+		inset.height = 12 * coefV;
+		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIacelerador").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var bx = 170 * coefH;
-		var cx = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		cx.width = bx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = cx;
-		var dx = 260 * coefV;
-		var ex = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		ex.height = dx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = ex;
-		var fx = -170 * coefH;
-		var gx = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
-		gx.x = fx;
-		GameObject.Find("GUIacelerador").guiTexture.pixelInset = gx;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.width = 170 * coefH;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.height = 260 * coefV;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIacelerador").guiTexture.pixelInset;
+		inset.x = -170 * coefH;
+		GameObject.Find("GUIacelerador").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIfreno").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var hx = 170 * coefH;
-		var ix = GameObject.Find("GUIfreno").guiTexture.pixelInset;
-		ix.width = hx;
-		GameObject.Find("GUIfreno").guiTexture.pixelInset = ix;
-		var jx = 260 * coefV;
-		var kx = GameObject.Find("GUIfreno").guiTexture.pixelInset;
-		kx.height = jx;
-		GameObject.Find("GUIfreno").guiTexture.pixelInset = kx;
+		inset = GameObject.Find("GUIfreno").guiTexture.pixelInset;
+		inset.width = 170 * coefH;
+		GameObject.Find("GUIfreno").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIfreno").guiTexture.pixelInset;
+		inset.height = 260 * coefV;
+		GameObject.Find("GUIfreno").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIexit").guiTexture.color = new Color(.5f, .5f, .5f, .25f);
-		var lx = 160 * coefH;
-		var mx = GameObject.Find("GUIexit").guiTexture.pixelInset;
-		mx.width = lx;
-		GameObject.Find("GUIexit").guiTexture.pixelInset = mx;
-		var nx = 80 * coefV;
-		var ox = GameObject.Find("GUIexit").guiTexture.pixelInset;
-		ox.height = nx;
-		GameObject.Find("GUIexit").guiTexture.pixelInset = ox;
+		inset = GameObject.Find("GUIexit").guiTexture.pixelInset;
+		inset.width = 160 * coefH;
+		GameObject.Find("GUIexit").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIexit").guiTexture.pixelInset;
+		inset.height = 80 * coefV;
+		GameObject.Find("GUIexit").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIreset").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var px = 100 * coefH;
-		var qx = GameObject.Find("GUIreset").guiTexture.pixelInset;
-		qx.width = px;
-		GameObject.Find("GUIreset").guiTexture.pixelInset = qx;
-		var rx = 100 * coefV;
-		var sx = GameObject.Find("GUIreset").guiTexture.pixelInset;
-		sx.height = rx;
-		GameObject.Find("GUIreset").guiTexture.pixelInset = sx;
+		inset = GameObject.Find("GUIreset").guiTexture.pixelInset;
+		inset.width = 100 * coefH;
+		GameObject.Find("GUIreset").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIreset").guiTexture.pixelInset;
+		inset.height = 100 * coefV;
+		GameObject.Find("GUIreset").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIcamara").guiTexture.color = new Color(.5f, .5f, .5f, .2f);
-		var tx2 = 100 * coefH;
-		var ux = GameObject.Find("GUIcamara").guiTexture.pixelInset;
-		ux.width = tx2;
-		GameObject.Find("GUIcamara").guiTexture.pixelInset = ux;
-		var vx = 100 * coefV;
-		var wx = GameObject.Find("GUIcamara").guiTexture.pixelInset;
-		wx.height = vx;
-		GameObject.Find("GUIcamara").guiTexture.pixelInset = wx;
+		inset = GameObject.Find("GUIcamara").guiTexture.pixelInset;
+		inset.width = 100 * coefH;
+		GameObject.Find("GUIcamara").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIcamara").guiTexture.pixelInset;
+		inset.height = 100 * coefV;
+		GameObject.Find("GUIcamara").guiTexture.pixelInset = inset;
 		if (@global.coche == 1)
 		{
 			GameObject.Find("GUIcamara").SetActive(true);
@@ -352,61 +340,49 @@ public partial class Car04 : MonoBehaviour
 			GameObject.Find("GUIcamara").SetActive(false);
 		}
 
-		var xx = 200 * coefH;
-		var yx = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		yx.width = xx;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = yx;
-		var zx = 200 * coefV;
-		var ay2 = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		ay2.height = zx;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = ay2;
-		var bx2 = -100 * coefH;
-		var cy = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		cy.x = bx2;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = cy;
-		var dy = -200 * coefV;
-		var ey = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
-		ey.y = dy;
-		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = ey;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.width = 200 * coefH;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.height = 200 * coefV;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.x = -100 * coefH;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIvelocimetro").guiTexture.pixelInset;
+		inset.y = -200 * coefV;
+		GameObject.Find("GUIvelocimetro").guiTexture.pixelInset = inset;
 
-		var fy = 256 * coefH;
-		var gy = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
-		gy.width = fy;
-		GameObject.Find("GUImarcador1").guiTexture.pixelInset = gy;
-		var hy = 64 * coefV;
-		var iy = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
-		iy.height = hy;
-		GameObject.Find("GUImarcador1").guiTexture.pixelInset = iy;
+		inset = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
+		inset.width = 256 * coefH;
+		GameObject.Find("GUImarcador1").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUImarcador1").guiTexture.pixelInset;
+		inset.height = 64 * coefV;
+		GameObject.Find("GUImarcador1").guiTexture.pixelInset = inset;
 
-		var jy = 256 * coefH;
-		var ky = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
-		ky.width = jy;
-		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = ky;
-		var ly = 16 * coefV;
-		var my = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
-		my.height = ly;
-		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = my;
+		inset = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
+		inset.width = 256 * coefH;
+		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset;
+		inset.height = 16 * coefV;
+		GameObject.Find("GUIbarraTiempo").guiTexture.pixelInset = inset;
 
 		// PLACA: muestra mensaje proporcionado por array "var mensaje"
 		// desplazando la imagen hacia afuera de la pantalla, hacia la izquierda
 		// LO DESPLAZO AUN MEDIO CUERPO MÁS
 
-		var ny = 512 * coefH;
-		var oy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		oy.width = ny;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = oy;
-		var py = 200 * coefV;
-		var qy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		qy.height = py;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = qy;
-		var ry = -256 * coefV;
-		var sy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		sy.x = ry;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = sy;
-		var ty = -100 * coefV;
-		var uy = GameObject.Find("GUIplaca").guiTexture.pixelInset;
-		uy.y = ty;
-		GameObject.Find("GUIplaca").guiTexture.pixelInset = uy;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.width = 512 * coefH;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.height = 200 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.x = -256 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("GUIplaca").guiTexture.pixelInset;
+		inset.y = -100 * coefV;
+		GameObject.Find("GUIplaca").guiTexture.pixelInset = inset;
 
 		GameObject.Find("GUIplaca").guiTexture.enabled = false;
 		// tamaño de letra
@@ -426,22 +402,22 @@ public partial class Car04 : MonoBehaviour
 		GameObject.Find("GUIcrono").guiText.fontSize = fSize;
 
 		mipunto = 1;
-		var ux2 = 0.83f + (mipunto - 1) * 0.002631579f;
-		var at = GameObject.Find("GUIrivalYo").transform.position;
-		at.x = ux2;
-		GameObject.Find("GUIrivalYo").transform.position = at;
+		var posX = 0.83f + (mipunto - 1) * 0.002631579f;
+		var posYo = GameObject.Find("GUIrivalYo").transform.position;
+		posYo.x = posX;
+		GameObject.Find("GUIrivalYo").transform.position = posYo;
 	}
 
 	// calcular rival no repetido
 	public virtual void azar()
 	{
 		// int azar entre 2 y 5 (hay 5 coches, incluido el del usuario)
-		int g = (int)Random.Range(2f, 5.9f);
+		int x = (int)Random.Range(2f, 5.9f);
 		// para evitar repetición
-		if (!g.Equals(coches[0]) && !g.Equals(coches[1]) && g != @global.coche)
+		if (!x.Equals(coches[0]) && !x.Equals(coches[1]) && x != @global.coche)
 		{
 			// añadir coche en la primera posición libre del array "coches"
-			coches[iC] = g;
+			coches[iC] = x;
 			// incremento el índice del array
 			iC++;
 		}
@@ -584,15 +560,14 @@ public partial class Car04 : MonoBehaviour
 			// mueve la barra de progreso del cronÃ³metro
 			// la barra NO completa el recorrido, acaba antes del final exacto
 			// se puede elegir mejor acortando el valor cero, o alargando el lÃ­mite
-			var po = -0.2f + (@global.crono / cronoNivel) * 0.2f;
-			if (!(po <= 0))
+			var barra = -0.2f + (@global.crono / cronoNivel) * 0.2f;
+			if (!(barra <= 0))
 			{
-				po = 0;
+				barra = 0;
 			}
-			float op = po;
-			var pox = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			pox.x = op;
-			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = pox;
+			var posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
+			posBarra.x = barra;
+			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// cronÃ³metro principal
 			string textoCrono = @global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Length > 5 ? textoCrono.Substring(0, 5) : textoCrono;
@@ -601,12 +576,11 @@ public partial class Car04 : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool rc = true;
 		// INCLINA CAMARA SEGÚN EJE FÍSICO, YA QUE LA CAMARA INTERIOR NO SE INCLINA POR ESTAR CONTROLADA CON SMOOTH
 		// TAMBIÉN RECUPERA LA POSICION ORIGINAL SEGÚN FLIP
 		if (flipCam == -1)
 		{
-			float px2;
+			float angulo;
 			if (!(transform.rotation.eulerAngles.z <= 0) && !(transform.rotation.eulerAngles.z >= 180))
 			{
 				if (!(transform.rotation.eulerAngles.z <= inclinaCam))
@@ -620,8 +594,8 @@ public partial class Car04 : MonoBehaviour
 			}
 			if (!(transform.rotation.eulerAngles.z >= 360) && !(transform.rotation.eulerAngles.z <= 180))
 			{
-				px2 = transform.rotation.eulerAngles.z - 360;
-				if (!(px2 >= inclinaCam))
+				angulo = transform.rotation.eulerAngles.z - 360;
+				if (!(angulo >= inclinaCam))
 				{
 					inclinaCam -= 0.5f;
 				}
@@ -630,20 +604,20 @@ public partial class Car04 : MonoBehaviour
 					inclinaCam = -10;
 				}
 			}
-			float pz = -inclinaCam;
-			var pax = cam2.transform.localRotation;
-			var by = pax.eulerAngles;
-			by.z = pz;
-			pax.eulerAngles = by;
-			cam2.transform.localRotation = pax;
+			float inclinacion = -inclinaCam;
+			var rotacionCam = cam2.transform.localRotation;
+			var angulosCam = rotacionCam.eulerAngles;
+			angulosCam.z = inclinacion;
+			rotacionCam.eulerAngles = angulosCam;
+			cam2.transform.localRotation = rotacionCam;
 			// ACERCAR CAMARA INTERIOR SEGÚN VELOCIDAD
-			float pz2 = -0.4f - 0.2f * (relativeVelocity.z / 30);
-			var pay = cam2.transform.localPosition;
-			pay.z = pz2;
-			cam2.transform.localPosition = pay;
+			float distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
+			var posicionCam = cam2.transform.localPosition;
+			posicionCam.z = distancia;
+			cam2.transform.localPosition = posicionCam;
 		}
 		// ESTO ES PREGUNTAR SI ES VERDADERO, DESDE EL PRINCIPIO ESTÁ PUESTO A FALSO
-		if (controlCLenta == rc)
+		if (controlCLenta)
 		{
 			camaraLenta += Time.deltaTime;
 			if (!(camaraLenta <= 0.5f))
@@ -741,19 +715,17 @@ public partial class Car04 : MonoBehaviour
 	public virtual void OnTriggerEnter(Collider disparador)
 	{
 		// controla los eventos relacionados con el cronómetro
-		string s = null;
-		var gameObject = disparador.gameObject;
-		s = gameObject.name;
+		string nombre = disparador.gameObject.name;
 		// si la posición inicial, empezar a cronometrar y destruir el obstáculo de la salida
-		if (s == ("triggerSalida"))
+		if (nombre == "triggerSalida")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
-			cronoFunciona = (true);
+			cronoFunciona = true;
 			cronoAnterior = cronoNivel;
 			@global.crono = 0;
 		}
 		// si se llega a la meta
-		if (s == ("triggerLlegada"))
+		if (nombre == "triggerLlegada")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerLlegada"));
 			if (juego)
@@ -766,19 +738,18 @@ public partial class Car04 : MonoBehaviour
 			StartCoroutine_Auto(finalizaJuego());
 		}
 		// controla los puntos a pasar
-		var s2 = s.Substring(0, 3);
-		var s3 = s.Substring(3, 2);
-		if (s2 == ("way"))
+		var prefijo = nombre.Substring(0, 3);
+		var sufijo = nombre.Substring(3, 2);
+		if (prefijo == "way")
 		{
-			mipunto = int.Parse(s3);
-			var ux2 = 0.83f + (mipunto - 1) * 0.002631579f;
-			var at = GameObject.Find("GUIrivalYo").transform.position;
-			at.x = ux2;
-			GameObject.Find("GUIrivalYo").transform.position = at;
+			mipunto = int.Parse(sufijo);
+			var posX = 0.83f + (mipunto - 1) * 0.002631579f;
+			var posYo = GameObject.Find("GUIrivalYo").transform.position;
+			posYo.x = posX;
+			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
 		// tipo SWITCH
-		var s4 = s;
-		if (s4 == ("paso01"))
+		if (nombre == "paso01")
 		{
 			if (siguiente == (1))
 			{
@@ -788,7 +759,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso02"))
+		else if (nombre == "paso02")
 		{
 			if (siguiente == (2))
 			{
@@ -798,7 +769,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso03"))
+		else if (nombre == "paso03")
 		{
 			if (siguiente == (3))
 			{
@@ -808,7 +779,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso04"))
+		else if (nombre == "paso04")
 		{
 			if (siguiente == (4))
 			{
@@ -818,7 +789,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso05"))
+		else if (nombre == "paso05")
 		{
 			if (siguiente == (5))
 			{
@@ -828,7 +799,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso06"))
+		else if (nombre == "paso06")
 		{
 			if (siguiente == (6))
 			{
@@ -838,7 +809,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso07"))
+		else if (nombre == "paso07")
 		{
 			if (siguiente == (7))
 			{
@@ -848,7 +819,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso08"))
+		else if (nombre == "paso08")
 		{
 			if (siguiente == (8))
 			{
@@ -858,7 +829,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso09"))
+		else if (nombre == "paso09")
 		{
 			if (siguiente == (9))
 			{
@@ -868,7 +839,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso10"))
+		else if (nombre == "paso10")
 		{
 			if (siguiente == (10))
 			{
@@ -878,7 +849,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso11"))
+		else if (nombre == "paso11")
 		{
 			if (siguiente == (11))
 			{
@@ -888,7 +859,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso12"))
+		else if (nombre == "paso12")
 		{
 			if (siguiente == (12))
 			{
@@ -898,7 +869,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso13"))
+		else if (nombre == "paso13")
 		{
 			if (siguiente == (13))
 			{
@@ -908,7 +879,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso14"))
+		else if (nombre == "paso14")
 		{
 			if (siguiente == (14))
 			{
@@ -918,7 +889,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso15"))
+		else if (nombre == "paso15")
 		{
 			if (siguiente == (15))
 			{
@@ -928,7 +899,7 @@ public partial class Car04 : MonoBehaviour
 				GameObject.Find("siguiente").guiText.text = siguiente.ToString();
 			}
 		}
-		else if (s4 == ("paso16"))
+		else if (nombre == "paso16")
 		{
 			if (siguiente == (16))
 			{
@@ -943,9 +914,9 @@ public partial class Car04 : MonoBehaviour
 	public virtual void OnCollisionEnter(Collision colisionador)
 	{
 		// evento para disparar la cámara lenta por impacto
-		var s = colisionador.gameObject.name.Substring(0, 3);
+		var nombre = colisionador.gameObject.name.Substring(0, 3);
 		// disparo cámara lenta si la fuerza del impacto proviene de otro coche y es de más de 30 m/s
-		if (!(colisionador.relativeVelocity.magnitude <= 30f) && s == ("Riv"))
+		if (!(colisionador.relativeVelocity.magnitude <= 30f) && nombre == "Riv")
 		{
 			disparaCamaraLenta();
 		}
@@ -1024,17 +995,17 @@ public partial class Car04 : MonoBehaviour
 		Rueda0.transform.localEulerAngles = anguloDireccion;
 		Rueda1.transform.localEulerAngles = anguloDireccion;
 		// y situo el volante en la misma posición, aunque el giro de éste es el doble
-		var ax = anguloDireccion.y * 4f;
+		var anguloVolante = anguloDireccion.y * 4f;
 		// el volante se sitúa girado x posiciones en Z
 		// volante común (fibra)
-		var bx = transform.FindChild("volantePlano").transform.localEulerAngles;
-		bx.z = ax;
-		transform.FindChild("volantePlano").transform.localEulerAngles = bx;
+		var angulosVolante = transform.FindChild("volantePlano").transform.localEulerAngles;
+		angulosVolante.z = anguloVolante;
+		transform.FindChild("volantePlano").transform.localEulerAngles = angulosVolante;
 		// la velocidad de avance indica el ángulo rotación en las ruedas comunes
 		// invierto la dirección de la rotación, pues sino gira al revés
-		var hx = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
-		GameObject.Find("WheelFL.2").transform.Rotate(hx);
-		GameObject.Find("WheelFR.2").transform.Rotate(hx);
+		var giroRueda = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
+		GameObject.Find("WheelFL.2").transform.Rotate(giroRueda);
+		GameObject.Find("WheelFR.2").transform.Rotate(giroRueda);
 		// pero si ando hacia delante y circulo marcha atrás, resulta patético ver este giro
 		// de rueda en reverso y como máximo tendrá un giro mientras no supere 5 km/h
 		if (!(relativeVelocity.z <= 5) && posAcelerador == -1)
@@ -1044,34 +1015,34 @@ public partial class Car04 : MonoBehaviour
 		}
 		else
 		{
-			GameObject.Find("WheelRL.2").transform.Rotate(hx);
-			GameObject.Find("WheelRR.2").transform.Rotate(hx);
+			GameObject.Find("WheelRL.2").transform.Rotate(giroRueda);
+			GameObject.Find("WheelRR.2").transform.Rotate(giroRueda);
 		}
 		// variable desplazamiento ruedas
-		var py = 0f;
-		var kx = default(RaycastHit);
+		var suspension = 0f;
+		var hit = default(RaycastHit);
 		// RUEDA FRONTERA IZQUIERDA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= (desplaza)))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= (desplaza)))
 			{
-				py = (desplaza);
+				suspension = (desplaza);
 			}
-			if (!(py >= -(desplaza)))
+			if (!(suspension >= -(desplaza)))
 			{
-				py = -(desplaza);
+				suspension = -(desplaza);
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas0(kx);
+				huellas0(hit);
 			}
 		}
 		else
@@ -1082,40 +1053,40 @@ public partial class Car04 : MonoBehaviour
 				lastSkidmark0 = -1;
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
 		// hago que la camara 1 siga la altura de las ruedas respecto a que toquen el suelo o no
 		if (@global.coche == 1 && flipCam == -1)
 		{
-			var ry = 1.16f + (py / 5);
-			var ox = cam2.transform.localPosition;
-			ox.y = ry;
-			cam2.transform.localPosition = ox;
+			var altura = 1.16f + (suspension / 5);
+			var posicionCam = cam2.transform.localPosition;
+			posicionCam.y = altura;
+			cam2.transform.localPosition = posicionCam;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py + movimiento hacia el centro de rueda
-		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) - (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension + movimiento hacia el centro de rueda
+		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) - (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA FRONTERA DERECHA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda1").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas1(kx);
+				huellas1(hit);
 			}
 		}
 		else
@@ -1126,30 +1097,30 @@ public partial class Car04 : MonoBehaviour
 				lastSkidmark1 = -1;
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py
-		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) + (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension
+		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) + (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA TRASERA IZQUIERDA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda2").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// identifica el tipo de suelo
-			if (kx.transform.gameObject.name == "Terreno")
+			if (hit.transform.gameObject.name == "Terreno")
 			{
 				derrapeTipo = 1;
 			}
@@ -1160,7 +1131,7 @@ public partial class Car04 : MonoBehaviour
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas2(kx);
+				huellas2(hit);
 			}
 		}
 		else
@@ -1173,30 +1144,30 @@ public partial class Car04 : MonoBehaviour
 				sound.Skid(false, 0);
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py + movimiento hacia el centro de rueda
-		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) - (wheel.transform.right * ((desplaza - py) * 0.3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension + movimiento hacia el centro de rueda
+		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) - (wheel.transform.right * ((desplaza - suspension) * 0.3f));
 		// RUEDA TRASERA DERECHA
 		wheel = (WheelCollider)GameObject.Find("gizmoRueda3").GetComponent(typeof(WheelCollider));
 		// raycasting ruedas para buscar suelo en un rango limitado
-		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out kx, ruedaRadio + desplaza))
+		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out hit, ruedaRadio + desplaza))
 		{
-			py = kx.distance - ruedaRadio;
-			if (!(py <= desplaza))
+			suspension = hit.distance - ruedaRadio;
+			if (!(suspension <= desplaza))
 			{
-				py = desplaza;
+				suspension = desplaza;
 			}
-			if (!(py >= -desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				py = -desplaza;
+				suspension = -desplaza;
 			}
-			wheelVelo = rigidbody.GetPointVelocity(kx.point);
+			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
 			// guardo en último contacto
-			contactoSuelo = kx.point;
+			contactoSuelo = hit.point;
 			// identifica el tipo de suelo
-			if (kx.transform.gameObject.name == "Terreno")
+			if (hit.transform.gameObject.name == "Terreno")
 			{
 				derrapeTipo = 1;
 			}
@@ -1207,7 +1178,7 @@ public partial class Car04 : MonoBehaviour
 			// dibuja la huella
 			if (juego && !controlCLenta)
 			{
-				huellas3(kx);
+				huellas3(hit);
 			}
 		}
 		else
@@ -1220,10 +1191,10 @@ public partial class Car04 : MonoBehaviour
 				sound.Skid(false, 0);
 			}
 			// y desplazar desde la posición actual a la posición central habitual
-			py = desplaza;
+			suspension = desplaza;
 		}
-		// rotación eje x + la parte del desplazamiento fijado en py
-		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + (-wheel.transform.up * py) + (wheel.transform.right * ((desplaza - py) * .3f));
+		// rotación eje x + la parte del desplazamiento fijado en suspension
+		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + (-wheel.transform.up * suspension) + (wheel.transform.right * ((desplaza - suspension) * .3f));
 	}
 
 	public virtual void huellas0(RaycastHit hit)
@@ -1674,18 +1645,17 @@ public partial class Car04 : MonoBehaviour
 
 	public virtual void proporcionesPantalla()
 	{
-		float rax = Screen.width * 1f;
-		float ry = Screen.height * 1f;
-		coefH = 1 + (rax - 1280f) / (1280f);
-		coefV = 1 + (ry - 720f) / (720f);
-		var ax = 1280 * coefH;
-		var bx = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		bx.width = ax;
-		GameObject.Find("mascaraMenu").guiTexture.pixelInset = bx;
-		var by = 720 * coefV;
-		var cx = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		cx.height = by;
-		GameObject.Find("mascaraMenu").guiTexture.pixelInset = cx;
+		float ancho = Screen.width * 1f;
+		float alto = Screen.height * 1f;
+		coefH = 1 + (ancho - 1280f) / (1280f);
+		coefV = 1 + (alto - 720f) / (720f);
+		Rect inset;
+		inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
+		inset.width = 1280 * coefH;
+		GameObject.Find("mascaraMenu").guiTexture.pixelInset = inset;
+		inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
+		inset.height = 720 * coefV;
+		GameObject.Find("mascaraMenu").guiTexture.pixelInset = inset;
 		GameObject.Find("mascaraMenu").guiTexture.enabled = false;
 		coefH = Mathf.Round(coefH * 100f) / 100f;
 		coefV = Mathf.Round(coefV * 100f) / 100f;

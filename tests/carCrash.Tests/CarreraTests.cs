@@ -43,6 +43,7 @@ public class CarreraTests
     {
         var j = Nivel("escena01");
         j.Ordenes("enter triggerSalida", "enter paso01", "wait 42.5");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error")); // the run recorded for the ghost fits its array
         Assert.Equal(@global.mensaje03, Texto("GUImensaje1b"));
         j.Ordenes("wait 6");
         Assert.Equal("escena00", j.escena);
@@ -126,6 +127,7 @@ public class CarreraTests
     {
         var j = Nivel("escena04");
         j.Ordenes("enter triggerSalida", "hold GUIacelerador 2", "enter paso01", "tap GUIreset", "wait 0.1");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error")); // GUIcamara is hidden (not found) but for the first car
         Assert.Equal(2, j.salida.Count(l => l == "== scene escena04"));
         Assert.False(Car04.cronoFunciona);
         Assert.Equal(0, @global.crono);

@@ -22,8 +22,7 @@ public class entradaTactil04 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car04.juego;
-		if (((playing == true) && (false == Car04.controlCLenta)))
+		if (Car04.juego && !Car04.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -47,7 +46,7 @@ public class entradaTactil04 : MonoBehaviour
 				{
 					Application.LoadLevel("escena00");
 				}
-				if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car04.flipCam *= -1;
 					if ((Car04.flipCam == -1))
@@ -97,9 +96,7 @@ public class entradaTactil04 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -109,9 +106,5 @@ public class entradaTactil04 : MonoBehaviour
 			move = -0.33f;
 		}
 		Car04.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
 	}
 }

@@ -1,15 +1,15 @@
 using UnityEngine;
 
 [System.Serializable]
-public class entradaTactil03 : MonoBehaviour
+public class entradaTactil05 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	private Car03 car;
+	private Car05 car;
 
 	public void Awake ()
 	{
-		car = (Car03)transform.GetComponent(typeof(Car03));
+		car = (Car05)transform.GetComponent(typeof(Car05));
 	}
 
 	public void Start ()
@@ -17,13 +17,12 @@ public class entradaTactil03 : MonoBehaviour
 		cam1.transform.position = transform.FindChild("gizmoCamaraOut").transform.position;
 		cam1.SetActive(true);
 		cam2.SetActive(false);
-		Car03.flipCam = 1;
+		Car05.flipCam = 1;
 	}
 
 	public void Update ()
 	{
-		bool playing = Car03.juego;
-		if (((playing == true) && (false == Car03.controlCLenta)))
+		if (Car05.juego && !Car05.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -41,7 +40,7 @@ public class entradaTactil03 : MonoBehaviour
 			{
 				if (GameObject.Find("GUIreset").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
-					Application.LoadLevel("escena03");
+					Application.LoadLevel("escena05");
 				}
 				if (GameObject.Find("GUIexit").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
@@ -49,8 +48,8 @@ public class entradaTactil03 : MonoBehaviour
 				}
 				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
-					Car03.flipfantasma *= -1;
-					if ((Car03.flipfantasma == -1))
+					Car05.flipfantasma *= -1;
+					if ((Car05.flipfantasma == -1))
 					{
 						GameObject.Find("fantasmaCarroceria").renderer.enabled = false;
 						GameObject.Find("fantasmaRueda").renderer.enabled = false;
@@ -60,7 +59,7 @@ public class entradaTactil03 : MonoBehaviour
 						GameObject.Find("nombre").renderer.enabled = false;
 						GameObject.Find("GUIfantasma").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.25f);
 					}
-					if ((Car03.flipfantasma == 1))
+					if ((Car05.flipfantasma == 1))
 					{
 						GameObject.Find("fantasmaCarroceria").renderer.enabled = true;
 						GameObject.Find("fantasmaRueda").renderer.enabled = true;
@@ -70,24 +69,24 @@ public class entradaTactil03 : MonoBehaviour
 						GameObject.Find("GUIfantasma").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 					}
 				}
-				if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
-					Car03.flipCam *= -1;
-					if ((Car03.flipCam == -1))
+					Car05.flipCam *= -1;
+					if ((Car05.flipCam == -1))
 					{
 						cam2.SetActive(true);
 						cam1.SetActive(false);
-						Car03.inclinaCam = 0;
-						Car03.alejaCam = 0;
+						Car05.inclinaCam = 0;
+						Car05.alejaCam = 0;
 						transform.FindChild("conductor").renderer.enabled = false;
 						transform.FindChild("casco").renderer.enabled = false;
 					}
-					if ((Car03.flipCam == 1))
+					if ((Car05.flipCam == 1))
 					{
 						cam1.SetActive(true);
 						cam2.SetActive(false);
-						Car03.inclinaCam = 0;
-						Car03.alejaCam = 0;
+						Car05.inclinaCam = 0;
+						Car05.alejaCam = 0;
 						cam1.transform.position = transform.FindChild("gizmoCamaraOut").transform.position;
 						transform.FindChild("conductor").renderer.enabled = true;
 						transform.FindChild("casco").renderer.enabled = true;
@@ -95,22 +94,22 @@ public class entradaTactil03 : MonoBehaviour
 				}
 			}
 		}
-		Car03.posAcelerador = 0;
+		Car05.posAcelerador = 0;
 		if ((Input.touchCount > 0))
 		{
 			if (GameObject.Find("GUIacelerador").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Car03.posAcelerador = 1;
+				Car05.posAcelerador = 1;
 			}
 		}
 		if ((Input.touchCount > 0))
 		{
 			if (GameObject.Find("GUIfreno").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Car03.posAcelerador = -1;
+				Car05.posAcelerador = -1;
 			}
 		}
-		if ((Car03.posAcelerador >= 0f))
+		if ((Car05.posAcelerador >= 0f))
 		{
 			GameObject.Find("luzFrenosA").renderer.enabled = false;
 			GameObject.Find("luzFrenosB").renderer.enabled = false;
@@ -120,9 +119,7 @@ public class entradaTactil03 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
+		float move = Input.acceleration.x;
 		if ((move > 0.33f))
 		{
 			move = 0.33f;
@@ -131,10 +128,6 @@ public class entradaTactil03 : MonoBehaviour
 		{
 			move = -0.33f;
 		}
-		Car03.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
+		Car05.posVolante = (move * 2.2f);
 	}
 }

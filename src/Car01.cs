@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang;
 
 [Serializable]
 public partial class Car01 : MonoBehaviour
@@ -11,7 +9,7 @@ public partial class Car01 : MonoBehaviour
 	// A. Públicas (public) visibles en el Inspector.
 	public float avance;
 	// B. Privadas (private).
-	private float ruedaRadio;
+	private float ruedaRadio = 0.4f;
 	// C. Estáticas (static) accesibles desde el exterior
 	[NonSerialized]
 	public static int mipunto;
@@ -22,14 +20,14 @@ public partial class Car01 : MonoBehaviour
 	public static bool cronoFunciona;
 	[NonSerialized]
 	public static int derrapeTipo;
-	public Vector3 dragMultiplier;
-	private float initialDragMultiplierX;
+	public Vector3 dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
+	private float initialDragMultiplierX = 10f;
 	private WheelCollider wheel;
 	public Transform centroDeMasa;
 	// para la caja de cambios
-	public float velocidadMaxima;
-	private int numeroDeCambios;
-	public int anguloGiroBajaVel;
+	public float velocidadMaxima = 50;
+	private int numeroDeCambios = 6;
+	public int anguloGiroBajaVel = 25;
 	private float resetTimer;
 	private float[] engineForceValues;
 	private float[] velocidadesCambio;
@@ -39,12 +37,12 @@ public partial class Car01 : MonoBehaviour
 	private Skidmarks skidmarks;
 	private ParticleEmitter skidSmoke;
 	private float[] skidmarkTime;
-	private int lastSkidmark0;
-	private int lastSkidmark1;
-	private int lastSkidmark2;
-	private int lastSkidmark3;
+	private int lastSkidmark0 = -1;
+	private int lastSkidmark1 = -1;
+	private int lastSkidmark2 = -1;
+	private int lastSkidmark3 = -1;
 	private float velocidadDerrapeLateral;
-	private float minimoDerrape;
+	private float minimoDerrape = 0.55f;
 	private Vector3 lastEmitPosition0;
 	private float lastEmitTime0;
 	private Vector3 lastEmitPosition1;
@@ -56,7 +54,7 @@ public partial class Car01 : MonoBehaviour
 	private bool puedoGirar;
 	private bool puedoConducir;
 	private int flipDerrape;
-	public Vector3 relativeVelocity;
+	public Vector3 relativeVelocity = Vector3.zero;
 	public Texture puntero;
 	[NonSerialized]
 	public static float miVelocidadRelativa;
@@ -95,7 +93,7 @@ public partial class Car01 : MonoBehaviour
 	private Transform posOriginal;
 	private float inc;
 	private float desplaza;
-	private UnityScript.Lang.Array coches;
+	private int[] coches;
 	private int iC;
 	// sonido
 	private SoundController01 sound;
@@ -138,22 +136,6 @@ public partial class Car01 : MonoBehaviour
 	[NonSerialized]
 	public static bool juego = true;
 
-	public Car01 ()
-	{
-		this.ruedaRadio = 0.4f;
-		this.dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
-		this.initialDragMultiplierX = 10f;
-		this.velocidadMaxima = 50;
-		this.numeroDeCambios = 6;
-		this.anguloGiroBajaVel = 25;
-		this.lastSkidmark0 = -1;
-		this.lastSkidmark1 = -1;
-		this.lastSkidmark2 = -1;
-		this.lastSkidmark3 = -1;
-		this.minimoDerrape = 0.55f;
-		this.relativeVelocity = Vector3.zero;
-	}
-
 	public virtual void Awake ()
 	{
 		salvado = PlayerPrefs.GetFloat("salvado01");
@@ -170,7 +152,7 @@ public partial class Car01 : MonoBehaviour
 		// inicializar variables
 		flip = 1;
 		flipfantasma = 1;
-		this.coches = (UnityScript.Lang.Array)(System.Array)new int[3];
+		coches = new int[3];
 		iC = 0;
 		do 
 		{
@@ -371,7 +353,7 @@ public partial class Car01 : MonoBehaviour
 		int x;
 		x = default(int);
 		x = (int)UnityEngine.Random.Range(2f, 5.9f);
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, this.coches[0]) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, this.coches[1]) && (x != @global.coche))
+		if (x != coches[0] && x != coches[1] && x != @global.coche)
 		{
 			coches[iC] = x;
 			iC += 1;
@@ -380,47 +362,47 @@ public partial class Car01 : MonoBehaviour
 
 	public virtual void actualizaRivales ()
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 2))
+		if (coches[0] == 2)
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 3))
+		if (coches[0] == 3)
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 4))
+		if (coches[0] == 4)
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 5))
+		if (coches[0] == 5)
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("gizmoRival01").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 2))
+		if (coches[0] != 2)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 3))
+		if (coches[0] != 3)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 4))
+		if (coches[0] != 4)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
 		}
-		if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(this.coches[0], 5))
+		if (coches[0] != 5)
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 		}
@@ -438,15 +420,14 @@ public partial class Car01 : MonoBehaviour
 			// barrita de tiempo
 			// desde 0 a 256 
 			// desde -0.2 a 0
-			float x2 = -0.2f + @global.crono / cronoNivel * 0.2f;
-			if (!(x2 <= 0))
+			float barra = -0.2f + @global.crono / cronoNivel * 0.2f;
+			if (!(barra <= 0))
 			{
-				x2 = 0;
+				barra = 0;
 			}
-			float x3 = x2;
-			Vector3 y2 = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			y2.x = x3;
-			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = y2;
+			Vector3 posBarra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
+			posBarra.x = barra;
+			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posBarra;
 			// GUIcrono
 			string textoCrono = @global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
@@ -460,7 +441,8 @@ public partial class Car01 : MonoBehaviour
 		if (cronoFunciona)
 		{
 			flip *= -1;
-			if (flip == 1)
+			// mientras quepan la muestra y los 30 valores que el fantasma guarda de más (global.cadenaRecorrido)
+			if (flip == 1 && salvadoInd + 36 < salvadoValores.Length)
 			{
 				actualizaYo();
 			}
@@ -486,17 +468,15 @@ public partial class Car01 : MonoBehaviour
 
 	public virtual void Update ()
 	{
-		bool bloqueZ = true;
-		float x;
-		float y;
+		float angulo;
 		// CAMERA 2 (tipo F1)
 		if (flipCam == -1)
 		{
 			// ángulo de 0~90 a la derecha y 0 a -90 (360~270) a la izquierda
-			x = transform.rotation.eulerAngles.z;
-			if (!(x <= 0) && !(x >= 180))
+			angulo = transform.rotation.eulerAngles.z;
+			if (!(angulo <= 0) && !(angulo >= 180))
 			{
-				if (!(x <= inclinaCam))
+				if (!(angulo <= inclinaCam))
 				{
 					inclinaCam += 0.5f;
 				}
@@ -505,10 +485,10 @@ public partial class Car01 : MonoBehaviour
 					inclinaCam = 10;
 				}
 			}
-			if (!(x >= 360) && !(x <= 180))
+			if (!(angulo >= 360) && !(angulo <= 180))
 			{
-				x -= 360;
-				if (!(x >= inclinaCam))
+				angulo -= 360;
+				if (!(angulo >= inclinaCam))
 				{
 					inclinaCam -= 0.5f;
 				}
@@ -517,26 +497,19 @@ public partial class Car01 : MonoBehaviour
 					inclinaCam = -10;
 				}
 			}
-			float x3 = -inclinaCam;
+			float inclinacion = -inclinaCam;
 			Quaternion rotacionCam = cam2.transform.localRotation;
 			Vector3 angulosCam = rotacionCam.eulerAngles;
-			angulosCam.z = x3;
+			angulosCam.z = inclinacion;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
-			x = -0.2f - 0.3f * (relativeVelocity.z / 30);
-			if (!(x >= -0.35f))
-			{
-				x = -0.35f;
-			}
-			float dx;
-			dx = -0.4f - 0.2f * (relativeVelocity.z / 30);
-			Vector3 hi;
-			hi = cam2.transform.localPosition;
-			hi.z = dx;
-			cam2.transform.localPosition = hi;
+			float distancia = -0.4f - 0.2f * (relativeVelocity.z / 30);
+			Vector3 posicionCam = cam2.transform.localPosition;
+			posicionCam.z = distancia;
+			cam2.transform.localPosition = posicionCam;
 		}
 		// camaralenta -> normal
-		if (controlCLenta == bloqueZ)
+		if (controlCLenta)
 		{
 			camaraLenta += Time.deltaTime;
 			if (!(camaraLenta <= 0.5f))
@@ -604,9 +577,8 @@ public partial class Car01 : MonoBehaviour
 		// control de la camara lenta por colisión o por derrapes
 		if (!controlCLenta)
 		{
-			y = default(float);
-			y = rmiVelocidadRelativa - miVelocidadRelativa;
-			if (!(y <= 20))
+			float caida = rmiVelocidadRelativa - miVelocidadRelativa;
+			if (!(caida <= 20))
 			{
 				disparaCamaraLenta();
 			}
@@ -629,9 +601,8 @@ public partial class Car01 : MonoBehaviour
 	// Evento al entrar en un trigger. Cada zona de activacion tiene asociado eventos diferentes.
 	public virtual void OnTriggerEnter (Collider disparador)
 	{
-		string x = null;
-		x = disparador.gameObject.name;
-		if (x == "triggerSalida")
+		string nombre = disparador.gameObject.name;
+		if (nombre == "triggerSalida")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerSalida"));
 			GameObject.Find("GUIvolante").guiTexture.enabled = false;
@@ -639,7 +610,7 @@ public partial class Car01 : MonoBehaviour
 			cronoAnterior = cronoNivel;
 			@global.crono = 0;
 		}
-		if (x == "triggerLlegada")
+		if (nombre == "triggerLlegada")
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("triggerLlegada"));
 			if (juego)
@@ -652,21 +623,17 @@ public partial class Car01 : MonoBehaviour
 			StartCoroutine_Auto(finalizaJuego());
 		}
 		// Los puntos intermedios nos indican por donde vamos.
-		string y = x.Substring(0, 3);
-		string z = x.Substring(3, 2);
-		string paso;
-		if (y == "way")
+		string prefijo = nombre.Substring(0, 3);
+		string sufijo = nombre.Substring(3, 2);
+		if (prefijo == "way")
 		{
-			mipunto = System.Convert.ToInt32(z);
-			float hj;
-			hj = 0.83f + (mipunto - 1) * 0.011538462f;
-			Vector3 hi2;
-			hi2 = GameObject.Find("GUIrivalYo").transform.position;
-			hi2.x = hj;
-			GameObject.Find("GUIrivalYo").transform.position = hi2;
+			mipunto = System.Convert.ToInt32(sufijo);
+			float posX = 0.83f + (mipunto - 1) * 0.011538462f;
+			Vector3 posYo = GameObject.Find("GUIrivalYo").transform.position;
+			posYo.x = posX;
+			GameObject.Find("GUIrivalYo").transform.position = posYo;
 		}
-		paso = x;
-		if (paso == "paso01")
+		if (nombre == "paso01")
 		{
 			if (siguiente == 1)
 			{
@@ -682,10 +649,10 @@ public partial class Car01 : MonoBehaviour
 	// Lo usamos para activar el efecto de inercia (camara lenta)
 	public virtual void OnCollisionEnter (Collision colisionador)
 	{
-		string x = colisionador.gameObject.name.Substring(0, 3);
+		string nombre = colisionador.gameObject.name.Substring(0, 3);
 		if (!(colisionador.relativeVelocity.magnitude <= 30))
 		{
-			if (x == "Riv")
+			if (nombre == "Riv")
 			{
 				disparaCamaraLenta();
 			}
@@ -921,8 +888,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[0] != 0 ? skidmarkTime[0] : Time.deltaTime;
 			skidmarkTime[0] = 0;
 			// Calculate skidmarks
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
@@ -947,8 +912,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float y = skidmarkTime[1] != 0 ? skidmarkTime[1] : Time.deltaTime;
 			skidmarkTime[1] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (!(velocidadDerrapeLateral <= minimoDerrape))
@@ -972,8 +935,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[2] != 0 ? skidmarkTime[2] : Time.deltaTime;
 			skidmarkTime[2] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (posAcelerador == 1 && !(relativeVelocity.z >= 5))
@@ -1037,8 +998,6 @@ public partial class Car01 : MonoBehaviour
 		}
 		else
 		{
-			// We want the real deltaTime from the last skidmark update
-			float x = skidmarkTime[3] != 0 ? skidmarkTime[3] : Time.deltaTime;
 			skidmarkTime[3] = 0;
 			velocidadDerrapeLateral = Mathf.Abs(groundSpeed.x);
 			if (posAcelerador == 1 && !(relativeVelocity.z >= 5))
@@ -1215,12 +1174,9 @@ public partial class Car01 : MonoBehaviour
 		// Initialize skidmarks storage
 		skidmarkTime = new float[4];
 		// Initialize array members to 0 for paranoia reasons (not sure if needed...)
-		int i = 0;
-		float[] tiempos = skidmarkTime;
-		int total;
-		for (total = tiempos.Length; i < total; i++)
+		for (int i = 0; i < skidmarkTime.Length; i++)
 		{
-			tiempos[i] = 0;
+			skidmarkTime[i] = 0;
 		}
 	}
 
