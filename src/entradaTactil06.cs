@@ -70,7 +70,7 @@ public class entradaTactil06 : MonoBehaviour
 						GameObject.Find("GUIfantasma").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.5f);
 					}
 				}
-				if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car06.flipCam *= -1;
 					if ((Car06.flipCam == -1))

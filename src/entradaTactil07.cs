@@ -86,7 +86,7 @@ public class entradaTactil07 : MonoBehaviour
 				}
 			}	
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car07.flipCam*=-1;
 				

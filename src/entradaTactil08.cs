@@ -47,7 +47,7 @@ public class entradaTactil08 : MonoBehaviour
 				Application.LoadLevel("escena00");
 			}
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car08.flipCam*=-1;
 				

@@ -42,6 +42,7 @@ public class Niveles6y7Tests
         j.Ordenes("hold GUIacelerador 4").Ordenes(Pasos(16)).Ordenes("enter triggerLlegada", "wait 9");
         Assert.Contains("GUImensaje4: YOU WIN, NEW \\n LEVEL UNLOCKED", j.salida);
         Assert.Equal("escena00", j.escena);
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error: entradaTactil06")); // the default car has no camera button
         Assert.Equal("-000001000000", @global.nivelesSuperados);
         Assert.Equal('1', @global.nivelesVisibles[7]);
 
@@ -83,6 +84,7 @@ public class Niveles6y7Tests
         j.Ordenes("enter triggerLlegadaX", "wait 5");
         Assert.Contains("GUI_finBonito: YOU WIN, NEW \\n LEVEL UNLOCKED", j.salida);
         Assert.Equal('1', @global.nivelesVisibles[8]);
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error: entradaTactil07"));
 
         j.Ordenes("tap GUIreintento");
         Assert.Equal("escena07", j.escena);

@@ -24,6 +24,19 @@ public class Niveles8a12Tests
         Assert.DoesNotContain(j.salida, l => l.StartsWith("error: Car08.OnGUI"));
     }
 
+    // the default car (2) has no camera button: lifting a finger must not trip over it
+    [Theory]
+    [InlineData("escena08")]
+    [InlineData("escena09")]
+    [InlineData("escena10")]
+    [InlineData("escena11")]
+    [InlineData("escena12")]
+    public void SoltarElAceleradorSinBotonDeCamaraNoDaError(string escena)
+    {
+        var j = Carrera(escena, 0, "lastSalvadoCadena" + escena.Substring(6) + "=" + Fantasma(500)).Ordenes("hold GUIacelerador 1");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error: entradaTactil"));
+    }
+
     [Fact]
     public void ElNivel9SinElPaso16EsUnaLlegadaInvalida()
     {
