@@ -428,6 +428,8 @@ public class Car07 : MonoBehaviour {
         }
 
         public void actualizaYo() {
+                // la camara lenta graba mas muestras por segundo: no pasar del final (ni del relleno de cadenaRecorrido)
+                if (salvadoInd + 36 >= salvadoValores.Length) return;
                 salvadoValores[salvadoInd] = transform.position.x;
                 salvadoValores[salvadoInd + 1] = transform.position.y;
                 salvadoValores[salvadoInd + 2] = transform.position.z;

@@ -64,6 +64,22 @@ public class Niveles6y7Tests
         Assert.Equal("escena00", j.escena);
     }
 
+    // the ghost's recording near its end, where about 222 s with three crashes (slow motion records faster) leave it
+    [Fact]
+    public void UnaCarreraLargaConChoquesAunGanaYGuardaElFantasma()
+    {
+        var j = Nivel("escena06").Ordenes(arranque);
+        Car06.salvadoInd = 22963;
+        j.Ordenes(Pasos(16)).Ordenes("enter triggerLlegada", "wait 9");
+        Assert.Contains("GUImensaje4: YOU WIN, NEW \\n LEVEL UNLOCKED", j.salida);
+        Assert.StartsWith("22969,", PlayerPrefs.GetString("lastSalvadoCadena06"));
+        j = Nivel("escena07").Ordenes(arranque);
+        Car07.salvadoInd = 34963;
+        TresVueltas(j).Ordenes("enter triggerLlegadaX", "wait 5");
+        Assert.Contains("GUI_finBonito: YOU WIN, NEW \\n LEVEL UNLOCKED", j.salida);
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error: Car07"));
+    }
+
     [Fact]
     public void SinTiempoElNivel6AcabaConMensaje03()
     {
