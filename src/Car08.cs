@@ -141,9 +141,8 @@ public partial class Car08 : MonoBehaviour
 		rmiVelocidadRelativa = 0;
 		GameObject.Find("luzFrenosA").renderer.enabled = false;
 		GameObject.Find("luzFrenosB").renderer.enabled = false;
-		float _width = 5 * coefH;
 		Rect _pinset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		_pinset.width = _width;
+		_pinset.width = 5 * coefH;
 		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = _pinset;
 		_pinset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
 		_pinset.height = 12 * coefV;
@@ -237,9 +236,8 @@ public partial class Car08 : MonoBehaviour
 		fSize = Mathf.CeilToInt(40 * coefH);
 		GameObject.Find("GUIcrono").guiText.fontSize = fSize;
 		mipunto = 1;
-		float _av = 0.83f + (mipunto - 1) * 0.0035714286f;
 		Vector3 _c = GameObject.Find("GUIrivalYo").transform.position;
-		_c.x = _av;
+		_c.x = 0.83f + (mipunto - 1) * 0.0035714286f;
 		GameObject.Find("GUIrivalYo").transform.position = _c;
 	}
 	
@@ -355,10 +353,8 @@ public partial class Car08 : MonoBehaviour
 		if (juego) {
 			float x2 = -0.2f + (global.crono / cronoNivel) * 0.2f;
 			if (! (x2 <= 0)) x2 = 0;
-			var _x = x2;
 			Vector3 _pos = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			float _x2;
-			_pos.x = _x2 = _x;
+			_pos.x = x2;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = _pos;
 			string textoCrono = global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
@@ -367,10 +363,8 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool rc = true;
 		if (flipCam == -1) {
-			float z;
-			z = transform.rotation.eulerAngles.z;
+			float z = transform.rotation.eulerAngles.z;
 			if (! (z <= 0) && ! (z >= 180)) {
 				if (! (z <= inclinaCam)) inclinaCam += 0.5f;
 				if (! (inclinaCam <= 10)) inclinaCam = 10;
@@ -380,18 +374,16 @@ public partial class Car08 : MonoBehaviour
 				if (! (z >= inclinaCam)) inclinaCam -= 0.5f;
 				if (! (inclinaCam >= -10)) inclinaCam = -10;
 			}
-			float rol = -inclinaCam;
 			Quaternion _localRotation = cam2.transform.localRotation;
 			Vector3 _eulerAngles = _localRotation.eulerAngles;
-			_eulerAngles.z = rol;
+			_eulerAngles.z = -inclinaCam;
 			_localRotation.eulerAngles = _eulerAngles;
 			cam2.transform.localRotation = _localRotation;
-			float _z2 = -0.4f - 0.2f * (relativeVelocity.z / 30);
 			Vector3 _localPosition = cam2.transform.localPosition;
-			_localPosition.z = _z2;
+			_localPosition.z = -0.4f - 0.2f * (relativeVelocity.z / 30);
 			cam2.transform.localPosition = _localPosition;
 		}
-		if (controlCLenta == rc) {
+		if (controlCLenta) {
 			camaraLenta += Time.deltaTime;
 			if (! (camaraLenta <= 0.5f)) {
 				GameObject.Find("GUIacelerador").guiTexture.enabled = true;
@@ -435,9 +427,7 @@ public partial class Car08 : MonoBehaviour
 		}
 		ActualizaModeloRuedas();
 		if (! controlCLenta) {
-			float y;
-			y = 0;
-			y = (rmiVelocidadRelativa - miVelocidadRelativa);
+			float y = rmiVelocidadRelativa - miVelocidadRelativa;
 			if (! (y <= 20)) disparaCamaraLenta();
 		}
 		GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + Vector3.up * 2;
@@ -470,8 +460,7 @@ public partial class Car08 : MonoBehaviour
 			mipunto = int.Parse(_numero);
 			float x = 0.83f + (mipunto - 1) * 0.0035714286f;
 			Vector3 _pos = GameObject.Find("GUIrivalYo").transform.position;
-			float _x;
-			_pos.x = _x = x;
+			_pos.x = x;
 			GameObject.Find("GUIrivalYo").transform.position = _pos;
 		}
 		switch (_TriggerName) {
@@ -618,11 +607,8 @@ public partial class Car08 : MonoBehaviour
 			idc = desplaza;
 		}
 		if (global.coche == 1 && flipCam == -1) {
-			float _y;
-			_y = (1.16f + idc / 5);
 			Vector3 _localPosition = cam2.transform.localPosition;
-			float _y2;
-			_localPosition.y = _y2 = _y;
+			_localPosition.y = 1.16f + idc / 5;
 			cam2.transform.localPosition = _localPosition;
 		}
 		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + - wheel.transform.up * idc - wheel.transform.right * ((desplaza - idc) * 0.3f);
@@ -797,21 +783,20 @@ public partial class Car08 : MonoBehaviour
 	{
 		puedoConducir = false;
 		puedoGirar = false;
-		bool ic = true;
 		WheelCollider wc = (WheelCollider) Rueda0.collider;
 		if (wc.isGrounded) {
-			puedoGirar = ic;
-			puedoConducir = ic;
+			puedoGirar = true;
+			puedoConducir = true;
 		}
 		wc = (WheelCollider) Rueda1.collider;
 		if (wc.isGrounded) {
-			puedoGirar = ic;
-			puedoConducir = ic;
+			puedoGirar = true;
+			puedoConducir = true;
 		}
 		wc = (WheelCollider) Rueda2.collider;
-		if (wc.isGrounded) puedoConducir = ic;
+		if (wc.isGrounded) puedoConducir = true;
 		wc = (WheelCollider) Rueda3.collider;
-		if (wc.isGrounded) puedoConducir = ic;
+		if (wc.isGrounded) puedoConducir = true;
 	}
 	
 	public virtual void AplicaEmpuje ()
@@ -837,9 +822,7 @@ public partial class Car08 : MonoBehaviour
 			skidSmoke = (ParticleEmitter) skidmarks.GetComponentInChildren(typeof(ParticleEmitter));
 		} else Debug.Log("No se ha encontrado el objeto Skidmarks (huellas). No se dibujaran");
 		skidmarkTime = new float[4];
-		int i = 0;
-		float[] tempList2 = skidmarkTime;
-		for (int _x = tempList2.Length; i < _x; i++) tempList2[i] = 0;
+		for (int i = 0; i < skidmarkTime.Length; i++) skidmarkTime[i] = 0;
 	}
 	
 	public virtual void durmientes ()
@@ -983,19 +966,16 @@ public partial class Car08 : MonoBehaviour
 		float hig = Screen.height * 1.0f;
 		coefH = 1 + (wid - 1280) / 1280;
 		coefV = 1 + (hig - 720) / 720;
-		float _width = 1280 * coefH;
 		Rect _pinset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		_pinset.width = _width;
+		_pinset.width = 1280 * coefH;
 		GameObject.Find("mascaraMenu").guiTexture.pixelInset = _pinset;
-		float _height = 720 * coefV;
 		_pinset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		_pinset.height = _height;
+		_pinset.height = 720 * coefV;
 		GameObject.Find("mascaraMenu").guiTexture.pixelInset = _pinset;
 		GameObject.Find("mascaraMenu").guiTexture.enabled = false;
 		coefH = Mathf.Round(coefH * 100f) / 100f;
 		coefV = Mathf.Round(coefV * 100f) / 100f;
-		if (coefH == coefV) {
-		} else if (! (coefH >= coefV)) coefV = coefH; else coefH = coefV;
+		if (! (coefH >= coefV)) coefV = coefH; else coefH = coefV;
 		fSize = Mathf.CeilToInt(70 * coefH);
 		GameObject.Find("siguiente").guiText.fontSize = fSize;
 	}
