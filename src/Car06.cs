@@ -493,7 +493,6 @@ public class Car06 : MonoBehaviour{
 	}
 
 	public virtual void  Update (){
-		var rc = true;
 		float rinclinacion;
 		float desplazaz;
 
@@ -511,10 +510,9 @@ public class Car06 : MonoBehaviour{
 				if(rinclinacion<inclinaCam) inclinaCam-=0.5f;
 				if(inclinaCam<-10) inclinaCam=-10;
 			}
-			var rinclinacz = -inclinaCam ;
 			var camrot = cam2.transform.localRotation;
 			var rotaCam = camrot.eulerAngles;
-			rotaCam.z = rinclinacz;
+			rotaCam.z = -inclinaCam;
 			camrot.eulerAngles = rotaCam;
 			cam2.transform.localRotation = camrot;
 
@@ -525,7 +523,7 @@ public class Car06 : MonoBehaviour{
 			cam2.transform.localPosition = camPos;
 		}
 
-		if(controlCLenta==rc){
+		if(controlCLenta){
 			camaraLenta+=Time.deltaTime;
 			if(camaraLenta>0.5f){
 				GameObject.Find("GUIacelerador").guiTexture.enabled = true;
@@ -573,9 +571,7 @@ public class Car06 : MonoBehaviour{
 		ActualizaModeloRuedas();
 
 		if(!controlCLenta){
-			float errorVelocidad;
-			errorVelocidad = 0;
-			errorVelocidad = rmiVelocidadRelativa - miVelocidadRelativa;
+			float errorVelocidad = rmiVelocidadRelativa - miVelocidadRelativa;
 			if(errorVelocidad > 20) disparaCamaraLenta();
 		}
 
@@ -641,10 +637,8 @@ public class Car06 : MonoBehaviour{
 			StartCoroutine(finalizaJuego());
 		}
 
-		string puntoway;
-		string puntonumero;
-		puntoway = nom.Substring(0,3);
-		puntonumero = nom.Substring(3,2);
+		string puntoway = nom.Substring(0,3);
+		string puntonumero = nom.Substring(3,2);
 
 		if(puntoway=="way"){
 			mipunto=int.Parse(puntonumero);
@@ -799,13 +793,10 @@ public class Car06 : MonoBehaviour{
 			}
 			break;
 		}
-
-		return;
 	}
 
 	public virtual void  OnCollisionEnter (Collision colisionador){
-		string nom;
-		nom = colisionador.gameObject.name.Substring(0,3);
+		string nom = colisionador.gameObject.name.Substring(0,3);
 
 		if (colisionador.relativeVelocity.magnitude>30 && nom == "Riv") disparaCamaraLenta();
 	}
@@ -857,8 +848,7 @@ public class Car06 : MonoBehaviour{
 
 
     //animación rotación ruedas (adicional)
-    var r0 = Vector3.zero;    
-    r0 = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
+    Vector3 r0 = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
     GameObject.Find("WheelFL.2").transform.Rotate(r0);
     GameObject.Find("WheelFR.2").transform.Rotate(r0);
     if(relativeVelocity.z>5 && posAcelerador==-1){
@@ -1383,8 +1373,8 @@ public class Car06 : MonoBehaviour{
 	}
 
 	public virtual void  proporcionesPantalla (){
-		float anchoPantalla = ((float) Screen.width);
-		float altoPantalla = ((float) Screen.height);
+		float anchoPantalla = Screen.width;
+		float altoPantalla = Screen.height;
 		coefH = 1 + (anchoPantalla - 1280f) / 1280f;
 		coefV = 1 + (altoPantalla - 720f) / 720f;
 		
@@ -1400,14 +1390,10 @@ public class Car06 : MonoBehaviour{
 		GameObject.Find("mascaraMenu").guiTexture.enabled=false;
 		coefH = Mathf.Round(coefH*100)/100;
 		coefV = Mathf.Round(coefV*100)/100;
-		if(coefH==coefV){
-			
+		if(coefH>=coefV){
+			coefH=coefV;
 		} else {
-			if(coefH>=coefV){
-				coefH=coefV;
-			} else {
-				coefV=coefH;
-			}
+			coefV=coefH;
 		}
 		
 		fSize = Mathf.CeilToInt(70*coefH);
