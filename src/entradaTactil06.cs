@@ -22,8 +22,7 @@ public class entradaTactil06 : MonoBehaviour
 
 	public void Update ()
 	{
-		bool playing = Car06.juego;
-		if (((playing == true) && (false == Car06.controlCLenta)))
+		if (Car06.juego && !Car06.controlCLenta)
 		{
 			GetPhone();
 		}
@@ -31,13 +30,13 @@ public class entradaTactil06 : MonoBehaviour
 
 	public void GetPhone ()
 	{
-		if ((Input.GetKey(KeyCode.Escape)))
+		if (Input.GetKey(KeyCode.Escape))
 		{
 			Application.LoadLevel("zrate");
 		}
-		if ((Input.touchCount > 0))
+		if (Input.touchCount > 0)
 		{
-			if ((Input.GetTouch(0).phase == TouchPhase.Ended))
+			if (Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
 				if (GameObject.Find("GUIreset").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
@@ -50,7 +49,7 @@ public class entradaTactil06 : MonoBehaviour
 				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car06.flipfantasma *= -1;
-					if ((Car06.flipfantasma == -1))
+					if (Car06.flipfantasma == -1)
 					{
 						GameObject.Find("fantasmaCarroceria").renderer.enabled = false;
 						GameObject.Find("fantasmaRueda").renderer.enabled = false;
@@ -60,7 +59,7 @@ public class entradaTactil06 : MonoBehaviour
 						GameObject.Find("nombre").renderer.enabled = false;
 						GameObject.Find("GUIfantasma").guiTexture.color = new Color(0.5f, 0.5f, 0.5f, 0.25f);
 					}
-					if ((Car06.flipfantasma == 1))
+					if (Car06.flipfantasma == 1)
 					{
 						GameObject.Find("fantasmaCarroceria").renderer.enabled = true;
 						GameObject.Find("fantasmaRueda").renderer.enabled = true;
@@ -73,7 +72,7 @@ public class entradaTactil06 : MonoBehaviour
 				if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car06.flipCam *= -1;
-					if ((Car06.flipCam == -1))
+					if (Car06.flipCam == -1)
 					{
 						cam2.SetActive(true);
 						cam1.SetActive(false);
@@ -82,7 +81,7 @@ public class entradaTactil06 : MonoBehaviour
 						transform.FindChild("conductor").renderer.enabled = false;
 						transform.FindChild("casco").renderer.enabled = false;
 					}
-					if ((Car06.flipCam == 1))
+					if (Car06.flipCam == 1)
 					{
 						cam1.SetActive(true);
 						cam2.SetActive(false);
@@ -96,21 +95,21 @@ public class entradaTactil06 : MonoBehaviour
 			}
 		}
 		Car06.posAcelerador = 0;
-		if ((Input.touchCount > 0))
+		if (Input.touchCount > 0)
 		{
 			if (GameObject.Find("GUIacelerador").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car06.posAcelerador = 1;
 			}
 		}
-		if ((Input.touchCount > 0))
+		if (Input.touchCount > 0)
 		{
 			if (GameObject.Find("GUIfreno").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car06.posAcelerador = -1;
 			}
 		}
-		if ((Car06.posAcelerador >= 0f))
+		if (Car06.posAcelerador >= 0f)
 		{
 			GameObject.Find("luzFrenosA").renderer.enabled = false;
 			GameObject.Find("luzFrenosB").renderer.enabled = false;
@@ -120,21 +119,15 @@ public class entradaTactil06 : MonoBehaviour
 			GameObject.Find("luzFrenosA").renderer.enabled = true;
 			GameObject.Find("luzFrenosB").renderer.enabled = true;
 		}
-		float move;
-		move = 0;
-		move = Input.acceleration.x;
-		if ((move > 0.33f))
+		float move = Input.acceleration.x;
+		if (move > 0.33f)
 		{
 			move = 0.33f;
 		}
-		if ((move < -0.33f))
+		if (move < -0.33f)
 		{
 			move = -0.33f;
 		}
-		Car06.posVolante = (move * 2.2f);
-	}
-
-	public void Main ()
-	{
+		Car06.posVolante = move * 2.2f;
 	}
 }

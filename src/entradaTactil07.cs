@@ -21,8 +21,7 @@ public class entradaTactil07 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car07.juego==estado)
+		if (Car07.juego)
 		if (Car07.controlCLenta==false)
 		GetPhone();
 		if (Car07.juego==false && Input.touchCount>0)
@@ -136,10 +135,7 @@ public class entradaTactil07 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)

@@ -20,8 +20,7 @@ public class entradaTactil09 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car09.juego==estado)
+		if (Car09.juego)
 		if (Car09.controlCLenta==false)
 		GetPhone();
 	}
@@ -96,10 +95,7 @@ public class entradaTactil09 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)

@@ -20,8 +20,7 @@ public class entradaTactil11 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car11.juego==estado)
+		if (Car11.juego)
 		if (Car11.controlCLenta==false)
 		GetPhone();
 	}
@@ -96,10 +95,7 @@ public class entradaTactil11 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)
