@@ -7,20 +7,16 @@ using UnityScript.Lang;
 [Serializable]
 public partial class Car09 : MonoBehaviour
 {
-	[NonSerialized]
 	public static bool juego = true;
 
-	[NonSerialized]
 	public static int mipunto;
 
 	private float ruedaRadio = 0.4f;
 
 	private bool humo;
 
-	[NonSerialized]
 	public static bool cronoFunciona;
 
-	[NonSerialized]
 	public static int derrapeTipo;
 
 	private float cronoNivel;
@@ -41,15 +37,12 @@ public partial class Car09 : MonoBehaviour
 
 	private float camaraLenta;
 
-	[NonSerialized]
 	public static bool controlCLenta;
 
 	private bool aCampeonato;
 
-	[NonSerialized]
 	public static float posAcelerador;
 
-	[NonSerialized]
 	public static float posVolante;
 
 	public Vector3 dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
@@ -132,7 +125,6 @@ public partial class Car09 : MonoBehaviour
 
 	public Texture puntero;
 
-	[NonSerialized]
 	public static float miVelocidadRelativa;
 
 	private float rmiVelocidadRelativa;
@@ -183,13 +175,10 @@ public partial class Car09 : MonoBehaviour
 
 	public GameObject cam2;
 
-	[NonSerialized]
 	public static float inclinaCam;
 
-	[NonSerialized]
 	public static float alejaCam;
 
-	[NonSerialized]
 	public static int flipCam = 1;
 
 	private int alturaCam;
@@ -500,7 +489,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float punteroX = (float)Screen.width * 0.91f - 100f * coefH;
+		float punteroX = Screen.width * 0.91f - 100f * coefH;
 		float punteroY = 0f;
 		float anguloAguja = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
 		GUIUtility.RotateAroundPivot(anguloAguja, new Vector2(punteroX + 100f * coefH, punteroY + 100f * coefV));
@@ -550,7 +539,7 @@ public partial class Car09 : MonoBehaviour
 			}
 			Quaternion rotacionCam = cam2.transform.localRotation;
 			Vector3 angulosCam = rotacionCam.eulerAngles;
-			angulosCam.z = 0f - inclinaCam;
+			angulosCam.z = -inclinaCam;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
 			Vector3 posicionCam = cam2.transform.localPosition;
@@ -578,7 +567,7 @@ public partial class Car09 : MonoBehaviour
 		}
 		if (juego)
 		{
-			relativeVelocity = base.transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
+			relativeVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 			DeterminaConduccionGiro();
 			UpdateDrag();
 			CalculateEnginePower();
@@ -589,7 +578,7 @@ public partial class Car09 : MonoBehaviour
 		}
 		else
 		{
-			relativeVelocity = base.transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
+			relativeVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 			UpdateDrag();
 		}
 		if (juego)
@@ -907,9 +896,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
@@ -942,9 +931,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
@@ -971,9 +960,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
@@ -1009,9 +998,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
@@ -1195,12 +1184,12 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void UpdateDrag()
 	{
-		Vector3 arrastre = new Vector3((0f - relativeVelocity.x) * Mathf.Abs(relativeVelocity.x), (0f - relativeVelocity.y) * Mathf.Abs(relativeVelocity.y), (0f - relativeVelocity.z) * Mathf.Abs(relativeVelocity.z));
+		Vector3 arrastre = new Vector3(-relativeVelocity.x * Mathf.Abs(relativeVelocity.x), -relativeVelocity.y * Mathf.Abs(relativeVelocity.y), -relativeVelocity.z * Mathf.Abs(relativeVelocity.z));
 		Vector3 fuerzaArrastre = Vector3.Scale(dragMultiplier, arrastre);
 		fuerzaArrastre.x *= velocidadMaxima / relativeVelocity.magnitude;
 		if (!(Mathf.Abs(relativeVelocity.x) >= 5f))
 		{
-			fuerzaArrastre.x = (0f - relativeVelocity.x) * dragMultiplier.x;
+			fuerzaArrastre.x = -relativeVelocity.x * dragMultiplier.x;
 		}
 		GetComponent<Rigidbody>().AddForce(transform.TransformDirection(fuerzaArrastre) * GetComponent<Rigidbody>().mass * Time.deltaTime);
 	}
@@ -1290,7 +1279,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void SetUpSkidmarks()
 	{
-		if ((bool)UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)))
+		if (UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)))
 		{
 			skidmarks = UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)) as Skidmarks;
 			skidSmoke = skidmarks.GetComponentInChildren(typeof(ParticleEmitter)) as ParticleEmitter;
@@ -1441,8 +1430,8 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void proporcionesPantalla()
 	{
-		float ancho = (float)Screen.width * 1f;
-		float alto = (float)Screen.height * 1f;
+		float ancho = Screen.width;
+		float alto = Screen.height;
 		coefH = 1f + (ancho - 1280f) / 1280f;
 		coefV = 1f + (alto - 720f) / 720f;
 		Rect inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
