@@ -239,8 +239,7 @@ public class Car07 : MonoBehaviour {
         }
 
         public void azar() {
-                int ca = 0;
-                ca = (int)Random.Range(2f, 5.9f);
+                int ca = (int)Random.Range(2f, 5.9f);
                 if (!object.Equals(ca, coches[0]) && !object.Equals(ca, coches[1]) && ca != @global.coche) {
                         coches[iC] = ca;
                         iC ++;
@@ -333,8 +332,7 @@ public class Car07 : MonoBehaviour {
                 GUIUtility.RotateAroundPivot (giroMotor, new Vector2(posX + (100 * coefH), posY + (100 * coefV)));
                 GUI.DrawTexture(new Rect(posX, posY, 200 * coefH, 200 * coefV), puntero);
                 if (juego) {
-                        float run;
-                        run = -0.2f + ((@global.crono/cronoNivel) * 0.2f);
+                        float run = -0.2f + ((@global.crono/cronoNivel) * 0.2f);
                         if (!(run <= 0)) run = 0;
                         Vector3 barra = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
                         barra.x = run;
@@ -345,7 +343,6 @@ public class Car07 : MonoBehaviour {
         }
 
         public void Update () {
-                bool skid = true;
                 if (flipCam == -1) {
                         float inclinacion = transform.rotation.eulerAngles.z;
                         if (!(inclinacion <= 0 || inclinacion >= 180)) {
@@ -357,19 +354,16 @@ public class Car07 : MonoBehaviour {
                                 if (!(inclinacion >= inclinaCam)) inclinaCam -= 0.5f;
                                 if (!(inclinaCam >= -10)) inclinaCam = -10;
                         }
-                        float yyCam = -inclinaCam;
                         Quaternion ttCam = cam2.transform.localRotation;
                         Vector3 vvCam = ttCam.eulerAngles;
-                        vvCam.z = yyCam;
+                        vvCam.z = -inclinaCam;
                         ttCam.eulerAngles = vvCam;
                         cam2.transform.localRotation = ttCam;
-                        float zzCam;
-                        zzCam = -0.4f + (-0.2f * (relativeVelocity.z/30));
                         Vector3 ffCam = cam2.transform.localPosition;
-                        ffCam.z = zzCam;
+                        ffCam.z = -0.4f + (-0.2f * (relativeVelocity.z/30));
                         cam2.transform.localPosition = ffCam;
                 }
-                if (controlCLenta == skid) {
+                if (controlCLenta) {
                         camaraLenta += Time.deltaTime;
                         if (!(camaraLenta <= 0.5f)) {
                                 GameObject.Find("GUIacelerador").guiTexture.enabled = true;
@@ -403,8 +397,7 @@ public class Car07 : MonoBehaviour {
                 }
                 ActualizaModeloRuedas();
                 if (!controlCLenta) {
-                        float hh;
-                        hh = rmiVelocidadRelativa - miVelocidadRelativa;
+                        float hh = rmiVelocidadRelativa - miVelocidadRelativa;
                         if (!(hh <= 20)) disparaCamaraLenta();
                 }
                 GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + (Vector3.up * 2);
@@ -440,8 +433,7 @@ public class Car07 : MonoBehaviour {
         }
 
         public void OnTriggerEnter (Collider disparador) {
-                string paso;
-                paso = disparador.gameObject.name;
+                string paso = disparador.gameObject.name;
                 print (paso);
                 if (paso == "triggerSalida") {
                         Destroy(GameObject.Find("triggerSalida"));
@@ -607,25 +599,22 @@ public class Car07 : MonoBehaviour {
         }
 
         public void ActualizaModeloRuedas () {
-                Vector3 saetLocation;
                 bloqueo = false;
                 anguloDireccion = GameObject.Find("gizmoRueda0").transform.localEulerAngles;
                 anguloDireccion.y = posVolante * (anguloGiroBajaVel - ((miVelocidadRelativa/velocidadMaxima) * anguloGiroBajaVel));
                 Rueda0.transform.localEulerAngles = anguloDireccion;
                 Rueda1.transform.localEulerAngles = anguloDireccion;
-                float ggg = anguloDireccion.y * 4;
                 Vector3 uuu = transform.FindChild("volantePlano").transform.localEulerAngles;
-                uuu.z = ggg;
+                uuu.z = anguloDireccion.y * 4;
                 transform.FindChild("volantePlano").transform.localEulerAngles = uuu;
-                saetLocation = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
+                Vector3 saetLocation = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
                 GameObject.Find("WheelFL.2").transform.Rotate(saetLocation);
                 GameObject.Find("WheelFR.2").transform.Rotate(saetLocation);
                 if (!(relativeVelocity.z <= 5 || posAcelerador != -1)) bloqueo = true; else {
                         GameObject.Find("WheelRL.2").transform.Rotate(saetLocation);
                         GameObject.Find("WheelRR.2").transform.Rotate(saetLocation);
                 }
-                float aa;
-                aa = 0;
+                float aa = 0;
                 RaycastHit ab;
                 wheel = GameObject.Find("gizmoRueda0").GetComponent<WheelCollider>();
                 if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out ab, ruedaRadio + desplaza)) {
@@ -641,10 +630,8 @@ public class Car07 : MonoBehaviour {
                         aa = desplaza;
                 }
                 if (@global.coche == 1 && flipCam == -1) {
-                        float lll;
-                        lll = 1.16f + (aa/5);
                         Vector3 kkk = cam2.transform.localPosition;
-                        kkk.y = lll;
+                        kkk.y = 1.16f + (aa/5);
                         cam2.transform.localPosition = kkk;
                 }
                 GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + -wheel.transform.up * aa - wheel.transform.right * ((desplaza - aa) * 0.3f);
@@ -790,8 +777,7 @@ public class Car07 : MonoBehaviour {
         }
 
         public void UpdateDrag () {
-                Vector3 nuevoDrag;
-                nuevoDrag = new Vector3(-relativeVelocity.x * Mathf.Abs(relativeVelocity.x), -relativeVelocity.y * Mathf.Abs(relativeVelocity.y), -relativeVelocity.z * Mathf.Abs(relativeVelocity.z));
+                Vector3 nuevoDrag = new Vector3(-relativeVelocity.x * Mathf.Abs(relativeVelocity.x), -relativeVelocity.y * Mathf.Abs(relativeVelocity.y), -relativeVelocity.z * Mathf.Abs(relativeVelocity.z));
                 nuevoDrag = Vector3.Scale(dragMultiplier, nuevoDrag);
                 nuevoDrag.x *= (velocidadMaxima/relativeVelocity.magnitude);
                 if (!(Mathf.Abs(relativeVelocity.x) >= 5)) nuevoDrag.x = -relativeVelocity.x * dragMultiplier.x;
@@ -827,8 +813,7 @@ public class Car07 : MonoBehaviour {
         }
 
         public void AplicaEmpuje () {
-                float factorChapuza;
-                factorChapuza = 1.3f;
+                float factorChapuza = 1.3f;
                 FuerzaAceleracion = 0;
                 FuerzaFrenada = 0;
                 if (Mathf.Sign(relativeVelocity.z) == Mathf.Sign(posAcelerador)) FuerzaAceleracion = Mathf.Sign(posAcelerador) * currentEnginePower * rigidbody.mass * factorChapuza; else FuerzaFrenada = Mathf.Sign(posAcelerador) * engineForceValues[0] * rigidbody.mass * 1.6f;
@@ -1008,10 +993,8 @@ public class Car07 : MonoBehaviour {
         }
 
         public void proporcionesPantalla() {
-                float prop_A;
-                float prop_B;
-                prop_A = Screen.width * 1.0f;
-                prop_B = Screen.height * 1.0f;
+                float prop_A = Screen.width;
+                float prop_B = Screen.height;
                 coefH = 1 + ((prop_A - 1280) / 1280);
                 coefV = 1 + ((prop_B - 720) / 720);
                 Rect mascara = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
