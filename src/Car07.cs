@@ -239,9 +239,9 @@ public class Car07 : MonoBehaviour {
         }
 
         public void azar() {
-                int ca = (int)Random.Range(2f, 5.9f);
-                if (!object.Equals(ca, coches[0]) && !object.Equals(ca, coches[1]) && ca != @global.coche) {
-                        coches[iC] = ca;
+                int candidato = (int)Random.Range(2f, 5.9f);
+                if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != @global.coche) {
+                        coches[iC] = candidato;
                         iC ++;
                 }
         }
@@ -354,14 +354,14 @@ public class Car07 : MonoBehaviour {
                                 if (!(inclinacion >= inclinaCam)) inclinaCam -= 0.5f;
                                 if (!(inclinaCam >= -10)) inclinaCam = -10;
                         }
-                        Quaternion ttCam = cam2.transform.localRotation;
-                        Vector3 vvCam = ttCam.eulerAngles;
-                        vvCam.z = -inclinaCam;
-                        ttCam.eulerAngles = vvCam;
-                        cam2.transform.localRotation = ttCam;
-                        Vector3 ffCam = cam2.transform.localPosition;
-                        ffCam.z = -0.4f + (-0.2f * (relativeVelocity.z/30));
-                        cam2.transform.localPosition = ffCam;
+                        Quaternion rotacionCam = cam2.transform.localRotation;
+                        Vector3 angulosCam = rotacionCam.eulerAngles;
+                        angulosCam.z = -inclinaCam;
+                        rotacionCam.eulerAngles = angulosCam;
+                        cam2.transform.localRotation = rotacionCam;
+                        Vector3 posicionCam = cam2.transform.localPosition;
+                        posicionCam.z = -0.4f + (-0.2f * (relativeVelocity.z/30));
+                        cam2.transform.localPosition = posicionCam;
                 }
                 if (controlCLenta) {
                         camaraLenta += Time.deltaTime;
@@ -397,8 +397,8 @@ public class Car07 : MonoBehaviour {
                 }
                 ActualizaModeloRuedas();
                 if (!controlCLenta) {
-                        float hh = rmiVelocidadRelativa - miVelocidadRelativa;
-                        if (!(hh <= 20)) disparaCamaraLenta();
+                        float deceleracion = rmiVelocidadRelativa - miVelocidadRelativa;
+                        if (!(deceleracion <= 20)) disparaCamaraLenta();
                 }
                 GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + (Vector3.up * 2);
         }
@@ -466,11 +466,11 @@ public class Car07 : MonoBehaviour {
                         }
                         if (vuelta < 4) GameObject.Find("tvueltas").guiText.text = @global.mensaje05 + vuelta + "/3"; else GameObject.Find("tvueltas").guiText.text = "FINISH";
                 }
-                string ordinario1 = paso.Substring(0, 3);
-                string ordinario2 = paso.Substring(3, 2);
-                if (ordinario1 == "way") {
+                string prefijo = paso.Substring(0, 3);
+                string numeroPunto = paso.Substring(3, 2);
+                if (prefijo == "way") {
                         acumulado += 1;
-                        mipunto = int.Parse(ordinario2);
+                        mipunto = int.Parse(numeroPunto);
                         Vector3 rivalYo = GameObject.Find("GUIrivalYo").transform.position;
                         rivalYo.x = 0.83f + (acumulado * 0.00042857142f);
                         GameObject.Find("GUIrivalYo").transform.position = rivalYo;
@@ -567,8 +567,8 @@ public class Car07 : MonoBehaviour {
         }
 
         public void OnCollisionEnter (Collision colisionador) {
-                string which = colisionador.gameObject.name.Substring(0, 3);
-                if (!(colisionador.relativeVelocity.magnitude <= 30 || which != "Riv")) disparaCamaraLenta();
+                string prefijo = colisionador.gameObject.name.Substring(0, 3);
+                if (!(colisionador.relativeVelocity.magnitude <= 30 || prefijo != "Riv")) disparaCamaraLenta();
         }
 
         public void disparaCamaraLenta () {
@@ -604,87 +604,87 @@ public class Car07 : MonoBehaviour {
                 anguloDireccion.y = posVolante * (anguloGiroBajaVel - ((miVelocidadRelativa/velocidadMaxima) * anguloGiroBajaVel));
                 Rueda0.transform.localEulerAngles = anguloDireccion;
                 Rueda1.transform.localEulerAngles = anguloDireccion;
-                Vector3 uuu = transform.FindChild("volantePlano").transform.localEulerAngles;
-                uuu.z = anguloDireccion.y * 4;
-                transform.FindChild("volantePlano").transform.localEulerAngles = uuu;
-                Vector3 saetLocation = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
-                GameObject.Find("WheelFL.2").transform.Rotate(saetLocation);
-                GameObject.Find("WheelFR.2").transform.Rotate(saetLocation);
+                Vector3 giroVolante = transform.FindChild("volantePlano").transform.localEulerAngles;
+                giroVolante.z = anguloDireccion.y * 4;
+                transform.FindChild("volantePlano").transform.localEulerAngles = giroVolante;
+                Vector3 giroRueda = Vector3.right * (relativeVelocity.z * 1.9f * Time.deltaTime * 57.29578f);
+                GameObject.Find("WheelFL.2").transform.Rotate(giroRueda);
+                GameObject.Find("WheelFR.2").transform.Rotate(giroRueda);
                 if (!(relativeVelocity.z <= 5 || posAcelerador != -1)) bloqueo = true; else {
-                        GameObject.Find("WheelRL.2").transform.Rotate(saetLocation);
-                        GameObject.Find("WheelRR.2").transform.Rotate(saetLocation);
+                        GameObject.Find("WheelRL.2").transform.Rotate(giroRueda);
+                        GameObject.Find("WheelRR.2").transform.Rotate(giroRueda);
                 }
-                float aa = 0;
-                RaycastHit ab;
+                float suspension = 0;
+                RaycastHit hit;
                 wheel = GameObject.Find("gizmoRueda0").GetComponent<WheelCollider>();
-                if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out ab, ruedaRadio + desplaza)) {
-                        aa = ab.distance - ruedaRadio;
-                        if (!(aa <= desplaza)) aa = desplaza;
-                        if (!(aa >= -desplaza)) aa = -desplaza;
-                        wheelVelo = rigidbody.GetPointVelocity(ab.point);
+                if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza)) {
+                        suspension = hit.distance - ruedaRadio;
+                        if (!(suspension <= desplaza)) suspension = desplaza;
+                        if (!(suspension >= -desplaza)) suspension = -desplaza;
+                        wheelVelo = rigidbody.GetPointVelocity(hit.point);
                         groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
-                        contactoSuelo = ab.point;
-                        if (juego && !controlCLenta) huellas0(ab);
+                        contactoSuelo = hit.point;
+                        if (juego && !controlCLenta) huellas0(hit);
                 } else {
                         if (lastSkidmark0 != -1) lastSkidmark0 = -1;
-                        aa = desplaza;
+                        suspension = desplaza;
                 }
                 if (@global.coche == 1 && flipCam == -1) {
-                        Vector3 kkk = cam2.transform.localPosition;
-                        kkk.y = 1.16f + (aa/5);
-                        cam2.transform.localPosition = kkk;
+                        Vector3 posicionCam = cam2.transform.localPosition;
+                        posicionCam.y = 1.16f + (suspension/5);
+                        cam2.transform.localPosition = posicionCam;
                 }
-                GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + -wheel.transform.up * aa - wheel.transform.right * ((desplaza - aa) * 0.3f);
+                GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + -wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
                 wheel = GameObject.Find("gizmoRueda1").GetComponent<WheelCollider>();
-                if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out ab, ruedaRadio + desplaza)) {
-                        aa = ab.distance - ruedaRadio;
-                        if (!(aa <= desplaza)) aa = desplaza;
-                        if (!(aa >= -desplaza)) aa = -desplaza;
-                        wheelVelo = rigidbody.GetPointVelocity(ab.point);
+                if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out hit, ruedaRadio + desplaza)) {
+                        suspension = hit.distance - ruedaRadio;
+                        if (!(suspension <= desplaza)) suspension = desplaza;
+                        if (!(suspension >= -desplaza)) suspension = -desplaza;
+                        wheelVelo = rigidbody.GetPointVelocity(hit.point);
                         groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
-                        contactoSuelo = ab.point;
-                        if (juego && !controlCLenta) huellas1(ab);
+                        contactoSuelo = hit.point;
+                        if (juego && !controlCLenta) huellas1(hit);
                 } else {
                         if (lastSkidmark1 != -1) lastSkidmark1 = -1;
-                        aa = desplaza;
+                        suspension = desplaza;
                 }
-                GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + -wheel.transform.up * aa + wheel.transform.right * ((desplaza - aa) * 0.3f);
+                GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + -wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
                 wheel = GameObject.Find("gizmoRueda2").GetComponent<WheelCollider>();
-                if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out ab, ruedaRadio + desplaza)) {
-                        aa = ab.distance - ruedaRadio;
-                        if (!(aa <= desplaza)) aa = desplaza;
-                        if (!(aa >= -desplaza)) aa = -desplaza;
-                        wheelVelo = rigidbody.GetPointVelocity(ab.point);
+                if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out hit, ruedaRadio + desplaza)) {
+                        suspension = hit.distance - ruedaRadio;
+                        if (!(suspension <= desplaza)) suspension = desplaza;
+                        if (!(suspension >= -desplaza)) suspension = -desplaza;
+                        wheelVelo = rigidbody.GetPointVelocity(hit.point);
                         groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
-                        contactoSuelo = ab.point;
-                        if ((ab.transform.gameObject.name == "Terreno")) derrapeTipo = 1; else derrapeTipo = 2;
-                        if (juego && !controlCLenta) huellas2(ab);
+                        contactoSuelo = hit.point;
+                        if ((hit.transform.gameObject.name == "Terreno")) derrapeTipo = 1; else derrapeTipo = 2;
+                        if (juego && !controlCLenta) huellas2(hit);
                 } else {
                         if (lastSkidmark2 != -1) {
                                 lastSkidmark2 = -1;
                                 sound.Skid(false, 0);
                         }
-                        aa = desplaza;
+                        suspension = desplaza;
                 }
-                GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + -wheel.transform.up * aa - wheel.transform.right * ((desplaza - aa) * 0.3f);
+                GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + -wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
                 wheel = GameObject.Find("gizmoRueda3").GetComponent<WheelCollider>();
-                if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out ab, ruedaRadio + desplaza)) {
-                        aa = ab.distance - ruedaRadio;
-                        if (!(aa <= desplaza)) aa = desplaza;
-                        if (!(aa >= -desplaza)) aa = -desplaza;
-                        wheelVelo = rigidbody.GetPointVelocity(ab.point);
+                if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out hit, ruedaRadio + desplaza)) {
+                        suspension = hit.distance - ruedaRadio;
+                        if (!(suspension <= desplaza)) suspension = desplaza;
+                        if (!(suspension >= -desplaza)) suspension = -desplaza;
+                        wheelVelo = rigidbody.GetPointVelocity(hit.point);
                         groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
-                        contactoSuelo = ab.point;
-                        if ((ab.transform.gameObject.name == "Terreno")) derrapeTipo = 1; else derrapeTipo = 2;
-                        if (juego && !controlCLenta) huellas3(ab);
+                        contactoSuelo = hit.point;
+                        if ((hit.transform.gameObject.name == "Terreno")) derrapeTipo = 1; else derrapeTipo = 2;
+                        if (juego && !controlCLenta) huellas3(hit);
                 } else {
                         if (lastSkidmark3 != -1) {
                                 lastSkidmark3 = -1;
                                 sound.Skid(false, 0);
                         }
-                        aa = desplaza;
+                        suspension = desplaza;
                 }
-                GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + -wheel.transform.up * aa + wheel.transform.right * ((desplaza - aa) * 0.3f);
+                GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + -wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
         }
 
         public void huellas0 (RaycastHit hit) {
@@ -993,10 +993,10 @@ public class Car07 : MonoBehaviour {
         }
 
         public void proporcionesPantalla() {
-                float prop_A = Screen.width;
-                float prop_B = Screen.height;
-                coefH = 1 + ((prop_A - 1280) / 1280);
-                coefV = 1 + ((prop_B - 720) / 720);
+                float ancho = Screen.width;
+                float alto = Screen.height;
+                coefH = 1 + ((ancho - 1280) / 1280);
+                coefV = 1 + ((alto - 720) / 720);
                 Rect mascara = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
                 mascara.width = 1280 * coefH;
                 mascara.height = 720 * coefV;
