@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public partial class Car08 : MonoBehaviour
@@ -245,7 +244,7 @@ public partial class Car08 : MonoBehaviour
 	{
 		int x;
 		x = (int) UnityEngine.Random.Range(2, 5.9f);
-		if (!RuntimeServices.EqualityOperator(x, coches[0]) && !RuntimeServices.EqualityOperator(x, coches[1]) && x != global.coche) {
+		if (!object.Equals(x, coches[0]) && !object.Equals(x, coches[1]) && x != global.coche) {
 			coches[iC] = x;
 			iC++;
 		}
@@ -253,94 +252,94 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void actualizaRivales ()
 	{
-		if (RuntimeServices.EqualityOperator(coches[0], 2)) {
+		if (object.Equals(coches[0], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 3)) {
+		if (object.Equals(coches[0], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 4)) {
+		if (object.Equals(coches[0], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 5)) {
+		if (object.Equals(coches[0], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 2)) {
+		if (object.Equals(coches[1], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 3)) {
+		if (object.Equals(coches[1], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 4)) {
+		if (object.Equals(coches[1], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 5)) {
+		if (object.Equals(coches[1], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 2)) {
+		if (object.Equals(coches[2], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 3)) {
+		if (object.Equals(coches[2], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 4)) {
+		if (object.Equals(coches[2], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 5)) {
+		if (object.Equals(coches[2], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 2) && !RuntimeServices.EqualityOperator(coches[1], 2) && !RuntimeServices.EqualityOperator(coches[2], 2)) UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 3) && !RuntimeServices.EqualityOperator(coches[1], 3) && !RuntimeServices.EqualityOperator(coches[2], 3)) UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 4) && !RuntimeServices.EqualityOperator(coches[1], 4) && !RuntimeServices.EqualityOperator(coches[2], 4)) UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 5) && !RuntimeServices.EqualityOperator(coches[1], 5) && !RuntimeServices.EqualityOperator(coches[2], 5)) UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
+		if (!object.Equals(coches[0], 2) && !object.Equals(coches[1], 2) && !object.Equals(coches[2], 2)) UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
+		if (!object.Equals(coches[0], 3) && !object.Equals(coches[1], 3) && !object.Equals(coches[2], 3)) UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
+		if (!object.Equals(coches[0], 4) && !object.Equals(coches[1], 4) && !object.Equals(coches[2], 4)) UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
+		if (!object.Equals(coches[0], 5) && !object.Equals(coches[1], 5) && !object.Equals(coches[2], 5)) UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 	}
 	
 	public virtual void OnGUI ()
@@ -452,10 +451,8 @@ public partial class Car08 : MonoBehaviour
 			}
 			StartCoroutine(finalizaJuego());
 		}
-		string _punto;
-		string _numero;
-		_punto = _TriggerName.Substring(0, 3);
-		_numero = _TriggerName.Substring(3, 2);
+		string _punto = _TriggerName.Substring(0, 3);
+		string _numero = _TriggerName.Substring(3, 2);
 		if (_punto == "way") {
 			mipunto = int.Parse(_numero);
 			float x = 0.83f + (mipunto - 1) * 0.0035714286f;

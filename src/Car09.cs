@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
@@ -364,7 +363,7 @@ public partial class Car09 : MonoBehaviour
 	public virtual void azar()
 	{
 		int candidato = (int)UnityEngine.Random.Range(2f, 5.9f);
-		if (!RuntimeServices.EqualityOperator(candidato, coches[0]) && !RuntimeServices.EqualityOperator(candidato, coches[1]) && candidato != global.coche)
+		if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != global.coche)
 		{
 			coches[iC] = candidato;
 			iC++;
@@ -373,7 +372,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void actualizaRivales()
 	{
-		if (RuntimeServices.EqualityOperator(coches[0], 2))
+		if (object.Equals(coches[0], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -381,7 +380,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 3))
+		if (object.Equals(coches[0], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -389,7 +388,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 4))
+		if (object.Equals(coches[0], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -397,7 +396,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 5))
+		if (object.Equals(coches[0], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -405,7 +404,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 2))
+		if (object.Equals(coches[1], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -413,7 +412,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 3))
+		if (object.Equals(coches[1], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -421,7 +420,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 4))
+		if (object.Equals(coches[1], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -429,7 +428,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 5))
+		if (object.Equals(coches[1], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -437,7 +436,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 2))
+		if (object.Equals(coches[2], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -445,7 +444,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 3))
+		if (object.Equals(coches[2], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -453,7 +452,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 4))
+		if (object.Equals(coches[2], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -461,7 +460,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 5))
+		if (object.Equals(coches[2], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -469,19 +468,19 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 2) && !RuntimeServices.EqualityOperator(coches[1], 2) && !RuntimeServices.EqualityOperator(coches[2], 2))
+		if (!object.Equals(coches[0], 2) && !object.Equals(coches[1], 2) && !object.Equals(coches[2], 2))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 3) && !RuntimeServices.EqualityOperator(coches[1], 3) && !RuntimeServices.EqualityOperator(coches[2], 3))
+		if (!object.Equals(coches[0], 3) && !object.Equals(coches[1], 3) && !object.Equals(coches[2], 3))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 4) && !RuntimeServices.EqualityOperator(coches[1], 4) && !RuntimeServices.EqualityOperator(coches[2], 4))
+		if (!object.Equals(coches[0], 4) && !object.Equals(coches[1], 4) && !object.Equals(coches[2], 4))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 5) && !RuntimeServices.EqualityOperator(coches[1], 5) && !RuntimeServices.EqualityOperator(coches[2], 5))
+		if (!object.Equals(coches[0], 5) && !object.Equals(coches[1], 5) && !object.Equals(coches[2], 5))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 		}
