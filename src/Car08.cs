@@ -89,8 +89,8 @@ public partial class Car08 : MonoBehaviour
 	private float desplaza;
 	public void Awake ()
 	{
-		int x = PlayerPrefs.GetInt("salvado08");
-		if (x != 1 && !fantasmaEnLinea()) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
+		int salvado = PlayerPrefs.GetInt("salvado08");
+		if (salvado != 1 && !fantasmaEnLinea()) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
 		coches = new int[3];
 		iC = 0;
 		while (true) {
@@ -242,10 +242,10 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void azar ()
 	{
-		int x;
-		x = (int) UnityEngine.Random.Range(2, 5.9f);
-		if (!object.Equals(x, coches[0]) && !object.Equals(x, coches[1]) && x != global.coche) {
-			coches[iC] = x;
+		int candidato;
+		candidato = (int) UnityEngine.Random.Range(2, 5.9f);
+		if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != global.coche) {
+			coches[iC] = candidato;
 			iC++;
 		}
 	}
@@ -344,16 +344,16 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void OnGUI ()
 	{
-		float x = Screen.width * 0.91f - 100 * coefH;
-		float y = 0;
-		float z = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
-		GUIUtility.RotateAroundPivot(z, new Vector2(x + 100 * coefH, y + 100 * coefV));
-		GUI.DrawTexture(new Rect(x, y, 200 * coefH, 200 * coefV), puntero);
+		float punteroX = Screen.width * 0.91f - 100 * coefH;
+		float punteroY = 0;
+		float anguloAguja = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
+		GUIUtility.RotateAroundPivot(anguloAguja, new Vector2(punteroX + 100 * coefH, punteroY + 100 * coefV));
+		GUI.DrawTexture(new Rect(punteroX, punteroY, 200 * coefH, 200 * coefV), puntero);
 		if (juego) {
-			float x2 = -0.2f + (global.crono / cronoNivel) * 0.2f;
-			if (! (x2 <= 0)) x2 = 0;
+			float barra = -0.2f + (global.crono / cronoNivel) * 0.2f;
+			if (! (barra <= 0)) barra = 0;
 			Vector3 _pos = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			_pos.x = x2;
+			_pos.x = barra;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = _pos;
 			string textoCrono = global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
@@ -363,14 +363,14 @@ public partial class Car08 : MonoBehaviour
 	public virtual void Update ()
 	{
 		if (flipCam == -1) {
-			float z = transform.rotation.eulerAngles.z;
-			if (! (z <= 0) && ! (z >= 180)) {
-				if (! (z <= inclinaCam)) inclinaCam += 0.5f;
+			float inclinacion = transform.rotation.eulerAngles.z;
+			if (! (inclinacion <= 0) && ! (inclinacion >= 180)) {
+				if (! (inclinacion <= inclinaCam)) inclinaCam += 0.5f;
 				if (! (inclinaCam <= 10)) inclinaCam = 10;
 			}
-			if (! (z >= 360) && ! (z <= 180)) {
-				z -= 360;
-				if (! (z >= inclinaCam)) inclinaCam -= 0.5f;
+			if (! (inclinacion >= 360) && ! (inclinacion <= 180)) {
+				inclinacion -= 360;
+				if (! (inclinacion >= inclinaCam)) inclinaCam -= 0.5f;
 				if (! (inclinaCam >= -10)) inclinaCam = -10;
 			}
 			Quaternion _localRotation = cam2.transform.localRotation;
@@ -426,8 +426,8 @@ public partial class Car08 : MonoBehaviour
 		}
 		ActualizaModeloRuedas();
 		if (! controlCLenta) {
-			float y = rmiVelocidadRelativa - miVelocidadRelativa;
-			if (! (y <= 20)) disparaCamaraLenta();
+			float deceleracion = rmiVelocidadRelativa - miVelocidadRelativa;
+			if (! (deceleracion <= 20)) disparaCamaraLenta();
 		}
 		GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + Vector3.up * 2;
 	}
@@ -455,9 +455,9 @@ public partial class Car08 : MonoBehaviour
 		string _numero = _TriggerName.Substring(3, 2);
 		if (_punto == "way") {
 			mipunto = int.Parse(_numero);
-			float x = 0.83f + (mipunto - 1) * 0.0035714286f;
+			float posicionRival = 0.83f + (mipunto - 1) * 0.0035714286f;
 			Vector3 _pos = GameObject.Find("GUIrivalYo").transform.position;
-			_pos.x = x;
+			_pos.x = posicionRival;
 			GameObject.Find("GUIrivalYo").transform.position = _pos;
 		}
 		switch (_TriggerName) {
@@ -575,11 +575,11 @@ public partial class Car08 : MonoBehaviour
 		Rueda0.transform.localEulerAngles = anguloDireccion;
 		Rueda1.transform.localEulerAngles = anguloDireccion;
 		Vector3 _eulerAngles;
-		float idc;
+		float suspension;
 		RaycastHit hit;
-		float z = anguloDireccion.y * 4;
+		float giroVolante = anguloDireccion.y * 4;
 		Vector3 _localEulerAngles = transform.FindChild("volantePlano").transform.localEulerAngles;
-		_localEulerAngles.z = z;
+		_localEulerAngles.z = giroVolante;
 		transform.FindChild("volantePlano").transform.localEulerAngles = _localEulerAngles;
 		_eulerAngles = (Vector3.right * (relativeVelocity.z * 1.9f) * Time.deltaTime * 57.29578f);
 		GameObject.Find("WheelFL.2").transform.Rotate(_eulerAngles);
@@ -588,46 +588,46 @@ public partial class Car08 : MonoBehaviour
 			GameObject.Find("WheelRL.2").transform.Rotate(_eulerAngles);
 			GameObject.Find("WheelRR.2").transform.Rotate(_eulerAngles);
 		}
-		idc = 0;
+		suspension = 0;
 		hit = default(RaycastHit);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
 			if (juego && ! controlCLenta) huellas0(hit);
 		} else {
 			if (lastSkidmark0 != -1) lastSkidmark0 = -1;
-			idc = desplaza;
+			suspension = desplaza;
 		}
 		if (global.coche == 1 && flipCam == -1) {
 			Vector3 _localPosition = cam2.transform.localPosition;
-			_localPosition.y = 1.16f + idc / 5;
+			_localPosition.y = 1.16f + suspension / 5;
 			cam2.transform.localPosition = _localPosition;
 		}
-		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + - wheel.transform.up * idc - wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda1").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
 			if (juego && ! controlCLenta) huellas1(hit);
 		} else {
 			if (lastSkidmark1 != -1) lastSkidmark1 = -1;
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + - wheel.transform.up * idc + wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda2").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
@@ -638,14 +638,14 @@ public partial class Car08 : MonoBehaviour
 				lastSkidmark2 = -1;
 				sound.Skid(false, 0);
 			}
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + - wheel.transform.up * idc - wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda3").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
@@ -656,9 +656,9 @@ public partial class Car08 : MonoBehaviour
 				lastSkidmark3 = -1;
 				sound.Skid(false, 0);
 			}
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + - wheel.transform.up * idc + wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
 	}
 	
 	public virtual void huellas0 (RaycastHit hit)
