@@ -5,12 +5,6 @@ public class entradaTactil06 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	private Car06 car;
-
-	public void Awake ()
-	{
-		car = (Car06)transform.GetComponent(typeof(Car06));
-	}
 
 	public void Start ()
 	{

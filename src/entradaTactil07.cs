@@ -4,11 +4,6 @@ public class entradaTactil07 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car07 car;
-	
-	void Awake(){
-		car = (Car07)transform.GetComponent(typeof(Car07));
-	}
 	
 	void Start()
 	{

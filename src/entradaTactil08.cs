@@ -4,11 +4,6 @@ public class entradaTactil08 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car08 car;
-	
-	void Awake(){
-		car = (Car08)transform.GetComponent(typeof(Car08));
-	}
 	
 	void Start()
 	{

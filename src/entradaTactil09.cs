@@ -4,11 +4,6 @@ public class entradaTactil09 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car09 car;
-	
-	void Awake(){
-		car = (Car09)transform.GetComponent(typeof(Car09));
-	}
 	
 	void Start()
 	{

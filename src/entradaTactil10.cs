@@ -4,11 +4,6 @@ public class entradaTactil10 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car10 car;
-	
-	void Awake(){
-		car = (Car10)transform.GetComponent(typeof(Car10));
-	}
 	
 	void Start()
 	{

@@ -4,11 +4,6 @@ public class entradaTactil11 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car11 car;
-	
-	void Awake(){
-		car = (Car11)transform.GetComponent(typeof(Car11));
-	}
 	
 	void Start()
 	{

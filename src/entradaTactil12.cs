@@ -4,11 +4,6 @@ public class entradaTactil12 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car12 car;
-	
-	void Awake(){
-		car = (Car12)transform.GetComponent(typeof(Car12));
-	}
 	
 	void Start()
 	{
