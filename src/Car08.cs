@@ -242,8 +242,7 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void azar ()
 	{
-		int candidato;
-		candidato = (int) UnityEngine.Random.Range(2, 5.9f);
+		int candidato = (int) UnityEngine.Random.Range(2, 5.9f);
 		if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != global.coche) {
 			coches[iC] = candidato;
 			iC++;
@@ -574,22 +573,19 @@ public partial class Car08 : MonoBehaviour
 		anguloDireccion.y = posVolante * (anguloGiroBajaVel - ((miVelocidadRelativa / velocidadMaxima) * anguloGiroBajaVel));
 		Rueda0.transform.localEulerAngles = anguloDireccion;
 		Rueda1.transform.localEulerAngles = anguloDireccion;
-		Vector3 _eulerAngles;
-		float suspension;
-		RaycastHit hit;
 		float giroVolante = anguloDireccion.y * 4;
 		Vector3 _localEulerAngles = transform.FindChild("volantePlano").transform.localEulerAngles;
 		_localEulerAngles.z = giroVolante;
 		transform.FindChild("volantePlano").transform.localEulerAngles = _localEulerAngles;
-		_eulerAngles = (Vector3.right * (relativeVelocity.z * 1.9f) * Time.deltaTime * 57.29578f);
+		Vector3 _eulerAngles = (Vector3.right * (relativeVelocity.z * 1.9f) * Time.deltaTime * 57.29578f);
 		GameObject.Find("WheelFL.2").transform.Rotate(_eulerAngles);
 		GameObject.Find("WheelFR.2").transform.Rotate(_eulerAngles);
 		if (! (relativeVelocity.z <= 5) && posAcelerador == -1) bloqueo = true; else {
 			GameObject.Find("WheelRL.2").transform.Rotate(_eulerAngles);
 			GameObject.Find("WheelRR.2").transform.Rotate(_eulerAngles);
 		}
-		suspension = 0;
-		hit = default(RaycastHit);
+		float suspension = 0;
+		RaycastHit hit;
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza)) {
 			suspension = hit.distance - ruedaRadio;
