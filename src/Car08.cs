@@ -1,7 +1,6 @@
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public partial class Car08 : MonoBehaviour
@@ -90,8 +89,8 @@ public partial class Car08 : MonoBehaviour
 	private float desplaza;
 	public void Awake ()
 	{
-		int x = PlayerPrefs.GetInt("salvado08");
-		if (x != 1 && !fantasmaEnLinea()) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
+		int salvado = PlayerPrefs.GetInt("salvado08");
+		if (salvado != 1 && !fantasmaEnLinea()) UnityEngine.Object.Destroy(GameObject.Find("enemigo"));
 		coches = new int[3];
 		iC = 0;
 		while (true) {
@@ -141,9 +140,8 @@ public partial class Car08 : MonoBehaviour
 		rmiVelocidadRelativa = 0;
 		GameObject.Find("luzFrenosA").renderer.enabled = false;
 		GameObject.Find("luzFrenosB").renderer.enabled = false;
-		float _width = 5 * coefH;
 		Rect _pinset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
-		_pinset.width = _width;
+		_pinset.width = 5 * coefH;
 		GameObject.Find("GUIrivalYo").guiTexture.pixelInset = _pinset;
 		_pinset = GameObject.Find("GUIrivalYo").guiTexture.pixelInset;
 		_pinset.height = 12 * coefV;
@@ -237,128 +235,124 @@ public partial class Car08 : MonoBehaviour
 		fSize = Mathf.CeilToInt(40 * coefH);
 		GameObject.Find("GUIcrono").guiText.fontSize = fSize;
 		mipunto = 1;
-		float _av = 0.83f + (mipunto - 1) * 0.0035714286f;
 		Vector3 _c = GameObject.Find("GUIrivalYo").transform.position;
-		_c.x = _av;
+		_c.x = 0.83f + (mipunto - 1) * 0.0035714286f;
 		GameObject.Find("GUIrivalYo").transform.position = _c;
 	}
 	
 	public virtual void azar ()
 	{
-		int x;
-		x = (int) UnityEngine.Random.Range(2, 5.9f);
-		if (!RuntimeServices.EqualityOperator(x, coches[0]) && !RuntimeServices.EqualityOperator(x, coches[1]) && x != global.coche) {
-			coches[iC] = x;
+		int candidato = (int) UnityEngine.Random.Range(2, 5.9f);
+		if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != global.coche) {
+			coches[iC] = candidato;
 			iC++;
 		}
 	}
 	
 	public virtual void actualizaRivales ()
 	{
-		if (RuntimeServices.EqualityOperator(coches[0], 2)) {
+		if (object.Equals(coches[0], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 3)) {
+		if (object.Equals(coches[0], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 4)) {
+		if (object.Equals(coches[0], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 5)) {
+		if (object.Equals(coches[0], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way07").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 2)) {
+		if (object.Equals(coches[1], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 3)) {
+		if (object.Equals(coches[1], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 4)) {
+		if (object.Equals(coches[1], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 5)) {
+		if (object.Equals(coches[1], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way14").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 2)) {
+		if (object.Equals(coches[2], 2)) {
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival01").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 3)) {
+		if (object.Equals(coches[2], 3)) {
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival02").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 4)) {
+		if (object.Equals(coches[2], 4)) {
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival03").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 5)) {
+		if (object.Equals(coches[2], 5)) {
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way21").transform.rotation;
 			GameObject.Find("Rival04").transform.Rotate(Vector3.up * 180, Space.Self);
 			GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
 			GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 2) && !RuntimeServices.EqualityOperator(coches[1], 2) && !RuntimeServices.EqualityOperator(coches[2], 2)) UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 3) && !RuntimeServices.EqualityOperator(coches[1], 3) && !RuntimeServices.EqualityOperator(coches[2], 3)) UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 4) && !RuntimeServices.EqualityOperator(coches[1], 4) && !RuntimeServices.EqualityOperator(coches[2], 4)) UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
-		if (!RuntimeServices.EqualityOperator(coches[0], 5) && !RuntimeServices.EqualityOperator(coches[1], 5) && !RuntimeServices.EqualityOperator(coches[2], 5)) UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
+		if (!object.Equals(coches[0], 2) && !object.Equals(coches[1], 2) && !object.Equals(coches[2], 2)) UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
+		if (!object.Equals(coches[0], 3) && !object.Equals(coches[1], 3) && !object.Equals(coches[2], 3)) UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
+		if (!object.Equals(coches[0], 4) && !object.Equals(coches[1], 4) && !object.Equals(coches[2], 4)) UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
+		if (!object.Equals(coches[0], 5) && !object.Equals(coches[1], 5) && !object.Equals(coches[2], 5)) UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 	}
 	
 	public virtual void OnGUI ()
 	{
-		float x = Screen.width * 0.91f - 100 * coefH;
-		float y = 0;
-		float z = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
-		GUIUtility.RotateAroundPivot(z, new Vector2(x + 100 * coefH, y + 100 * coefV));
-		GUI.DrawTexture(new Rect(x, y, 200 * coefH, 200 * coefV), puntero);
+		float punteroX = Screen.width * 0.91f - 100 * coefH;
+		float punteroY = 0;
+		float anguloAguja = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
+		GUIUtility.RotateAroundPivot(anguloAguja, new Vector2(punteroX + 100 * coefH, punteroY + 100 * coefV));
+		GUI.DrawTexture(new Rect(punteroX, punteroY, 200 * coefH, 200 * coefV), puntero);
 		if (juego) {
-			float x2 = -0.2f + (global.crono / cronoNivel) * 0.2f;
-			if (! (x2 <= 0)) x2 = 0;
-			var _x = x2;
+			float barra = -0.2f + (global.crono / cronoNivel) * 0.2f;
+			if (! (barra <= 0)) barra = 0;
 			Vector3 _pos = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			float _x2;
-			_pos.x = _x2 = _x;
+			_pos.x = barra;
 			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = _pos;
 			string textoCrono = global.crono.ToString();
 			GameObject.Find("GUIcrono").guiText.text = textoCrono.Substring(0, Mathf.Min(5, textoCrono.Length));
@@ -367,31 +361,27 @@ public partial class Car08 : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		bool rc = true;
 		if (flipCam == -1) {
-			float z;
-			z = transform.rotation.eulerAngles.z;
-			if (! (z <= 0) && ! (z >= 180)) {
-				if (! (z <= inclinaCam)) inclinaCam += 0.5f;
+			float inclinacion = transform.rotation.eulerAngles.z;
+			if (! (inclinacion <= 0) && ! (inclinacion >= 180)) {
+				if (! (inclinacion <= inclinaCam)) inclinaCam += 0.5f;
 				if (! (inclinaCam <= 10)) inclinaCam = 10;
 			}
-			if (! (z >= 360) && ! (z <= 180)) {
-				z -= 360;
-				if (! (z >= inclinaCam)) inclinaCam -= 0.5f;
+			if (! (inclinacion >= 360) && ! (inclinacion <= 180)) {
+				inclinacion -= 360;
+				if (! (inclinacion >= inclinaCam)) inclinaCam -= 0.5f;
 				if (! (inclinaCam >= -10)) inclinaCam = -10;
 			}
-			float rol = -inclinaCam;
 			Quaternion _localRotation = cam2.transform.localRotation;
 			Vector3 _eulerAngles = _localRotation.eulerAngles;
-			_eulerAngles.z = rol;
+			_eulerAngles.z = -inclinaCam;
 			_localRotation.eulerAngles = _eulerAngles;
 			cam2.transform.localRotation = _localRotation;
-			float _z2 = -0.4f - 0.2f * (relativeVelocity.z / 30);
 			Vector3 _localPosition = cam2.transform.localPosition;
-			_localPosition.z = _z2;
+			_localPosition.z = -0.4f - 0.2f * (relativeVelocity.z / 30);
 			cam2.transform.localPosition = _localPosition;
 		}
-		if (controlCLenta == rc) {
+		if (controlCLenta) {
 			camaraLenta += Time.deltaTime;
 			if (! (camaraLenta <= 0.5f)) {
 				GameObject.Find("GUIacelerador").guiTexture.enabled = true;
@@ -435,10 +425,8 @@ public partial class Car08 : MonoBehaviour
 		}
 		ActualizaModeloRuedas();
 		if (! controlCLenta) {
-			float y;
-			y = 0;
-			y = (rmiVelocidadRelativa - miVelocidadRelativa);
-			if (! (y <= 20)) disparaCamaraLenta();
+			float deceleracion = rmiVelocidadRelativa - miVelocidadRelativa;
+			if (! (deceleracion <= 20)) disparaCamaraLenta();
 		}
 		GameObject.Find("Nieve").transform.position = GameObject.Find("gizmoNieve").transform.position + Vector3.up * 2;
 	}
@@ -462,16 +450,13 @@ public partial class Car08 : MonoBehaviour
 			}
 			StartCoroutine(finalizaJuego());
 		}
-		string _punto;
-		string _numero;
-		_punto = _TriggerName.Substring(0, 3);
-		_numero = _TriggerName.Substring(3, 2);
+		string _punto = _TriggerName.Substring(0, 3);
+		string _numero = _TriggerName.Substring(3, 2);
 		if (_punto == "way") {
 			mipunto = int.Parse(_numero);
-			float x = 0.83f + (mipunto - 1) * 0.0035714286f;
+			float posicionRival = 0.83f + (mipunto - 1) * 0.0035714286f;
 			Vector3 _pos = GameObject.Find("GUIrivalYo").transform.position;
-			float _x;
-			_pos.x = _x = x;
+			_pos.x = posicionRival;
 			GameObject.Find("GUIrivalYo").transform.position = _pos;
 		}
 		switch (_TriggerName) {
@@ -588,63 +573,57 @@ public partial class Car08 : MonoBehaviour
 		anguloDireccion.y = posVolante * (anguloGiroBajaVel - ((miVelocidadRelativa / velocidadMaxima) * anguloGiroBajaVel));
 		Rueda0.transform.localEulerAngles = anguloDireccion;
 		Rueda1.transform.localEulerAngles = anguloDireccion;
-		Vector3 _eulerAngles;
-		float idc;
-		RaycastHit hit;
-		float z = anguloDireccion.y * 4;
+		float giroVolante = anguloDireccion.y * 4;
 		Vector3 _localEulerAngles = transform.FindChild("volantePlano").transform.localEulerAngles;
-		_localEulerAngles.z = z;
+		_localEulerAngles.z = giroVolante;
 		transform.FindChild("volantePlano").transform.localEulerAngles = _localEulerAngles;
-		_eulerAngles = (Vector3.right * (relativeVelocity.z * 1.9f) * Time.deltaTime * 57.29578f);
+		Vector3 _eulerAngles = (Vector3.right * (relativeVelocity.z * 1.9f) * Time.deltaTime * 57.29578f);
 		GameObject.Find("WheelFL.2").transform.Rotate(_eulerAngles);
 		GameObject.Find("WheelFR.2").transform.Rotate(_eulerAngles);
 		if (! (relativeVelocity.z <= 5) && posAcelerador == -1) bloqueo = true; else {
 			GameObject.Find("WheelRL.2").transform.Rotate(_eulerAngles);
 			GameObject.Find("WheelRR.2").transform.Rotate(_eulerAngles);
 		}
-		idc = 0;
-		hit = default(RaycastHit);
+		float suspension = 0;
+		RaycastHit hit;
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda0").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda0.transform.position, -Rueda0.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
 			if (juego && ! controlCLenta) huellas0(hit);
 		} else {
 			if (lastSkidmark0 != -1) lastSkidmark0 = -1;
-			idc = desplaza;
+			suspension = desplaza;
 		}
 		if (global.coche == 1 && flipCam == -1) {
-			float _y;
-			_y = (1.16f + idc / 5);
 			Vector3 _localPosition = cam2.transform.localPosition;
-			float _y2;
-			_localPosition.y = _y2 = _y;
+			_localPosition.y = 1.16f + suspension / 5;
 			cam2.transform.localPosition = _localPosition;
 		}
-		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + - wheel.transform.up * idc - wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelFL.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda1").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda1.transform.position, -Rueda1.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
 			if (juego && ! controlCLenta) huellas1(hit);
 		} else {
 			if (lastSkidmark1 != -1) lastSkidmark1 = -1;
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + - wheel.transform.up * idc + wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelFR.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda2").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda2.transform.position, -Rueda2.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
@@ -655,14 +634,14 @@ public partial class Car08 : MonoBehaviour
 				lastSkidmark2 = -1;
 				sound.Skid(false, 0);
 			}
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + - wheel.transform.up * idc - wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelRL.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension - wheel.transform.right * ((desplaza - suspension) * 0.3f);
 		wheel = (WheelCollider) GameObject.Find("gizmoRueda3").GetComponent(typeof(WheelCollider));
 		if (Physics.Raycast(Rueda3.transform.position, -Rueda3.transform.up, out hit, ruedaRadio + desplaza)) {
-			idc = hit.distance - ruedaRadio;
-			if (! (idc <= desplaza)) idc = desplaza;
-			if (! (idc >= -desplaza)) idc = -desplaza;
+			suspension = hit.distance - ruedaRadio;
+			if (! (suspension <= desplaza)) suspension = desplaza;
+			if (! (suspension >= -desplaza)) suspension = -desplaza;
 			wheelVelo = rigidbody.GetPointVelocity(hit.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
 			contactoSuelo = hit.point;
@@ -673,9 +652,9 @@ public partial class Car08 : MonoBehaviour
 				lastSkidmark3 = -1;
 				sound.Skid(false, 0);
 			}
-			idc = desplaza;
+			suspension = desplaza;
 		}
-		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + - wheel.transform.up * idc + wheel.transform.right * ((desplaza - idc) * 0.3f);
+		GameObject.Find("WheelRR.2").transform.position = wheel.transform.position + - wheel.transform.up * suspension + wheel.transform.right * ((desplaza - suspension) * 0.3f);
 	}
 	
 	public virtual void huellas0 (RaycastHit hit)
@@ -797,21 +776,20 @@ public partial class Car08 : MonoBehaviour
 	{
 		puedoConducir = false;
 		puedoGirar = false;
-		bool ic = true;
 		WheelCollider wc = (WheelCollider) Rueda0.collider;
 		if (wc.isGrounded) {
-			puedoGirar = ic;
-			puedoConducir = ic;
+			puedoGirar = true;
+			puedoConducir = true;
 		}
 		wc = (WheelCollider) Rueda1.collider;
 		if (wc.isGrounded) {
-			puedoGirar = ic;
-			puedoConducir = ic;
+			puedoGirar = true;
+			puedoConducir = true;
 		}
 		wc = (WheelCollider) Rueda2.collider;
-		if (wc.isGrounded) puedoConducir = ic;
+		if (wc.isGrounded) puedoConducir = true;
 		wc = (WheelCollider) Rueda3.collider;
-		if (wc.isGrounded) puedoConducir = ic;
+		if (wc.isGrounded) puedoConducir = true;
 	}
 	
 	public virtual void AplicaEmpuje ()
@@ -837,9 +815,7 @@ public partial class Car08 : MonoBehaviour
 			skidSmoke = (ParticleEmitter) skidmarks.GetComponentInChildren(typeof(ParticleEmitter));
 		} else Debug.Log("No se ha encontrado el objeto Skidmarks (huellas). No se dibujaran");
 		skidmarkTime = new float[4];
-		int i = 0;
-		float[] tempList2 = skidmarkTime;
-		for (int _x = tempList2.Length; i < _x; i++) tempList2[i] = 0;
+		for (int i = 0; i < skidmarkTime.Length; i++) skidmarkTime[i] = 0;
 	}
 	
 	public virtual void durmientes ()
@@ -983,19 +959,16 @@ public partial class Car08 : MonoBehaviour
 		float hig = Screen.height * 1.0f;
 		coefH = 1 + (wid - 1280) / 1280;
 		coefV = 1 + (hig - 720) / 720;
-		float _width = 1280 * coefH;
 		Rect _pinset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		_pinset.width = _width;
+		_pinset.width = 1280 * coefH;
 		GameObject.Find("mascaraMenu").guiTexture.pixelInset = _pinset;
-		float _height = 720 * coefV;
 		_pinset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;
-		_pinset.height = _height;
+		_pinset.height = 720 * coefV;
 		GameObject.Find("mascaraMenu").guiTexture.pixelInset = _pinset;
 		GameObject.Find("mascaraMenu").guiTexture.enabled = false;
 		coefH = Mathf.Round(coefH * 100f) / 100f;
 		coefV = Mathf.Round(coefV * 100f) / 100f;
-		if (coefH == coefV) {
-		} else if (! (coefH >= coefV)) coefV = coefH; else coefH = coefV;
+		if (! (coefH >= coefV)) coefV = coefH; else coefH = coefV;
 		fSize = Mathf.CeilToInt(70 * coefH);
 		GameObject.Find("siguiente").guiText.fontSize = fSize;
 	}

@@ -1,28 +1,22 @@
 using UnityEngine;
 
-public class entradaTactil08 : MonoBehaviour
+public class entradaTactil11 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car08 car;
-	
-	void Awake(){
-		car = (Car08)transform.GetComponent(typeof(Car08));
-	}
 	
 	void Start()
 	{
 		cam1.transform.position=transform.FindChild("gizmoCamaraOut").transform.position;
 		cam1.SetActive(true);
 		cam2.SetActive(false);
-		Car08.flipCam=1;
+		Car11.flipCam=1;
 	}
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car08.juego==estado)
-		if (Car08.controlCLenta==false)
+		if (Car11.juego)
+		if (Car11.controlCLenta==false)
 		GetPhone();
 	}
 	
@@ -39,7 +33,7 @@ public class entradaTactil08 : MonoBehaviour
 		{
 			if (GameObject.Find("GUIreset").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Application.LoadLevel("escena08");
+				Application.LoadLevel("escena11");
 			}
 
 			if (GameObject.Find("GUIexit").guiTexture.HitTest(Input.GetTouch(0).position))
@@ -47,22 +41,22 @@ public class entradaTactil08 : MonoBehaviour
 				Application.LoadLevel("escena00");
 			}
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Car08.flipCam*=-1;
+				Car11.flipCam*=-1;
 				
-				if (Car08.flipCam==-1){
+				if (Car11.flipCam==-1){
 					cam2.SetActive(true);
 					cam1.SetActive(false);
-					Car08.inclinaCam=0;
-					Car08.alejaCam=0;
+					Car11.inclinaCam=0;
+					Car11.alejaCam=0;
 					transform.FindChild("conductor").renderer.enabled=false;
   	 		 		transform.FindChild("casco").renderer.enabled=false;
 				}else{
 					cam1.SetActive(true);
 					cam2.SetActive(false);
-					Car08.inclinaCam=0;
-					Car08.alejaCam=0;
+					Car11.inclinaCam=0;
+					Car11.alejaCam=0;
 					cam1.transform.position=transform.FindChild("gizmoCamaraOut").transform.position;					transform.FindChild("conductor").renderer.enabled=true;
   	 		 		transform.FindChild("casco").renderer.enabled=true;
 				}			
@@ -73,20 +67,20 @@ public class entradaTactil08 : MonoBehaviour
 								
 			}
 			
-		Car08.posAcelerador=0;
+		Car11.posAcelerador=0;
 		if (Input.touchCount>0)
 			if (GameObject.Find("GUIacelerador").guiTexture.HitTest(Input.GetTouch(0).position))
 		{
-			Car08.posAcelerador=1;
+			Car11.posAcelerador=1;
 		}
 		
 		if (Input.touchCount>0)
 			if (GameObject.Find("GUIfreno").guiTexture.HitTest(Input.GetTouch(0).position))
 		{
-			Car08.posAcelerador=-1;
+			Car11.posAcelerador=-1;
 		}
 		
-		if (Car08.posAcelerador>=0){
+		if (Car11.posAcelerador>=0){
 			GameObject.Find("luzFrenosA").renderer.enabled=false;
 			GameObject.Find("luzFrenosB").renderer.enabled=false;
 		}else{
@@ -96,16 +90,13 @@ public class entradaTactil08 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)
 		visor=-0.33f;
 		
-		Car08.posVolante=visor*2.2f;
+		Car11.posVolante=visor*2.2f;
 		
 		}
 	

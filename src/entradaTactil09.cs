@@ -4,11 +4,6 @@ public class entradaTactil09 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car09 car;
-	
-	void Awake(){
-		car = (Car09)transform.GetComponent(typeof(Car09));
-	}
 	
 	void Start()
 	{
@@ -20,8 +15,7 @@ public class entradaTactil09 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car09.juego==estado)
+		if (Car09.juego)
 		if (Car09.controlCLenta==false)
 		GetPhone();
 	}
@@ -47,7 +41,7 @@ public class entradaTactil09 : MonoBehaviour
 				Application.LoadLevel("escena00");
 			}
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car09.flipCam*=-1;
 				
@@ -96,10 +90,7 @@ public class entradaTactil09 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)

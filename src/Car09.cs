@@ -1,26 +1,21 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
 [Serializable]
 public partial class Car09 : MonoBehaviour
 {
-	[NonSerialized]
 	public static bool juego = true;
 
-	[NonSerialized]
 	public static int mipunto;
 
 	private float ruedaRadio = 0.4f;
 
 	private bool humo;
 
-	[NonSerialized]
 	public static bool cronoFunciona;
 
-	[NonSerialized]
 	public static int derrapeTipo;
 
 	private float cronoNivel;
@@ -41,15 +36,12 @@ public partial class Car09 : MonoBehaviour
 
 	private float camaraLenta;
 
-	[NonSerialized]
 	public static bool controlCLenta;
 
 	private bool aCampeonato;
 
-	[NonSerialized]
 	public static float posAcelerador;
 
-	[NonSerialized]
 	public static float posVolante;
 
 	public Vector3 dragMultiplier = new Vector3(1.5f, 1.5f, 1f);
@@ -132,7 +124,6 @@ public partial class Car09 : MonoBehaviour
 
 	public Texture puntero;
 
-	[NonSerialized]
 	public static float miVelocidadRelativa;
 
 	private float rmiVelocidadRelativa;
@@ -183,13 +174,10 @@ public partial class Car09 : MonoBehaviour
 
 	public GameObject cam2;
 
-	[NonSerialized]
 	public static float inclinaCam;
 
-	[NonSerialized]
 	public static float alejaCam;
 
-	[NonSerialized]
 	public static int flipCam = 1;
 
 	private int alturaCam;
@@ -375,7 +363,7 @@ public partial class Car09 : MonoBehaviour
 	public virtual void azar()
 	{
 		int candidato = (int)UnityEngine.Random.Range(2f, 5.9f);
-		if (!RuntimeServices.EqualityOperator(candidato, coches[0]) && !RuntimeServices.EqualityOperator(candidato, coches[1]) && candidato != global.coche)
+		if (!object.Equals(candidato, coches[0]) && !object.Equals(candidato, coches[1]) && candidato != global.coche)
 		{
 			coches[iC] = candidato;
 			iC++;
@@ -384,7 +372,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void actualizaRivales()
 	{
-		if (RuntimeServices.EqualityOperator(coches[0], 2))
+		if (object.Equals(coches[0], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -392,7 +380,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 3))
+		if (object.Equals(coches[0], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -400,7 +388,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 4))
+		if (object.Equals(coches[0], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -408,7 +396,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[0], 5))
+		if (object.Equals(coches[0], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way07").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way07").transform.rotation;
@@ -416,7 +404,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 2))
+		if (object.Equals(coches[1], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -424,7 +412,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 3))
+		if (object.Equals(coches[1], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -432,7 +420,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 4))
+		if (object.Equals(coches[1], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -440,7 +428,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[1], 5))
+		if (object.Equals(coches[1], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way14").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way14").transform.rotation;
@@ -448,7 +436,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 2))
+		if (object.Equals(coches[2], 2))
 		{
 			GameObject.Find("Rival01").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival01").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -456,7 +444,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival01").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 3))
+		if (object.Equals(coches[2], 3))
 		{
 			GameObject.Find("Rival02").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival02").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -464,7 +452,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival02").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 4))
+		if (object.Equals(coches[2], 4))
 		{
 			GameObject.Find("Rival03").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival03").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -472,7 +460,7 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival03").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (RuntimeServices.EqualityOperator(coches[2], 5))
+		if (object.Equals(coches[2], 5))
 		{
 			GameObject.Find("Rival04").transform.position = GameObject.Find("way21").transform.position;
 			GameObject.Find("Rival04").transform.rotation = GameObject.Find("way21").transform.rotation;
@@ -480,19 +468,19 @@ public partial class Car09 : MonoBehaviour
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().velocity = Vector3.zero;
 			GameObject.Find("Rival04").GetComponent<Rigidbody>().angularVelocity = Vector3.zero;
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 2) && !RuntimeServices.EqualityOperator(coches[1], 2) && !RuntimeServices.EqualityOperator(coches[2], 2))
+		if (!object.Equals(coches[0], 2) && !object.Equals(coches[1], 2) && !object.Equals(coches[2], 2))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 3) && !RuntimeServices.EqualityOperator(coches[1], 3) && !RuntimeServices.EqualityOperator(coches[2], 3))
+		if (!object.Equals(coches[0], 3) && !object.Equals(coches[1], 3) && !object.Equals(coches[2], 3))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 4) && !RuntimeServices.EqualityOperator(coches[1], 4) && !RuntimeServices.EqualityOperator(coches[2], 4))
+		if (!object.Equals(coches[0], 4) && !object.Equals(coches[1], 4) && !object.Equals(coches[2], 4))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
 		}
-		if (!RuntimeServices.EqualityOperator(coches[0], 5) && !RuntimeServices.EqualityOperator(coches[1], 5) && !RuntimeServices.EqualityOperator(coches[2], 5))
+		if (!object.Equals(coches[0], 5) && !object.Equals(coches[1], 5) && !object.Equals(coches[2], 5))
 		{
 			UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
 		}
@@ -500,7 +488,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float punteroX = (float)Screen.width * 0.91f - 100f * coefH;
+		float punteroX = Screen.width * 0.91f - 100f * coefH;
 		float punteroY = 0f;
 		float anguloAguja = Mathf.Abs(miVelocidadRelativa / velocidadMaxima * 180f);
 		GUIUtility.RotateAroundPivot(anguloAguja, new Vector2(punteroX + 100f * coefH, punteroY + 100f * coefV));
@@ -550,7 +538,7 @@ public partial class Car09 : MonoBehaviour
 			}
 			Quaternion rotacionCam = cam2.transform.localRotation;
 			Vector3 angulosCam = rotacionCam.eulerAngles;
-			angulosCam.z = 0f - inclinaCam;
+			angulosCam.z = -inclinaCam;
 			rotacionCam.eulerAngles = angulosCam;
 			cam2.transform.localRotation = rotacionCam;
 			Vector3 posicionCam = cam2.transform.localPosition;
@@ -578,7 +566,7 @@ public partial class Car09 : MonoBehaviour
 		}
 		if (juego)
 		{
-			relativeVelocity = base.transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
+			relativeVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 			DeterminaConduccionGiro();
 			UpdateDrag();
 			CalculateEnginePower();
@@ -589,7 +577,7 @@ public partial class Car09 : MonoBehaviour
 		}
 		else
 		{
-			relativeVelocity = base.transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
+			relativeVelocity = transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity);
 			UpdateDrag();
 		}
 		if (juego)
@@ -907,9 +895,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelFL.2").transform.InverseTransformDirection(wheelVelo);
@@ -942,9 +930,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelFR.2").transform.InverseTransformDirection(wheelVelo);
@@ -971,9 +959,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelRL.2").transform.InverseTransformDirection(wheelVelo);
@@ -1009,9 +997,9 @@ public partial class Car09 : MonoBehaviour
 			{
 				suspension = desplaza;
 			}
-			if (!(suspension >= 0f - desplaza))
+			if (!(suspension >= -desplaza))
 			{
-				suspension = 0f - desplaza;
+				suspension = -desplaza;
 			}
 			wheelVelo = GetComponent<Rigidbody>().GetPointVelocity(hitInfo.point);
 			groundSpeed = GameObject.Find("WheelRR.2").transform.InverseTransformDirection(wheelVelo);
@@ -1195,12 +1183,12 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void UpdateDrag()
 	{
-		Vector3 arrastre = new Vector3((0f - relativeVelocity.x) * Mathf.Abs(relativeVelocity.x), (0f - relativeVelocity.y) * Mathf.Abs(relativeVelocity.y), (0f - relativeVelocity.z) * Mathf.Abs(relativeVelocity.z));
+		Vector3 arrastre = new Vector3(-relativeVelocity.x * Mathf.Abs(relativeVelocity.x), -relativeVelocity.y * Mathf.Abs(relativeVelocity.y), -relativeVelocity.z * Mathf.Abs(relativeVelocity.z));
 		Vector3 fuerzaArrastre = Vector3.Scale(dragMultiplier, arrastre);
 		fuerzaArrastre.x *= velocidadMaxima / relativeVelocity.magnitude;
 		if (!(Mathf.Abs(relativeVelocity.x) >= 5f))
 		{
-			fuerzaArrastre.x = (0f - relativeVelocity.x) * dragMultiplier.x;
+			fuerzaArrastre.x = -relativeVelocity.x * dragMultiplier.x;
 		}
 		GetComponent<Rigidbody>().AddForce(transform.TransformDirection(fuerzaArrastre) * GetComponent<Rigidbody>().mass * Time.deltaTime);
 	}
@@ -1290,7 +1278,7 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void SetUpSkidmarks()
 	{
-		if ((bool)UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)))
+		if (UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)))
 		{
 			skidmarks = UnityEngine.Object.FindObjectOfType(typeof(Skidmarks)) as Skidmarks;
 			skidSmoke = skidmarks.GetComponentInChildren(typeof(ParticleEmitter)) as ParticleEmitter;
@@ -1441,8 +1429,8 @@ public partial class Car09 : MonoBehaviour
 
 	public virtual void proporcionesPantalla()
 	{
-		float ancho = (float)Screen.width * 1f;
-		float alto = (float)Screen.height * 1f;
+		float ancho = Screen.width;
+		float alto = Screen.height;
 		coefH = 1f + (ancho - 1280f) / 1280f;
 		coefV = 1f + (alto - 720f) / 720f;
 		Rect inset = GameObject.Find("mascaraMenu").guiTexture.pixelInset;

@@ -1,28 +1,22 @@
 using UnityEngine;
 
-public class entradaTactil12 : MonoBehaviour
+public class entradaTactil10 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car12 car;
-	
-	void Awake(){
-		car = (Car12)transform.GetComponent(typeof(Car12));
-	}
 	
 	void Start()
 	{
 		cam1.transform.position=transform.FindChild("gizmoCamaraOut").transform.position;
 		cam1.SetActive(true);
 		cam2.SetActive(false);
-		Car12.flipCam=1;
+		Car10.flipCam=1;
 	}
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car12.juego==estado)
-		if (Car12.controlCLenta==false)
+		if (Car10.juego)
+		if (Car10.controlCLenta==false)
 		GetPhone();
 	}
 	
@@ -39,7 +33,7 @@ public class entradaTactil12 : MonoBehaviour
 		{
 			if (GameObject.Find("GUIreset").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Application.LoadLevel("escena12");
+				Application.LoadLevel("escena10");
 			}
 
 			if (GameObject.Find("GUIexit").guiTexture.HitTest(Input.GetTouch(0).position))
@@ -47,22 +41,22 @@ public class entradaTactil12 : MonoBehaviour
 				Application.LoadLevel("escena00");
 			}
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
-				Car12.flipCam*=-1;
+				Car10.flipCam*=-1;
 				
-				if (Car12.flipCam==-1){
+				if (Car10.flipCam==-1){
 					cam2.SetActive(true);
 					cam1.SetActive(false);
-					Car12.inclinaCam=0;
-					Car12.alejaCam=0;
+					Car10.inclinaCam=0;
+					Car10.alejaCam=0;
 					transform.FindChild("conductor").renderer.enabled=false;
   	 		 		transform.FindChild("casco").renderer.enabled=false;
 				}else{
 					cam1.SetActive(true);
 					cam2.SetActive(false);
-					Car12.inclinaCam=0;
-					Car12.alejaCam=0;
+					Car10.inclinaCam=0;
+					Car10.alejaCam=0;
 					cam1.transform.position=transform.FindChild("gizmoCamaraOut").transform.position;					transform.FindChild("conductor").renderer.enabled=true;
   	 		 		transform.FindChild("casco").renderer.enabled=true;
 				}			
@@ -73,20 +67,20 @@ public class entradaTactil12 : MonoBehaviour
 								
 			}
 			
-		Car12.posAcelerador=0;
+		Car10.posAcelerador=0;
 		if (Input.touchCount>0)
 			if (GameObject.Find("GUIacelerador").guiTexture.HitTest(Input.GetTouch(0).position))
 		{
-			Car12.posAcelerador=1;
+			Car10.posAcelerador=1;
 		}
 		
 		if (Input.touchCount>0)
 			if (GameObject.Find("GUIfreno").guiTexture.HitTest(Input.GetTouch(0).position))
 		{
-			Car12.posAcelerador=-1;
+			Car10.posAcelerador=-1;
 		}
 		
-		if (Car12.posAcelerador>=0){
+		if (Car10.posAcelerador>=0){
 			GameObject.Find("luzFrenosA").renderer.enabled=false;
 			GameObject.Find("luzFrenosB").renderer.enabled=false;
 		}else{
@@ -96,16 +90,13 @@ public class entradaTactil12 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)
 		visor=-0.33f;
 		
-		Car12.posVolante=visor*2.2f;
+		Car10.posVolante=visor*2.2f;
 		
 		}
 	

@@ -4,11 +4,6 @@ public class entradaTactil07 : MonoBehaviour
 {
 	public GameObject cam1;
 	public GameObject cam2;
-	Car07 car;
-	
-	void Awake(){
-		car = (Car07)transform.GetComponent(typeof(Car07));
-	}
 	
 	void Start()
 	{
@@ -21,8 +16,7 @@ public class entradaTactil07 : MonoBehaviour
 	
 	void Update()
 	{
-		bool estado=true;
-		if (Car07.juego==estado)
+		if (Car07.juego)
 		if (Car07.controlCLenta==false)
 		GetPhone();
 		if (Car07.juego==false && Input.touchCount>0)
@@ -86,7 +80,7 @@ public class entradaTactil07 : MonoBehaviour
 				}
 			}	
 
-			if (GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (@global.coche == 1 && GameObject.Find("GUIcamara").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car07.flipCam*=-1;
 				
@@ -136,10 +130,7 @@ public class entradaTactil07 : MonoBehaviour
 		
 
 		
-		float visor;
-		visor=1;
-		
-		visor=Input.acceleration.x;
+		float visor=Input.acceleration.x;
 		if (visor>0.33f)
 		visor=0.33f;
 		if (visor<-0.33f)
