@@ -175,7 +175,7 @@ public partial class Car05 : MonoBehaviour
 
     private float desplaza;
 
-    private UnityScript.Lang.Array coches;
+    private int[] coches;
 
     private int iC;
 
@@ -416,9 +416,8 @@ public partial class Car05 : MonoBehaviour
 
     public virtual void azar()
     {
-        int x = default(int);
-        x = (int)UnityEngine.Random.Range(2f, 5.9f);
-        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, coches[0]) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(x, coches[1]) && x != global.coche)
+        int x = (int)UnityEngine.Random.Range(2f, 5.9f);
+        if (x != coches[0] && x != coches[1] && x != global.coche)
         {
             coches[iC] = x;
             iC++;
@@ -427,75 +426,75 @@ public partial class Car05 : MonoBehaviour
 
     public virtual void actualizaRivales()
     {
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 2))
+        if (coches[0] == 2)
         {
             GameObject.Find("Rival01").transform.position = GameObject.Find("gizmoRival01").transform.position;
             GameObject.Find("Rival01").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
             GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 3))
+        if (coches[0] == 3)
         {
             GameObject.Find("Rival02").transform.position = GameObject.Find("gizmoRival01").transform.position;
             GameObject.Find("Rival02").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
             GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 4))
+        if (coches[0] == 4)
         {
             GameObject.Find("Rival03").transform.position = GameObject.Find("gizmoRival01").transform.position;
             GameObject.Find("Rival03").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
             GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 5))
+        if (coches[0] == 5)
         {
             GameObject.Find("Rival04").transform.position = GameObject.Find("gizmoRival01").transform.position;
             GameObject.Find("Rival04").transform.rotation = GameObject.Find("gizmoRival01").transform.rotation;
             GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 2))
+        if (coches[1] == 2)
         {
             GameObject.Find("Rival01").transform.position = GameObject.Find("gizmoRival02").transform.position;
             GameObject.Find("Rival01").transform.rotation = GameObject.Find("gizmoRival02").transform.rotation;
             GameObject.Find("Rival01").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival01").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 3))
+        if (coches[1] == 3)
         {
             GameObject.Find("Rival02").transform.position = GameObject.Find("gizmoRival02").transform.position;
             GameObject.Find("Rival02").transform.rotation = GameObject.Find("gizmoRival02").transform.rotation;
             GameObject.Find("Rival02").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival02").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 4))
+        if (coches[1] == 4)
         {
             GameObject.Find("Rival03").transform.position = GameObject.Find("gizmoRival02").transform.position;
             GameObject.Find("Rival03").transform.rotation = GameObject.Find("gizmoRival02").transform.rotation;
             GameObject.Find("Rival03").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival03").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 5))
+        if (coches[1] == 5)
         {
             GameObject.Find("Rival04").transform.position = GameObject.Find("gizmoRival02").transform.position;
             GameObject.Find("Rival04").transform.rotation = GameObject.Find("gizmoRival02").transform.rotation;
             GameObject.Find("Rival04").rigidbody.velocity = Vector3.zero;
             GameObject.Find("Rival04").rigidbody.angularVelocity = Vector3.zero;
         }
-        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 2) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 2))
+        if (coches[0] != 2 && coches[1] != 2)
         {
             UnityEngine.Object.Destroy(GameObject.Find("Rival01"));
         }
-        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 3) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 3))
+        if (coches[0] != 3 && coches[1] != 3)
         {
             UnityEngine.Object.Destroy(GameObject.Find("Rival02"));
         }
-        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 4) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 4))
+        if (coches[0] != 4 && coches[1] != 4)
         {
             UnityEngine.Object.Destroy(GameObject.Find("Rival03"));
         }
-        if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[0], 5) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(coches[1], 5))
+        if (coches[0] != 5 && coches[1] != 5)
         {
             UnityEngine.Object.Destroy(GameObject.Find("Rival04"));
         }

@@ -147,7 +147,7 @@ public class enemigo03 : global::UnityEngine.MonoBehaviour
 			val2 = this.salvadoCadena.Substring(i, 1);
 			if (val2 != ",")
 			{
-				text = ((string) Boo.Lang.Runtime.RuntimeServices.op_Addition(text, val2));
+				text = text + val2;
 				continue;
 			}
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine;
 using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class enemigo10 : MonoBehaviour
@@ -95,7 +94,7 @@ public class enemigo10 : MonoBehaviour
         transform.eulerAngles = angulos;
         salvadoInd += 6;
         GameObject.Find("tdistancia1").guiText.text = @global.mensaje13;
-        ((TextMesh)GameObject.Find("nombre").GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(@global.lastNick10, "\n"), "("), @global.lastPais10), ")");
+        ((TextMesh)GameObject.Find("nombre").GetComponent(typeof(TextMesh))).text = @global.lastNick10 + "\n" + "(" + @global.lastPais10 + ")";
     }
 
     public void OnGUI()
@@ -208,7 +207,7 @@ public class enemigo10 : MonoBehaviour
         for (int i = 0; i < salvadoCadena.Length; i++)
         {
             caracter = salvadoCadena.Substring(i, 1);
-            if (caracter != ",") acumulado = RuntimeServices.op_Addition(acumulado, caracter);
+            if (caracter != ",") acumulado = acumulado + caracter;
             else
             {
                 if (campo == 1)
@@ -250,7 +249,7 @@ public class enemigo10 : MonoBehaviour
         for (; i < salvadoCadena.Length - 20; i++)
         {
             caracter = salvadoCadena.Substring(i, 1);
-            if (caracter != ",") acumulado = RuntimeServices.op_Addition(acumulado, caracter);
+            if (caracter != ",") acumulado = acumulado + caracter;
             else if (salvadoInd == 0)
             {
                 indiceFinal = UnityBuiltins.parseInt(acumulado);
