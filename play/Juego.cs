@@ -237,50 +237,57 @@ public class Juego
         var palabras = linea.Trim().Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
         if (palabras.Length == 0 || palabras[0].StartsWith("#")) return true;
         float Num(int i, float defecto) => palabras.Length > i ? float.Parse(palabras[i], CultureInfo.InvariantCulture) : defecto;
-        switch (palabras[0])
+        try
         {
-            case "wait": Espera(Num(1, 1)); break;
-            case "tap":
-                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
-                Fotograma();
-                Input.toques.Clear();
-                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
-                Fotograma();
-                break;
-            case "hold":
-                Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
-                Espera(Num(2, 1));
-                Input.toques.Clear();
-                Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
-                Fotograma();
-                break;
-            case "tilt": Input.acceleration = new Vector3(Num(1, 0), 0, 0); break;
-            case "key":
-                Input.teclas.Add(palabras[1].ToLowerInvariant());
-                Input.teclasPulsadas.Add(palabras[1].ToLowerInvariant());
-                Fotograma();
-                break;
-            case "axis": Input.ejes[palabras[1]] = Num(2, 0); break;
-            case "enter":
-                ArrancaNuevos();
-                var nombreQuien = palabras.Length > 2 ? palabras[2] : "Car";
-                var quien = GameObject.Find(nombreQuien);
-                var disparador = GameObject.Find(palabras[1]);
-                if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? nombreQuien : palabras[1])); break; }
-                foreach (var s in Propios<MonoBehaviour>(quien))
-                    Llama(s, "OnTriggerEnter", disparador.collider);
-                Fotograma();
-                break;
-            case "hit":
-                ArrancaNuevos();
-                var choque = new Collision { gameObject = GameObject.Find(palabras[1]), relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
-                foreach (var s in Propios<MonoBehaviour>(Coche()))
-                    Llama(s, "OnCollisionEnter", choque);
-                Fotograma();
-                break;
-            case "show": Muestra(); break;
-            case "quit": return false;
-            default: Escribe("unknown command: " + palabras[0]); break;
+            switch (palabras[0])
+            {
+                case "wait": Espera(Num(1, 1)); break;
+                case "tap":
+                    Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
+                    Fotograma();
+                    Input.toques.Clear();
+                    Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
+                    Fotograma();
+                    break;
+                case "hold":
+                    Input.toques.Add(new Touch { phase = TouchPhase.Began, position = Centro(palabras[1]) });
+                    Espera(Num(2, 1));
+                    Input.toques.Clear();
+                    Input.toques.Add(new Touch { phase = TouchPhase.Ended, position = Centro(palabras[1]) });
+                    Fotograma();
+                    break;
+                case "tilt": Input.acceleration = new Vector3(Num(1, 0), 0, 0); break;
+                case "key":
+                    Input.teclas.Add(palabras[1].ToLowerInvariant());
+                    Input.teclasPulsadas.Add(palabras[1].ToLowerInvariant());
+                    Fotograma();
+                    break;
+                case "axis": Input.ejes[palabras[1]] = Num(2, 0); break;
+                case "enter":
+                    ArrancaNuevos();
+                    var nombreQuien = palabras.Length > 2 ? palabras[2] : "Car";
+                    var quien = GameObject.Find(nombreQuien);
+                    var disparador = GameObject.Find(palabras[1]);
+                    if (quien == null || disparador == null) { Escribe("no object " + (quien == null ? nombreQuien : palabras[1])); break; }
+                    foreach (var s in Propios<MonoBehaviour>(quien))
+                        Llama(s, "OnTriggerEnter", disparador.collider);
+                    Fotograma();
+                    break;
+                case "hit":
+                    ArrancaNuevos();
+                    var choque = new Collision { gameObject = GameObject.Find(palabras[1]), relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
+                    foreach (var s in Propios<MonoBehaviour>(Coche()))
+                        Llama(s, "OnCollisionEnter", choque);
+                    Fotograma();
+                    break;
+                case "show": Muestra(); break;
+                case "quit": return false;
+                default: Escribe("unknown command: " + palabras[0]); break;
+            }
+        }
+        catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+        {
+            Escribe("bad command (see README): " + linea.Trim()); // a number missing or mistyped
         }
         AvisaTextos(true);
         return true;

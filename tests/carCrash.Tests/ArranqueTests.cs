@@ -39,4 +39,14 @@ public class ArranqueTests
         j.Ordenes("wait 1");
         Assert.Equal("-111111111111", @global.nivelesVisibles);
     }
+
+    [Fact]
+    public void UnaOrdenMalEscritaSeAvisaYElJuegoSigue()
+    {
+        var j = Partida.Nueva();
+        j.Carga("loader");
+        Assert.True(j.Orden("wait x"));
+        Assert.True(j.Orden("tap"));
+        Assert.Contains("bad command (see README): tap", j.salida);
+    }
 }
