@@ -138,7 +138,7 @@ public class CarreraTests
     [Fact]
     public void LosBotonesCambianCamaraYFantasmaYSalenAlMenuOAValorar()
     {
-        var j = Nivel("escena01", "salvado01=30");
+        var j = Nivel("escena01", "salvado01=30.5");
         @global.coche = 1;
         var tactil = (entradaTactil01)Object.FindObjectOfType(typeof(entradaTactil01));
         j.Ordenes("wait 0.1", "tap GUIcamara", "tap GUIfantasma");
