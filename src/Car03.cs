@@ -465,10 +465,10 @@ public class Car03 : MonoBehaviour
 		GameObject.Find("GUIcrono").guiText.fontSize = fSize;
 		
 		mipunto = 1;
-		float rrrr = 0.83f + (mipunto-1)*0.002586207f;
-		Vector3 ttt = GameObject.Find("GUIrivalYo").transform.position ;
-		ttt.x = rrrr;
-		GameObject.Find("GUIrivalYo").transform.position = ttt;
+		float posX = 0.83f + (mipunto-1)*0.002586207f;
+		Vector3 posicion = GameObject.Find("GUIrivalYo").transform.position ;
+		posicion.x = posX;
+		GameObject.Find("GUIrivalYo").transform.position = posicion;
 	}
 	public virtual void azar (){
 		int num = (int) Random.Range(2,5.9f);
@@ -579,9 +579,9 @@ public class Car03 : MonoBehaviour
 			float rTiempo = -0.2f+(global.crono/cronoNivel)*0.2f;
 			if (rTiempo > 0) rTiempo = 0;
 			float lTiempo = rTiempo;
-			Vector3 xxx = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
-			xxx.x = lTiempo;
-			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = xxx;
+			Vector3 posicion = GameObject.Find("GUIbarraTiempo").guiTexture.transform.position;
+			posicion.x = lTiempo;
+			GameObject.Find("GUIbarraTiempo").guiTexture.transform.position = posicion;
 			string textoCrono = global.crono.ToString();
 			if (textoCrono.Length > 5) textoCrono = textoCrono.Substring(0,5);
 			GameObject.Find("GUIcrono").guiText.text = textoCrono;
@@ -727,10 +727,10 @@ public class Car03 : MonoBehaviour
 		
 		if (s1 == "way"){
 			mipunto = int.Parse(s2);
-			float rrrr = 0.83f + (mipunto-1)*0.002586207f;
-			Vector3 ttt = GameObject.Find("GUIrivalYo").transform.position ;
-			ttt.x = rrrr;
-			GameObject.Find("GUIrivalYo").transform.position = ttt;
+			float posX = 0.83f + (mipunto-1)*0.002586207f;
+			Vector3 posicion = GameObject.Find("GUIrivalYo").transform.position ;
+			posicion.x = posX;
+			GameObject.Find("GUIrivalYo").transform.position = posicion;
 			
 			
 		}
