@@ -203,84 +203,120 @@ public class @global : MonoBehaviour
         {
             UnityEngine.WWW web01 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev01.txt");
             yield return web01;
-            this.nivelesALeer[1] = 1;
             if (web01.error == null)
             {
                 global.topten01 = web01.text;
+                this.nivelesALeer[1] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web02 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev02.txt");
             yield return web02;
-            this.nivelesALeer[2] = 1;
             if (web02.error == null)
             {
                 global.topten02 = web02.text;
+                this.nivelesALeer[2] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web03 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev03.txt");
             yield return web03;
-            this.nivelesALeer[3] = 1;
             if (web03.error == null)
             {
                 global.topten03 = web03.text;
+                this.nivelesALeer[3] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web04 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev04.txt");
             yield return web04;
-            this.nivelesALeer[4] = 1;
             if (web04.error == null)
             {
                 global.topten04 = web04.text;
+                this.nivelesALeer[4] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web05 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev05.txt");
             yield return web05;
-            this.nivelesALeer[5] = 1;
             if (web05.error == null)
             {
                 global.topten05 = web05.text;
+                this.nivelesALeer[5] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web06 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev06.txt");
             yield return web06;
-            this.nivelesALeer[6] = 1;
             if (web06.error == null)
             {
                 global.topten06 = web06.text;
+                this.nivelesALeer[6] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web07 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev07.txt");
             yield return web07;
-            this.nivelesALeer[7] = 1;
             if (web07.error == null)
             {
                 global.topten07 = web07.text;
+                this.nivelesALeer[7] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web08 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev08.txt");
             yield return web08;
-            this.nivelesALeer[8] = 1;
             if (web08.error == null)
             {
                 global.topten08 = web08.text;
+                this.nivelesALeer[8] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web09 = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/lev09.txt");
             yield return web09;
-            this.nivelesALeer[9] = 1;
             if (web09.error == null)
             {
                 global.topten09 = web09.text;
+                this.nivelesALeer[9] = 1;
+            }
+            else
+            {
+                global.internet = false;
             }
 
             UnityEngine.WWW web10b = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/array10Data.txt");
             yield return web10b;
-            this.nivelesALeer[10] = 1;
             int nuevo;
             if (web10b.error == null)
             {
                 this.stringAux = web10b.text;
                 this.descompone(this.stringAux);
+                this.nivelesALeer[10] = 1;
                 nuevo = 0;
                 if (this.nickAux != global.lastNick10)
                 {
@@ -324,14 +360,18 @@ public class @global : MonoBehaviour
                     global.lastTiempo10 = PlayerPrefs.GetFloat("tiempo10");
                 }
             }
+            else
+            {
+                global.internet = false;
+            }
 
             UnityEngine.WWW web11b = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/array11Data.txt");
             yield return web11b;
-            this.nivelesALeer[11] = 1;
             if (web11b.error == null)
             {
                 this.stringAux = web11b.text;
                 this.descompone(this.stringAux);
+                this.nivelesALeer[11] = 1;
                 nuevo = 0;
                 if (this.nickAux != global.lastNick11)
                 {
@@ -375,14 +415,18 @@ public class @global : MonoBehaviour
                     global.lastTiempo11 = PlayerPrefs.GetFloat("tiempo11");
                 }
             }
+            else
+            {
+                global.internet = false;
+            }
 
             UnityEngine.WWW web12b = new UnityEngine.WWW("http://www.racing-scores.example/carCrash/array12Data.txt");
             yield return web12b;
-            this.nivelesALeer[12] = 1;
             if (web12b.error == null)
             {
                 this.stringAux = web12b.text;
                 this.descompone(this.stringAux);
+                this.nivelesALeer[12] = 1;
                 nuevo = 0;
                 if (this.nickAux != global.lastNick12)
                 {
@@ -425,6 +469,10 @@ public class @global : MonoBehaviour
                     global.lastFecha12 = PlayerPrefs.GetString("fecha12");
                     global.lastTiempo12 = PlayerPrefs.GetFloat("tiempo12");
                 }
+            }
+            else
+            {
+                global.internet = false;
             }
         }
 

@@ -46,7 +46,10 @@ public class ServidorTests
         WWW.carpetaServidor = copia;
         j.Carga("loader");
         j.Ordenes("wait 10");
-        Assert.True(@global.internet);
+        Assert.False(@global.internet); // the menu then shows its no-internet notice, as with no server at all
         Assert.Equal("escena00", j.escena);
+        j.Ordenes("wait 1", "tap GUInext2", "wait 1");
+        Assert.Equal("  NO INTERNET CONNECTION DETECTED!", GameObject.Find("salida3").guiText.text);
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error"));
     }
 }
