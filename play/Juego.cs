@@ -275,7 +275,9 @@ public class Juego
                     break;
                 case "hit":
                     ArrancaNuevos();
-                    var choque = new Collision { gameObject = GameObject.Find(palabras[1]), relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
+                    var contra = GameObject.Find(palabras[1]);
+                    if (contra == null) { Escribe("no object " + palabras[1]); break; } // destroyed in this scene
+                    var choque = new Collision { gameObject = contra, relativeVelocity = new Vector3(0, 0, Num(2, 0)) };
                     foreach (var s in Propios<MonoBehaviour>(Coche()))
                         Llama(s, "OnCollisionEnter", choque);
                     Fotograma();
