@@ -49,7 +49,7 @@ public class entradaTactil01 : MonoBehaviour
                 {
                     Application.LoadLevel("escena00");
                 }
-                if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+                if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
                 {
                     Car01.flipfantasma *= -1;
                     if (Car01.flipfantasma == -1)

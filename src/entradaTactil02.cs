@@ -46,7 +46,7 @@ public class entradaTactil02 : MonoBehaviour
 				{
 					Application.LoadLevel("escena00");
 				}
-				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car02.flipfantasma *= -1;
 					if ((Car02.flipfantasma == -1))

@@ -46,7 +46,7 @@ public class entradaTactil03 : MonoBehaviour
 				{
 					Application.LoadLevel("escena00");
 				}
-				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car03.flipfantasma *= -1;
 					if ((Car03.flipfantasma == -1))

@@ -46,7 +46,7 @@ public class entradaTactil05 : MonoBehaviour
 				{
 					Application.LoadLevel("escena00");
 				}
-				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car05.flipfantasma *= -1;
 					if ((Car05.flipfantasma == -1))

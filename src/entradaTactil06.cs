@@ -40,7 +40,7 @@ public class entradaTactil06 : MonoBehaviour
 				{
 					Application.LoadLevel("escena00");
 				}
-				if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+				if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 				{
 					Car06.flipfantasma *= -1;
 					if (Car06.flipfantasma == -1)

@@ -55,7 +55,7 @@ public class entradaTactil07 : MonoBehaviour
 				Application.LoadLevel("escena00"); 
 			}
 
-			if (GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
+			if (GameObject.Find("GUIfantasma").guiTexture.enabled && GameObject.Find("GUIfantasma").guiTexture.HitTest(Input.GetTouch(0).position))
 			{
 				Car07.flipfantasma*=-1;
 				

@@ -152,6 +152,14 @@ public class CarreraTests
     }
 
     [Fact]
+    public void SinFantasmaGuardadoSuBotonOcultoNoResponde()
+    {
+        var j = Nivel("escena02");
+        j.Ordenes("wait 0.1", "tap GUIfantasma");
+        Assert.DoesNotContain(j.salida, l => l.StartsWith("error"));
+    }
+
+    [Fact]
     public void ElNivel1SeJuegaConElTeclado()
     {
         var j = Partida.Nueva();
