@@ -258,7 +258,7 @@ public class enemigo10 : MonoBehaviour
             }
             else
             {
-                valor = float.Parse(acumulado) / 1000f;
+                valor = float.Parse(acumulado, System.Globalization.CultureInfo.InvariantCulture) / 1000f;
                 if (salvadoInd < salvadoValores.Length)
                 {
                     salvadoValores[salvadoInd] = valor;

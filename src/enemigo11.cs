@@ -270,7 +270,7 @@ public class enemigo11 : MonoBehaviour {
 				smallStr = string.Empty;
 			}
 			else {
-				t0 = float.Parse (smallStr) / 1000f;
+				t0 = float.Parse (smallStr, System.Globalization.CultureInfo.InvariantCulture) / 1000f;
 				salvadoValores [salvadoInd] = t0;
 				salvadoInd++;
 				smallStr = string.Empty;

@@ -341,7 +341,7 @@ public class enemigo12 : MonoBehaviour
             {
                 if (enemigo12.salvadoInd < enemigo12.salvadoValores.Length)
                 {
-                    first = float.Parse(entra) / 1000f;
+                    first = float.Parse(entra, System.Globalization.CultureInfo.InvariantCulture) / 1000f;
                     enemigo12.salvadoValores[enemigo12.salvadoInd] = first;
                     enemigo12.salvadoInd++;
                 }

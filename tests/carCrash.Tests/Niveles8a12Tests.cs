@@ -130,4 +130,19 @@ public class Niveles8a12Tests
         j.Ordenes("wait 1");
         Assert.Equal(32.48f, PlayerPrefs.GetFloat("tiempo10"));
     }
+
+    // on a device whose language writes the minus sign otherwise (Hebrew), the ghost run of the server ("-") is read as it is
+    [Theory]
+    [InlineData("10")]
+    [InlineData("11")]
+    [InlineData("12")]
+    public void ElFantasmaSeLeeIgualConOtroSignoMenos(string nivel)
+    {
+        var j = Partida.Nueva(false, SystemLanguage.English, "lastSalvadoCadena" + nivel + "=6,-1000,500,2000,0,0,0," + Fantasma(5).Substring(3));
+        j.Arranca("escena00");
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("he-IL");
+        j.Carga("escena" + nivel);
+        j.Ordenes("wait 1");
+        Assert.Equal(new Vector3(-1, 0.5f, 2), GameObject.Find("enemigo").transform.position);
+    }
 }
