@@ -898,15 +898,16 @@ public class @global : MonoBehaviour
         return nuevo;
     }
 
-    // El recorrido guardado para el fantasma: cada valor como diferencia del de 6 lugares antes
-    // (los enemigo lo deshacen sumando hacia arriba), por 1000, tras el índice final.
+    // El recorrido guardado para el fantasma: cada valor en milésimas, como diferencia del de 6 lugares antes
+    // (los enemigo lo deshacen sumando hacia arriba), tras el índice final. Las diferencias se toman entre
+    // milésimas ya enteras, para que al sumarlas el fantasma no se quede atrás.
     public static string cadenaRecorrido(float[] salvadoValores, int salvadoInd)
     {
-        int z;
-        for (z = salvadoInd + 30; z >= 7; z--) salvadoValores[z] -= salvadoValores[z - 6];
-        string salvadoCadena = salvadoInd + ",";
-        for (z = 1; z <= salvadoInd + 30; z++) salvadoCadena += (int)(salvadoValores[z] * 1000) + ",";
-        return salvadoCadena;
+        int[] milesimas = new int[salvadoInd + 31];
+        for (int z = 1; z <= salvadoInd + 30; z++) milesimas[z] = (int)(salvadoValores[z] * 1000);
+        System.Text.StringBuilder salvadoCadena = new System.Text.StringBuilder(salvadoInd + ",");
+        for (int z = 1; z <= salvadoInd + 30; z++) salvadoCadena.Append(z >= 7 ? milesimas[z] - milesimas[z - 6] : milesimas[z]).Append(",");
+        return salvadoCadena.ToString();
     }
 
     // El final de una carrera del nivel n (finalizaJuego de cada coche): el resultado, el mejor tiempo,

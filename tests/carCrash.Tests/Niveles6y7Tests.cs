@@ -81,6 +81,17 @@ public class Niveles6y7Tests
     }
 
     [Fact]
+    public void ElFantasmaDeUnaCarreraLargaAcabaDondeAcaboElCoche()
+    {
+        var j = Nivel("escena06").Ordenes(arranque).Ordenes("hold GUIacelerador 60", "wait 5").Ordenes(Pasos(16)).Ordenes("enter triggerLlegada");
+        var llegada = Posicion("Car");
+        j.Ordenes("wait 9");
+        j.Carga("escena06");
+        j.Ordenes("wait 1", "enter triggerSalida", "wait 70");
+        Assert.InRange(Vector3.Distance(llegada, Posicion("enemigo")), 0, 0.25f); // coasting to the line; 0.5 m behind when each step lost its fraction of a millimetre
+    }
+
+    [Fact]
     public void SinTiempoElNivel6AcabaConMensaje03()
     {
         var j = SinTiempo("escena06", 226, 14);
