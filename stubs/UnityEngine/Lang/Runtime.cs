@@ -1,5 +1,4 @@
 // Stand-in for Unity's bundled script runtime UnityScript.Lang: the members the scripts call.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 
